@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using ECR_API.Exceptions;
+
+namespace ECR_API.Message.P2E.RecordReady
+{
+    /// <summary>
+    ///======================================================================================
+    /// <para>SalesTotalsCardTotals message class. Contains specific message fields parsing methods.</para>
+    ///======================================================================================
+    /// </summary>
+    public class SalesTotalsCardTotals : RecordReadyEvent
+    {
+        /// <summary>
+        /// Card vendor if card type = ‘0’, else predefined String values.
+        /// </summary>
+        public String CardName { get; private set; }
+
+        /// <summary>
+        /// (n)n
+        /// </summary>
+        public UInt32 NumberOfDebits { get; private set; }
+        
+        /// <summary>
+        /// A(Number of digits)n
+        /// </summary>
+        public Int64 DebitAmount { get; private set; }
+
+        /// <summary>
+        /// (n)n
+        /// </summary>
+        public UInt32 NumberOfCredits { get; private set; }
+
+        /// <summary>
+        /// A(Number of digits)n Ex. -130
+        /// </summary>
+        public Int64 CreditAmount { get; private set; }
+
+        /// <summary>
+        /// (n)n
+        /// </summary>
+        public UInt32 NumberOfAdjustments { get; private set; }
+
+        /// <summary>
+        /// A(Number of Digits)n
+        /// </summary>
+        public Int64 AdjustmentAmount { get; private set; }
+
+        public SalesTotalsCardTotals(byte[] body) : base(body) { }
+
+        protected override void FillBodySubelements(byte[] body)
+        {
+            if (body.Count() < 15)
+                throw new ECRMessageArgumentException("SalesTotalsCardTotals elements too short");
+            var bodyAsString = ECRMessage.MessageEncoding.GetString(body);
+            if (bodyAsString.EndsWith(";"))
+                bodyAsString = bodyAsString.Remove(bodyAsString.Length - 1);
+            var elements = bodyAsString.Split(new char[] { ';' }, 7);
+            if (elements.Count() != 7)
+                throw new ECRMessageArgumentException("Missing elements in record data filed");
+            CardName = elements[0];
+            try
+            {
+                NumberOfDebits = UInt32.Parse(elements[1]);
+                DebitAmount = Int64.Parse(elements[2]);
+                NumberOfCredits = UInt32.Parse(elements[3]);
+                CreditAmount = Int64.Parse(elements[4]);
+                NumberOfAdjustments = UInt32.Parse(elements[5]);
+                AdjustmentAmount = Int64.Parse(elements[6]);
+            }
+            catch (FormatException)
+            {
+                throw new ECRMessageArgumentException("Wrong format of Record data elements");
+            }
+        }
+
+    }
+}

@@ -1,0 +1,4 @@
+namespace ECR_API
+{
+    public delegate void CommDataReceivedEventHandler(byte[] data);
+}

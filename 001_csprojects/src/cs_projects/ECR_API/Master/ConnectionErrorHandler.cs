@@ -1,0 +1,4 @@
+namespace ECR_API.Master
+{
+    public delegate void ConnectionErrorHandler(string errorDescription);
+}

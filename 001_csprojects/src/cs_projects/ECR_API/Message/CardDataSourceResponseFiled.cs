@@ -1,0 +1,26 @@
+namespace ECR_API.Message
+{
+    public enum CardDataSourceResponseFiled : byte
+    {
+        /// <summary>
+        /// Manual keyboard entry of PAN and expirtion date
+        /// </summary>
+        Keyboard = 75,
+        /// <summary>
+        /// By reading the magnetic stripe of the card
+        /// </summary>
+        MagneticStripe = 77,
+        /// <summary>
+        /// From the SmartCard/ICC of the card
+        /// </summary>
+        SmartCard_C = 67,
+        /// <summary>
+        /// From the SmartCard/ICC of the card
+        /// </summary>
+        SmartCard_S = 83,
+        /// <summary>
+        /// Contactless (PayWave/PayPass)
+        /// </summary>
+        Contactless = 87,
+    }
+}

@@ -1,0 +1,10 @@
+namespace ECR_API.Message
+{
+    public enum EMVStatusField : ushort
+    {
+        /// <summary>
+        /// OK
+        /// </summary>
+        OK = 0
+    }
+}

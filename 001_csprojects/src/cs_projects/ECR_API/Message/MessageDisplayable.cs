@@ -1,0 +1,7 @@
+namespace ECR_API.Message
+{
+    public interface MessageDisplayable
+    {
+        string DisplayMessage { get; set; }
+    }
+}

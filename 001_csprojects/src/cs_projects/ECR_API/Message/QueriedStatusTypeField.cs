@@ -1,0 +1,10 @@
+namespace ECR_API.Message
+{
+    public enum QueriedStatusTypeField
+    {
+        /// <summary>
+        /// General status
+        /// </summary>
+        GeneralStatus = 1
+    }
+}

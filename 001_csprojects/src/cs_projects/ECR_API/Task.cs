@@ -1,0 +1,7 @@
+namespace ECR_API
+{
+    interface Task
+    {
+        void Run();
+    }
+}

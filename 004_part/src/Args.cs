@@ -1,0 +1,9 @@
+using SOLVEFEN.TimApi;
+
+namespace WordLinePosTerminal {
+    static class Args {
+        public static string LogDirectory { get; set; }
+        public static bool Debug { get; set; } = false;
+        public static bool Test { get; set; } = false;
+    }
+}

@@ -1,0 +1,239 @@
+using System;
+using System.Xml;
+
+namespace SOLVEFEN.TimApi.Protocol.Galtedex
+{
+  public class Response_DebtRecovery : GaltedexMessage
+  {
+    // Attributes
+    private String m_FunctionGroup = null;
+    private String m_Function = null;
+    private Nullable<Int64> m_SequenceNumber = null;
+    private Nullable<Int64> m_ResultCode = null;
+    private Nullable<DateTime> m_TimeStamp = null;
+
+    // Elements
+    private TransactionInformation m_TransactionInformation = null;
+    private Amount m_Amount = null;
+    private AmountDue m_AmountDue = null;
+    private AmountSaldo m_AmountSaldo = null;
+    private String m_Disclaimer = null;
+    private CardData m_CardData = null;
+    private PrintData m_PrintData = null;
+    private CustomerData m_CustomerData = null;
+
+    public Response_DebtRecovery()
+    {
+      FunctionGroup = @"FinTransaction";
+      Function = @"DebtRecovery";
+    }
+
+    public Response_DebtRecovery(Response_DebtRecovery value)
+      : base(value)
+    {
+      m_FunctionGroup = value.m_FunctionGroup;
+      m_Function = value.m_Function;
+      m_SequenceNumber = value.m_SequenceNumber;
+      m_ResultCode = value.m_ResultCode;
+      m_TimeStamp = value.m_TimeStamp;
+
+      m_TransactionInformation = new TransactionInformation(value.m_TransactionInformation);
+      m_Amount = new Amount(value.m_Amount);
+      m_AmountDue = new AmountDue(value.m_AmountDue);
+      m_AmountSaldo = new AmountSaldo(value.m_AmountSaldo);
+      m_Disclaimer = value.m_Disclaimer;
+      m_CardData = new CardData(value.m_CardData);
+      m_PrintData = new PrintData(value.m_PrintData);
+      m_CustomerData = new CustomerData(value.m_CustomerData);
+    }
+
+    public Response_DebtRecovery(XmlNode node)
+    {
+      if (xmlHasAttribute(node, "FunctionGroup"))
+        m_FunctionGroup = xmlGetAttribute(node, "FunctionGroup");
+      if (xmlHasAttribute(node, "Function"))
+        m_Function = xmlGetAttribute(node, "Function");
+      if (xmlHasAttribute(node, "SequenceNumber"))
+        m_SequenceNumber = ((xmlGetAttribute(node, "SequenceNumber").Length > 0) ? 
+          Convert.ToInt64(xmlGetAttribute(node, "SequenceNumber")) : 
+          (Int64?)0); // inner "if" if no value = possible -> set to 0
+      
+      if (xmlHasAttribute(node, "ResultCode"))
+        m_ResultCode = ((xmlGetAttribute(node, "ResultCode").Length > 0) ? 
+          Convert.ToInt64(xmlGetAttribute(node, "ResultCode")) : 
+          (Int64?)0); // inner "if" if no value = possible -> set to 0
+      
+      if (xmlHasAttribute(node, "TimeStamp"))
+        m_TimeStamp = GetDTfromString(@"yyyyMMdd'T'HHmmssZ", xmlGetAttribute(node, "TimeStamp"));
+
+      if (xmlHasChild(node, "galtedex:TransactionInformation"))
+        m_TransactionInformation = new TransactionInformation(xmlGetChild(node, "galtedex:TransactionInformation"));
+      
+      if (xmlHasChild(node, "galtedex:Amount"))
+        m_Amount = new Amount(xmlGetChild(node, "galtedex:Amount"));
+      
+      if (xmlHasChild(node, "galtedex:AmountDue"))
+        m_AmountDue = new AmountDue(xmlGetChild(node, "galtedex:AmountDue"));
+      
+      if (xmlHasChild(node, "galtedex:AmountSaldo"))
+        m_AmountSaldo = new AmountSaldo(xmlGetChild(node, "galtedex:AmountSaldo"));
+      
+      if (xmlHasChild(node, "galtedex:Disclaimer"))
+        m_Disclaimer = xmlGetChild(node, "galtedex:Disclaimer").getTextContent();
+      
+      if (xmlHasChild(node, "galtedex:CardData"))
+        m_CardData = new CardData(xmlGetChild(node, "galtedex:CardData"));
+      
+      if (xmlHasChild(node, "galtedex:PrintData"))
+        m_PrintData = new PrintData(xmlGetChild(node, "galtedex:PrintData"));
+      
+      if (xmlHasChild(node, "galtedex:CustomerData"))
+        m_CustomerData = new CustomerData(xmlGetChild(node, "galtedex:CustomerData"));
+      
+    }
+
+    // Variables
+    public String FunctionGroup
+    {
+      get { return m_FunctionGroup; }
+      set { m_FunctionGroup = value; }
+    }
+    
+    public String Function
+    {
+      get { return m_Function; }
+      set { m_Function = value; }
+    }
+    
+    public Nullable<Int64> SequenceNumber
+    {
+      get { return m_SequenceNumber; }
+      set { m_SequenceNumber = value; }
+    }
+        
+    public Nullable<Int64> ResultCode
+    {
+      get { return m_ResultCode; }
+      set { m_ResultCode = value; }
+    }
+    
+    public Nullable<DateTime> TimeStamp
+    {
+      get { return m_TimeStamp; }
+      set { m_TimeStamp = value; }
+    }
+    
+    public TransactionInformation TransactionInformation
+    {
+      get { return m_TransactionInformation; }
+      set { m_TransactionInformation = value; }
+    }
+        
+    public Amount Amount
+    {
+      get { return m_Amount; }
+      set { m_Amount = value; }
+    }
+        
+    public AmountDue AmountDue
+    {
+      get { return m_AmountDue; }
+      set { m_AmountDue = value; }
+    }
+        
+    public AmountSaldo AmountSaldo
+    {
+      get { return m_AmountSaldo; }
+      set { m_AmountSaldo = value; }
+    }
+        
+    public String Disclaimer
+    {
+      get { return m_Disclaimer; }
+      set { m_Disclaimer = value; }
+    }
+        
+    public CardData CardData
+    {
+      get { return m_CardData; }
+      set { m_CardData = value; }
+    }
+        
+    public PrintData PrintData
+    {
+      get { return m_PrintData; }
+      set { m_PrintData = value; }
+    }
+        
+    public CustomerData CustomerData
+    {
+      get { return m_CustomerData; }
+      set { m_CustomerData = value; }
+    }
+    
+
+    // functions
+    public override String getFunctionGroup()
+    {
+      return m_FunctionGroup;
+    }
+
+    public override String getFunction()
+    {
+      return m_Function;
+    }
+
+    public override Nullable<Int64> getSequenceNumber()
+    {
+      return m_SequenceNumber;
+    }
+
+    public override XmlNode toXmlNode()
+    {
+      XmlNode _node = new XmlNode("galtedex:Response");
+      xmlSetAttribute(_node, "xmlns:galtedex", "http://www.terminal-protocol.example/");
+
+      if (m_FunctionGroup != null)
+        xmlSetAttribute(_node, "FunctionGroup", m_FunctionGroup);
+
+      if (m_Function != null)
+        xmlSetAttribute(_node, "Function", m_Function);
+
+      if (m_SequenceNumber != null)
+        xmlSetAttribute(_node, "SequenceNumber", m_SequenceNumber.Value.ToString());
+
+      if (m_ResultCode != null)
+        xmlSetAttribute(_node, "ResultCode", m_ResultCode.Value.ToString());
+
+      if (m_TimeStamp != null)
+        xmlSetAttribute(_node, "TimeStamp", SetStringfromDT(@"yyyyMMdd'T'HHmmssZ", m_TimeStamp.Value));
+      
+
+      if (m_TransactionInformation != null)
+        xmlAddChild(_node, "galtedex:TransactionInformation", m_TransactionInformation);
+
+      if (m_Amount != null)
+        xmlAddChild(_node, "galtedex:Amount", m_Amount);
+
+      if (m_AmountDue != null)
+        xmlAddChild(_node, "galtedex:AmountDue", m_AmountDue);
+
+      if (m_AmountSaldo != null)
+        xmlAddChild(_node, "galtedex:AmountSaldo", m_AmountSaldo);
+
+      if (m_Disclaimer != null)
+        xmlAddChild(_node, "galtedex:Disclaimer", m_Disclaimer);
+
+      if (m_CardData != null)
+        xmlAddChild(_node, "galtedex:CardData", m_CardData);
+
+      if (m_PrintData != null)
+        xmlAddChild(_node, "galtedex:PrintData", m_PrintData);
+
+      if (m_CustomerData != null)
+        xmlAddChild(_node, "galtedex:CustomerData", m_CustomerData);
+
+      return _node;
+    }
+  }
+}

@@ -1,0 +1,447 @@
+using System;
+
+namespace SOLVEFEN.TimApi.Protocol.Sixml
+{
+    public class Response_PurchasePhoneAuthorized : SixmlMessage
+    {
+
+        public Response_PurchasePhoneAuthorized()
+        {
+            FunctionGroup = "FinTransaction";
+            Function = "PurchasePhoneAuthorized";
+        }
+
+        public Response_PurchasePhoneAuthorized(Response_PurchasePhoneAuthorized value)
+            : base(value)
+        {
+            m_FunctionGroup = value.m_FunctionGroup;
+            m_Function = value.m_Function;
+            m_SequenceNumber = value.m_SequenceNumber;
+            m_ResultCode = value.m_ResultCode;
+            m_TimeStamp = value.m_TimeStamp;
+            m_TransactionInformation = new TransactionInformation(value.m_TransactionInformation);
+            m_Amount = new Amount(value.m_Amount);
+            m_AmountDue = new AmountDue(value.m_AmountDue);
+            m_AmountTip = new AmountTip(value.m_AmountTip);
+            m_AmountDcc = new AmountDcc(value.m_AmountDcc);
+            m_AmountSaldo = new AmountSaldo(value.m_AmountSaldo);
+            m_DccDisclaimer = value.m_DccDisclaimer;
+            m_Disclaimer = value.m_Disclaimer;
+            m_CardData = new CardData(value.m_CardData);
+            m_PrintData = new PrintData(value.m_PrintData);
+            m_CustomerData = new CustomerData(value.m_CustomerData);
+            m_Basket = new Basket(value.m_Basket);
+        }
+
+        public Response_PurchasePhoneAuthorized(XmlNode node)
+        {
+            if (xmlHasAttribute(node, "FunctionGroup") == true)
+            {
+                m_FunctionGroup = xmlGetAttribute(node, "FunctionGroup");
+            }
+
+            if (xmlHasAttribute(node, "Function") == true)
+            {
+                m_Function = xmlGetAttribute(node, "Function");
+            }
+
+            if (xmlHasAttribute(node, "SequenceNumber") == true)
+            {
+                m_SequenceNumber = ((xmlGetAttribute(node, "SequenceNumber").Length > 0) == true ? Convert.ToInt64(xmlGetAttribute(node, "SequenceNumber")) : 0);
+            }
+
+            if (xmlHasAttribute(node, "ResultCode") == true)
+            {
+                m_ResultCode = ((xmlGetAttribute(node, "ResultCode").Length > 0) == true ? Convert.ToInt64(xmlGetAttribute(node, "ResultCode")) : 0);
+            }
+
+            if (xmlHasAttribute(node, "TimeStamp") == true)
+            {
+                m_TimeStamp = GetDTfromString("yyyyMMdd'T'HHmmssZ", xmlGetAttribute(node, "TimeStamp"));
+            }
+
+
+            if (xmlHasChild(node, "sixml:TransactionInformation") == true)
+            {
+                m_TransactionInformation = new TransactionInformation(xmlGetChild(node, "sixml:TransactionInformation"));
+            }
+
+            if (xmlHasChild(node, "sixml:Amount") == true)
+            {
+                m_Amount = new Amount(xmlGetChild(node, "sixml:Amount"));
+            }
+
+            if (xmlHasChild(node, "sixml:AmountDue") == true)
+            {
+                m_AmountDue = new AmountDue(xmlGetChild(node, "sixml:AmountDue"));
+            }
+
+            if (xmlHasChild(node, "sixml:AmountTip") == true)
+            {
+                m_AmountTip = new AmountTip(xmlGetChild(node, "sixml:AmountTip"));
+            }
+
+            if (xmlHasChild(node, "sixml:AmountDcc") == true)
+            {
+                m_AmountDcc = new AmountDcc(xmlGetChild(node, "sixml:AmountDcc"));
+            }
+
+            if (xmlHasChild(node, "sixml:AmountSaldo") == true)
+            {
+                m_AmountSaldo = new AmountSaldo(xmlGetChild(node, "sixml:AmountSaldo"));
+            }
+
+            if (xmlHasChild(node, "sixml:DccDisclaimer") == true)
+            {
+                m_DccDisclaimer = xmlGetChild(node, "sixml:DccDisclaimer").getTextContent();
+            }
+
+            if (xmlHasChild(node, "sixml:Disclaimer") == true)
+            {
+                m_Disclaimer = xmlGetChild(node, "sixml:Disclaimer").getTextContent();
+            }
+
+            if (xmlHasChild(node, "sixml:CardData") == true)
+            {
+                m_CardData = new CardData(xmlGetChild(node, "sixml:CardData"));
+            }
+
+            if (xmlHasChild(node, "sixml:PrintData") == true)
+            {
+                m_PrintData = new PrintData(xmlGetChild(node, "sixml:PrintData"));
+            }
+
+            if (xmlHasChild(node, "sixml:CustomerData") == true)
+            {
+                m_CustomerData = new CustomerData(xmlGetChild(node, "sixml:CustomerData"));
+            }
+
+            if (xmlHasChild(node, "sixml:Basket") == true)
+            {
+                m_Basket = new Basket(xmlGetChild(node, "sixml:Basket"));
+            }
+        }
+
+        public string FunctionGroup
+        {
+            get
+            {
+                return m_FunctionGroup;
+            }
+            set
+            {
+                m_FunctionGroup = value;
+            }
+        }
+        public string Function
+        {
+            get
+            {
+                return m_Function;
+            }
+            set
+            {
+                m_Function = value;
+            }
+        }
+        public long? SequenceNumber
+        {
+            get
+            {
+                return m_SequenceNumber;
+            }
+            set
+            {
+                m_SequenceNumber = value;
+            }
+        }
+        public long? ResultCode
+        {
+            get
+            {
+                return m_ResultCode;
+            }
+            set
+            {
+                m_ResultCode = value;
+            }
+        }
+        public DateTime? TimeStamp
+        {
+            get
+            {
+                return m_TimeStamp;
+            }
+            set
+            {
+                m_TimeStamp = value;
+            }
+        }
+        public TransactionInformation TransactionInformation
+        {
+            get
+            {
+                return m_TransactionInformation;
+            }
+            set
+            {
+                m_TransactionInformation = value;
+            }
+        }
+        public Amount Amount
+        {
+            get
+            {
+                return m_Amount;
+            }
+            set
+            {
+                m_Amount = value;
+            }
+        }
+        public AmountDue AmountDue
+        {
+            get
+            {
+                return m_AmountDue;
+            }
+            set
+            {
+                m_AmountDue = value;
+            }
+        }
+        public AmountTip AmountTip
+        {
+            get
+            {
+                return m_AmountTip;
+            }
+            set
+            {
+                m_AmountTip = value;
+            }
+        }
+        public AmountDcc AmountDcc
+        {
+            get
+            {
+                return m_AmountDcc;
+            }
+            set
+            {
+                m_AmountDcc = value;
+            }
+        }
+        public AmountSaldo AmountSaldo
+        {
+            get
+            {
+                return m_AmountSaldo;
+            }
+            set
+            {
+                m_AmountSaldo = value;
+            }
+        }
+        public string DccDisclaimer
+        {
+            get
+            {
+                return m_DccDisclaimer;
+            }
+            set
+            {
+                m_DccDisclaimer = value;
+            }
+        }
+        public string Disclaimer
+        {
+            get
+            {
+                return m_Disclaimer;
+            }
+            set
+            {
+                m_Disclaimer = value;
+            }
+        }
+        public CardData CardData
+        {
+            get
+            {
+                return m_CardData;
+            }
+            set
+            {
+                m_CardData = value;
+            }
+        }
+        public PrintData PrintData
+        {
+            get
+            {
+                return m_PrintData;
+            }
+            set
+            {
+                m_PrintData = value;
+            }
+        }
+        public CustomerData CustomerData
+        {
+            get
+            {
+                return m_CustomerData;
+            }
+            set
+            {
+                m_CustomerData = value;
+            }
+        }
+        public Basket Basket
+        {
+            get
+            {
+                return m_Basket;
+            }
+            set
+            {
+                m_Basket = value;
+            }
+        }
+
+        public override string getFunctionGroup()
+        {
+            return m_FunctionGroup;
+        }
+
+        public override string getFunction()
+        {
+            return m_Function;
+        }
+
+        public override long? getSequenceNumber()
+        {
+            return m_SequenceNumber;
+        }
+
+        public override XmlNode toXmlNode()
+        {
+            XmlNode node = new XmlNode("sixml:Response");
+            xmlSetAttribute(node, "xmlns:sixml", "http://www.melrator.com/");
+
+            if (m_FunctionGroup != null)
+            {
+                xmlSetAttribute(node, "FunctionGroup", System.Convert.ToString(m_FunctionGroup));
+            }
+
+
+            if (m_Function != null)
+            {
+                xmlSetAttribute(node, "Function", System.Convert.ToString(m_Function));
+            }
+
+
+            if (m_SequenceNumber != null)
+            {
+                xmlSetAttribute(node, "SequenceNumber", System.Convert.ToString(m_SequenceNumber));
+            }
+
+
+            if (m_ResultCode != null)
+            {
+                xmlSetAttribute(node, "ResultCode", System.Convert.ToString(m_ResultCode));
+            }
+
+
+            if (m_TimeStamp != null)
+            {
+                xmlSetAttribute(node, "TimeStamp", SetStringfromDT("yyyyMMdd'T'HHmmssZ", Convert.ToDateTime(m_TimeStamp)));
+            }
+
+
+
+            if (m_TransactionInformation != null)
+            {
+                xmlAddChild(node, "sixml:TransactionInformation", m_TransactionInformation);
+            }
+
+            if (m_Amount != null)
+            {
+                xmlAddChild(node, "sixml:Amount", m_Amount);
+            }
+
+            if (m_AmountDue != null)
+            {
+                xmlAddChild(node, "sixml:AmountDue", m_AmountDue);
+            }
+
+            if (m_AmountTip != null)
+            {
+                xmlAddChild(node, "sixml:AmountTip", m_AmountTip);
+            }
+
+            if (m_AmountDcc != null)
+            {
+                xmlAddChild(node, "sixml:AmountDcc", m_AmountDcc);
+            }
+
+            if (m_AmountSaldo != null)
+            {
+                xmlAddChild(node, "sixml:AmountSaldo", m_AmountSaldo);
+            }
+
+            if (m_DccDisclaimer != null)
+            {
+                xmlAddChild(node, "sixml:DccDisclaimer", m_DccDisclaimer);
+            }
+
+            if (m_Disclaimer != null)
+            {
+                xmlAddChild(node, "sixml:Disclaimer", m_Disclaimer);
+            }
+
+            if (m_CardData != null)
+            {
+                xmlAddChild(node, "sixml:CardData", m_CardData);
+            }
+
+            if (m_PrintData != null)
+            {
+                xmlAddChild(node, "sixml:PrintData", m_PrintData);
+            }
+
+            if (m_CustomerData != null)
+            {
+                xmlAddChild(node, "sixml:CustomerData", m_CustomerData);
+            }
+
+            if (m_Basket != null)
+            {
+                xmlAddChild(node, "sixml:Basket", m_Basket);
+            }
+
+            return node;
+        }
+
+
+
+        private string m_FunctionGroup = null;
+        private string m_Function = null;
+        private long? m_SequenceNumber = null;
+        private long? m_ResultCode = null;
+        private DateTime? m_TimeStamp = null;
+        private TransactionInformation m_TransactionInformation = null;
+        private Amount m_Amount = null;
+        private AmountDue m_AmountDue = null;
+        private AmountTip m_AmountTip = null;
+        private AmountDcc m_AmountDcc = null;
+        private AmountSaldo m_AmountSaldo = null;
+        private string m_DccDisclaimer = null;
+        private string m_Disclaimer = null;
+        private CardData m_CardData = null;
+        private PrintData m_PrintData = null;
+        private CustomerData m_CustomerData = null;
+        private Basket m_Basket = null;
+    }
+}

@@ -1,0 +1,138 @@
+using System;
+
+namespace SOLVEFEN.TimApi.Protocol.Sixml
+{
+	public class Notification_ChangeLanguage : SixmlMessage
+	{
+		private String m_FunctionGroup = null;
+		private String m_Function = null;
+		private String m_Language = null;
+
+    /// <summary>
+    /// Constructor without parameters
+    /// </summary>
+		public Notification_ChangeLanguage()
+		{
+			FunctionGroup = "Status";
+			Function = "ChangeLanguage";
+		}
+
+    /// <summary>
+    /// Constructor with parameters
+    /// </summary>
+    /// <param name="value">variable</param>
+		public Notification_ChangeLanguage( Notification_ChangeLanguage value ) : base((SixmlMessage) value )
+		{
+			m_FunctionGroup = value.m_FunctionGroup;
+			m_Function = value.m_Function;
+			m_Language = value.m_Language;
+		}
+
+    /// <summary>
+    /// Constructor - converts the xmlNode to an object
+    /// </summary>
+    /// <param name="node">xmlnode</param>
+		public Notification_ChangeLanguage( XmlNode node )
+		{
+			if( xmlHasAttribute( node, "FunctionGroup" ) )
+			{
+				m_FunctionGroup = xmlGetAttribute( node, "FunctionGroup" );
+			}
+			if( xmlHasAttribute( node, "Function" ) )
+			{
+				m_Function = xmlGetAttribute( node, "Function" );
+			}
+			if( xmlHasChild( node, "sixml:Language" ) )
+			{
+				m_Language = xmlGetChild( node, "sixml:Language" ).getTextContent();
+			}
+		}
+
+    /// <summary>
+    /// Get / Set the attribute FunctionGroup
+    /// </summary>
+		public String FunctionGroup
+		{
+			get
+			{
+				return m_FunctionGroup;
+			}
+			set
+			{
+				m_FunctionGroup = value;
+			}
+		}
+
+    /// <summary>
+    /// Get / Set the attribute Function
+    /// </summary>
+		public String Function
+		{
+			get
+			{
+				return m_Function;
+			}
+			set
+			{
+				m_Function = value;
+			}
+		}
+
+    /// <summary>
+    /// Get / Set the Language element
+    /// </summary>
+		public String Language
+		{
+			get
+			{
+				return m_Language;
+			}
+			set
+			{
+				m_Language = value;
+			}
+		}
+
+    /// <summary>
+    /// Get the FunctionGroup value
+    /// </summary>
+    /// <returns>return FunctionGroup value</returns>
+		public override String getFunctionGroup()
+		{
+			return m_FunctionGroup;
+		}
+
+    /// <summary>
+    /// Get the Function value
+    /// </summary>
+    /// <returns>return Function value</returns>
+		public override String getFunction()
+		{
+			return m_Function;
+		}
+
+    /// <summary>
+    /// Convert the object to an XmlNode
+    /// </summary>
+    /// <returns>XMLNode</returns>
+		public override XmlNode toXmlNode()
+		{
+			XmlNode node = new XmlNode( "sixml:Notification" );
+			xmlSetAttribute( node, "xmlns:sixml", "http://www.payterminal.example/" );
+			if( m_FunctionGroup != null )
+			{
+				xmlSetAttribute( node, "FunctionGroup", m_FunctionGroup );
+			}
+			if( m_Function != null )
+			{
+				xmlSetAttribute( node, "Function", m_Function );
+			}
+			if( m_Language != null )
+			{
+				xmlAddChild( node, "sixml:Language", m_Language );
+			}
+
+			return node;
+		}
+	}
+}

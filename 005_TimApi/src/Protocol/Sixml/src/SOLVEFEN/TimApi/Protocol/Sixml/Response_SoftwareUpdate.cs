@@ -1,0 +1,209 @@
+namespace SOLVEFEN.TimApi.Protocol.Sixml
+{
+    using System;
+
+    public class Response_SoftwareUpdate :
+        SixmlMessage
+    {
+        private String m_FunctionGroup           		 = null;
+        private String m_Function                		 = null;
+        private Nullable<long> m_SequenceNumber    		 = null;
+        private Nullable<long> m_ResultCode        		 = null;
+        private Nullable<DateTime> m_TimeStamp           = null;
+        private String m_UpdateStatus            		 = null;
+
+        public Response_SoftwareUpdate()
+        {
+            // preset function-group and function
+            this.FunctionGroup = "Admin";
+            this.Function      = "SoftwareUpdate";
+        }
+
+        public Response_SoftwareUpdate(Response_SoftwareUpdate value)
+            : base(value)
+        {
+               this.m_FunctionGroup	 = value.m_FunctionGroup;
+               this.m_Function	     = value.m_Function;
+               this.m_SequenceNumber = value.m_SequenceNumber;
+               this.m_ResultCode	 = value.m_ResultCode;
+               this.m_TimeStamp	     = value.m_TimeStamp;
+               this.m_UpdateStatus	 = value.m_UpdateStatus;
+        }
+
+        public Response_SoftwareUpdate(XmlNode node)
+        {
+        if (xmlHasAttribute(node, "FunctionGroup"))
+        {
+            this.m_FunctionGroup			    = xmlGetAttribute(node, "FunctionGroup");
+        }
+        if (xmlHasAttribute(node, "Function"))
+        {
+            this.m_Function					    = xmlGetAttribute(node, "Function");
+        }
+        if (xmlHasAttribute(node, "SequenceNumber"))
+        {
+            this.m_SequenceNumber			    = xmlGetAttribute(node, "SequenceNumber").Length > 0 ? System.Convert.ToInt64(xmlGetAttribute(node, "SequenceNumber")) : (long)0;
+        }
+        if (xmlHasAttribute(node, "ResultCode"))
+        {
+            this.m_ResultCode				    = xmlGetAttribute(node, "ResultCode").Length > 0 ? System.Convert.ToInt64(xmlGetAttribute(node, "ResultCode")) : (long)0;
+        }
+        if (xmlHasAttribute(node, "TimeStamp"))
+        {
+            this.m_TimeStamp				    = GetDTfromString("yyyyMMdd'T'HHmmssZ", xmlGetAttribute(node, "TimeStamp"));
+        }
+        if (xmlHasChild(node, "sixml:UpdateStatus"))
+        {
+            this.m_UpdateStatus				    = xmlGetChild(node, "sixml:UpdateStatus").getTextContent();
+        }
+        }
+
+	#region Set/get Header-Element "FunctionGroup"
+	public String FunctionGroup
+	{
+		set
+		{
+			m_FunctionGroup = value;
+		}
+		get
+		{
+			return m_FunctionGroup;
+		}
+	}
+	#endregion
+		
+	#region Set/get Header-Element "Function"
+	public String Function
+	{
+		set
+		{
+			m_Function = value;
+		}
+		get
+		{
+			return m_Function;
+		}
+	}
+	#endregion
+		
+	#region Set/get Header-Element "SequenceNumber"
+	public Nullable<long> SequenceNumber
+	{
+		set
+		{
+			m_SequenceNumber = value;
+		}
+		get
+		{
+			return m_SequenceNumber;
+		}
+	}
+	#endregion
+	
+	#region Set/get Header-Element "ResultCode"
+	public Nullable<long> ResultCode
+	{
+		set
+		{
+			m_ResultCode = value;
+		}
+		get
+		{
+			return m_ResultCode;
+		}
+	}
+	#endregion
+	
+	#region Set/get Element "TimeStamp"
+	public Nullable<DateTime> TimeStamp
+	{
+		set
+		{
+			m_TimeStamp = value;
+		}
+		get
+		{
+			return m_TimeStamp;
+		}
+	}
+	#endregion
+		
+	#region Set/get Element "UpdateStatus"
+	public String UpdateStatus
+	{
+		set
+		{
+			m_UpdateStatus = value;
+		}
+		get
+		{
+			return m_UpdateStatus;
+		}
+	}
+	#endregion
+
+	/// <summary> 
+        /// (inherit from base: returns the value of "FunctionGroup" for this message type)
+	/// </summary>
+        public override String getFunctionGroup()
+        {
+		return m_FunctionGroup;
+	}
+
+	/// <summary> 
+        /// (inherit from base: returns the value of "Function" for this message type)
+	/// </summary>
+        public override String getFunction()
+        {
+		return m_Function;
+	}
+
+	/// <summary>
+	/// (inherit from base: returns the value of "SequenceNumber" for this message type)
+	/// </summary>
+        public override Nullable<long> getSequenceNumber()
+        {
+            return m_SequenceNumber;
+        }
+
+	/// <summary> 
+        /// (inherit from base: creates and returns the XML-representation of this message)
+	/// </summary>
+        public override XmlNode toXmlNode()
+        {
+            XmlNode node = new XmlNode("sixml:Response");
+            xmlSetAttribute(node, "xmlns:sixml", "http://www.melrator.com/");
+            
+            if (m_FunctionGroup != null)
+            {
+            xmlSetAttribute(node, "FunctionGroup", m_FunctionGroup);
+            }
+            
+            if (m_Function != null)
+            {
+            xmlSetAttribute(node, "Function", m_Function);
+            }
+            
+            if (m_SequenceNumber != null)
+            {
+            xmlSetAttribute(node, "SequenceNumber", m_SequenceNumber.Value.ToString());
+            }
+            
+            if (m_ResultCode != null)
+            {
+            xmlSetAttribute(node, "ResultCode", m_ResultCode.Value.ToString());
+            }
+            
+            if (m_TimeStamp != null)
+            {
+            xmlSetAttribute(node, "TimeStamp", SetStringfromDT("yyyyMMdd'T'HHmmssZ", m_TimeStamp.Value));
+            }
+            
+            if (m_UpdateStatus != null)
+            {
+            xmlAddChild(node, "sixml:UpdateStatus", m_UpdateStatus);
+            }
+        return node;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Xml;
+
+namespace SOLVEFEN.TimApi.Protocol { 
+    public interface MessageFactory
+    {
+        SixmlMessage createFromXml(XmlNode node);
+    }
+}

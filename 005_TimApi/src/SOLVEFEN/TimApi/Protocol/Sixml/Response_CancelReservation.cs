@@ -1,0 +1,172 @@
+using System;
+using System.Xml;
+namespace SOLVEFEN.TimApi.Protocol.Sixml{
+    public class Response_CancelReservation :SixmlMessage{
+		  private string m_FunctionGroup = null;
+		  private string m_Function = null;
+		  private System.Nullable<long> m_SequenceNumber = (System.Nullable<long>) null;
+		  private System.Nullable<long> m_ResultCode = (System.Nullable<long>) null;
+		  private System.Nullable<System.DateTime> m_TimeStamp = (System.Nullable<System.DateTime>) null;
+		  private Amount m_Amount = null;
+		  private TransactionInformation m_TransactionInformation = null;
+		  private string m_Disclaimer = null;
+		  private PrintData m_PrintData = null;
+		  public Response_CancelReservation() {
+			this.FunctionGroup = "NonFinTransaction";
+			this.Function = "CancelReservation";
+		  }
+		  public Response_CancelReservation(Response_CancelReservation value) : base(value) {
+			this.m_FunctionGroup = value.m_FunctionGroup;
+			this.m_Function = value.m_Function;
+			this.m_SequenceNumber = value.m_SequenceNumber;
+			this.m_ResultCode = value.m_ResultCode;
+			this.m_TimeStamp = value.m_TimeStamp;
+			this.m_Amount = new Amount(value.m_Amount);
+			this.m_TransactionInformation = new TransactionInformation(value.m_TransactionInformation);
+			this.m_Disclaimer = value.m_Disclaimer;
+			this.m_PrintData = new PrintData(value.m_PrintData);
+		  }
+		  public Response_CancelReservation(XmlNode node) {
+			if (this.xmlHasAttribute(node, "FunctionGroup")) {
+			  this.m_FunctionGroup = this.xmlGetAttribute(node, "FunctionGroup");
+			}
+			if (this.xmlHasAttribute(node, "Function")) {
+			  this.m_Function = this.xmlGetAttribute(node, "Function");
+			}
+			if (this.xmlHasAttribute(node, "SequenceNumber")) {
+			  this.m_SequenceNumber = (System.Nullable<long>) (this.xmlGetAttribute(node, "SequenceNumber").Length > 0 ? System.Convert.ToInt64(this.xmlGetAttribute(node, "SequenceNumber")) : 0L);
+			}
+			if (this.xmlHasAttribute(node, "ResultCode")) {
+			  this.m_ResultCode = (System.Nullable<long>) (this.xmlGetAttribute(node, "ResultCode").Length > 0 ? System.Convert.ToInt64(this.xmlGetAttribute(node, "ResultCode")) : 0L);
+			}
+			if (this.xmlHasAttribute(node, "TimeStamp")) {
+			  this.m_TimeStamp = (System.Nullable<System.DateTime>) this.GetDTfromString("yyyyMMdd'T'HHmmssZ", this.xmlGetAttribute(node, "TimeStamp"));
+			}
+			if (this.xmlHasChild(node, "sixml:Amount")) {
+			  this.m_Amount = new Amount(this.xmlGetChild(node, "sixml:Amount"));
+			}
+			if (this.xmlHasChild(node, "sixml:TransactionInformation")) {
+			  this.m_TransactionInformation = new TransactionInformation(this.xmlGetChild(node, "sixml:TransactionInformation"));
+			}
+			if (this.xmlHasChild(node, "sixml:Disclaimer")) {
+			  this.m_Disclaimer = this.xmlGetChild(node, "sixml:Disclaimer").getTextContent();
+			}
+			if (this.xmlHasChild(node, "sixml:PrintData")) {
+			  this.m_PrintData = new PrintData(this.xmlGetChild(node, "sixml:PrintData"));
+			}
+		  }
+		  public string FunctionGroup {
+			get {
+			  return this.m_FunctionGroup;
+			}
+			set {
+			  this.m_FunctionGroup = value;
+			}
+		  }
+		  public string Function {
+			get {
+			  return this.m_Function;
+			}
+			set {
+			  this.m_Function = value;
+			}
+		  }
+		  public System.Nullable<long> SequenceNumber {
+			get {
+			  return this.m_SequenceNumber;
+			}
+			set {
+			  this.m_SequenceNumber = value;
+			}
+		  }
+		  public System.Nullable<long> ResultCode {
+			get {
+			  return this.m_ResultCode;
+			}
+			set {
+			  this.m_ResultCode = value;
+			}
+		  }
+		  public System.Nullable<System.DateTime> TimeStamp {
+			get {
+			  return this.m_TimeStamp;
+			}
+			set {
+			  this.m_TimeStamp = value;
+			}
+		  }
+		  public Amount Amount {
+			get {
+			  return this.m_Amount;
+			}
+			set {
+			  this.m_Amount = value;
+			}
+		  }
+		  public TransactionInformation TransactionInformation {
+			get {
+			  return this.m_TransactionInformation;
+			}
+			set {
+			  this.m_TransactionInformation = value;
+			}
+		  }
+		  public string Disclaimer {
+			get {
+			  return this.m_Disclaimer;
+			}
+			set {
+			  this.m_Disclaimer = value;
+			}
+		  }
+		  public PrintData PrintData {
+			get {
+			  return this.m_PrintData;
+			}
+			set {
+			  this.m_PrintData = value;
+			}
+		  }
+		  public override string getFunctionGroup() {
+			return this.FunctionGroup;
+		  }
+		  public override string getFunction() {
+			return this.Function;
+		  }
+		  public override System.Nullable<long> getSequenceNumber(){
+			return this.SequenceNumber;
+		  }
+    public override XmlNode toXmlNode(){
+			XmlNode n = new XmlNode("sixml:Response");
+			this.xmlSetAttribute(n, "xmlns:sixml", "http://www.terminal-protocol.example/");
+			if (this.FunctionGroup != null) {
+			  this.xmlSetAttribute(n, "FunctionGroup", this.FunctionGroup);
+			}
+			if (this.Function != null) {
+			  this.xmlSetAttribute(n, "Function", this.Function);
+			}
+			if (this.SequenceNumber.HasValue) {
+			  this.xmlSetAttribute(n, "SequenceNumber", this.SequenceNumber.Value.ToString());
+			}
+			if (this.ResultCode.HasValue) {
+			  this.xmlSetAttribute(n, "ResultCode", this.ResultCode.Value.ToString());
+			}
+			if (this.TimeStamp.HasValue) {
+			  this.xmlSetAttribute(n, "TimeStamp", this.SetStringfromDT("yyyyMMdd'T'HHmmssZ", this.TimeStamp.Value));
+			}
+			if (this.Amount != null) {
+			  this.xmlAddChild(n, "sixml:Amount", this.Amount);
+			}
+			if (this.TransactionInformation != null) {
+			  this.xmlAddChild(n, "sixml:TransactionInformation", this.TransactionInformation);
+			}
+			if (this.Disclaimer != null) {
+			  this.xmlAddChild(n, "sixml:Disclaimer", this.Disclaimer);
+			}
+			if (this.PrintData != null) {
+			  this.xmlAddChild(n, "sixml:PrintData", this.PrintData);
+			}
+			return n;
+		  }
+    }
+}

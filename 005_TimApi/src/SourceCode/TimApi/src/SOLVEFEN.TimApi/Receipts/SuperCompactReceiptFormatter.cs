@@ -1,0 +1,9 @@
+namespace SOLVEFEN.TimApi.Receipts
+{
+    public class SuperCompactReceiptFormatter : UltraCompactReceiptFormatter
+    {
+        public SuperCompactReceiptFormatter() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using SOLVEFEN.TimApi.Util;
+
+namespace SOLVEFEN.TimApi.StateMachine.Galtedex.States
+{
+    public class WaitForCommitStatusNotification : DefaultState
+    {
+        public WaitForCommitStatusNotification(AbstractContext context) : base(context) { }
+        public override void enterState()
+        {
+            base.enterState();
+            {
+                if (Context.conditionIsStateIdle())
+                {
+                    Context.actionErrorNotificationCommitTimeout();
+                    Context.actionClearRecoveringWrongState();
+                    Context.actionClearPendingEvent();
+                    Context.actionClearPendingCancel();
+                    Context.setState(new CommandFinishedInOpen(Context));
+                }
+                else
+                {
+                    Context.setState(new WaitForCommit(Context));
+                }
+            }
+        }
+        public override string getName()
+        {
+            return typeof(WaitForCommitStatusNotification).Name;
+        }
+    }
+}
