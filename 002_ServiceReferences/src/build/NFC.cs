@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 
 using System.IO;
 
-using NFCDll.GaltevexPaymentWS;
 
 namespace NFCDll
 {

@@ -1,0 +1,23 @@
+// One short example per library, doing the caller's or COM host's part:
+//   mono examples/bin/Debug/net48/Examples.exe nfc AMOUNT
+using System;
+using System.Linq;
+
+namespace Examples
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            string command = args.Length > 0 ? args[0] : "";
+            string[] rest = args.Skip(1).ToArray();
+            switch (command)
+            {
+                case "nfc": NfcExample.Run(rest); return 0;
+                default:
+                    Console.Error.WriteLine("usage: Examples.exe nfc AMOUNT");
+                    return 2;
+            }
+        }
+    }
+}
