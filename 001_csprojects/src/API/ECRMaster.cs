@@ -131,9 +131,9 @@ namespace ECR_API
         {
             Decomposer.Reset();
 
-            Comm.Connect();
-
             EventExecutor.Start();
+
+            Comm.Connect();
         }
 
         /// <summary>

@@ -26,7 +26,6 @@ namespace ECR_API.Message.Composer
 		{
 			List<byte> result = new List<byte>();
 
-			result.Add(0x02);
 			result.AddRange(body);
 			result.Add(0x03);
 			result.AddRange(ChecksumStrategy.CalculateChecksum(result.ToArray()));
