@@ -14,8 +14,9 @@ namespace Stubs
             switch (command)
             {
                 case "nfc": NfcListener.Run(rest); return 0;
+                case "ped": PedStandIn.Run(rest); return 0;
                 default:
-                    Console.Error.WriteLine("usage: Stubs.exe nfc");
+                    Console.Error.WriteLine("usage: Stubs.exe nfc [PORT] | ped PORT");
                     return 2;
             }
         }
