@@ -1,5 +1,6 @@
 // One short example per library, doing the caller's or COM host's part:
 //   mono examples/bin/Debug/net48/Examples.exe nfc AMOUNT
+//   mono examples/bin/Debug/net48/Examples.exe voucher [SERVICE AMOUNT]   (config in the working directory)
 using System;
 using System.Linq;
 
@@ -14,8 +15,9 @@ namespace Examples
             switch (command)
             {
                 case "nfc": NfcExample.Run(rest); return 0;
+                case "voucher": VoucherExample.Run(rest); return 0;
                 default:
-                    Console.Error.WriteLine("usage: Examples.exe nfc AMOUNT");
+                    Console.Error.WriteLine("usage: Examples.exe nfc AMOUNT | voucher [SERVICE AMOUNT]");
                     return 2;
             }
         }

@@ -14,8 +14,9 @@ namespace Stubs
             switch (command)
             {
                 case "nfc": NfcListener.Run(rest); return 0;
+                case "evoucher": EVoucherService.Run(rest); return 0;
                 default:
-                    Console.Error.WriteLine("usage: Stubs.exe nfc");
+                    Console.Error.WriteLine("usage: Stubs.exe nfc [PORT] | evoucher [PORT]");
                     return 2;
             }
         }

@@ -14,7 +14,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoBingoTimeoutResponse {
         
         private string tIDField;
@@ -59,7 +59,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoBingoTimeoutRequest {
         
         private Credentials credentialsField;
@@ -140,7 +140,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoScrResponse {
         
         private string tIDField;
@@ -425,7 +425,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoScrRequest {
         
         private Credentials credentialsField;
@@ -506,7 +506,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoImageScrPayoutTimeoutResponse {
         
         private string responseCodeField;
@@ -551,7 +551,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoImageScrPayoutTimeoutRequest {
         
         private Credentials credentialsField;
@@ -644,7 +644,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoImagePurchaseResponse {
         
         private string responseCodeField;
@@ -749,7 +749,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoImagePurchaseRequest {
         
         private Credentials credentialsField;
@@ -878,7 +878,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoKenoCancelWithBarcodeResponse {
         
         private string tIDField;
@@ -1067,7 +1067,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoKenoCancelWithBarcodeRequest {
         
         private Credentials credentialsField;
@@ -1184,7 +1184,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoKenoTimeoutResponse {
         
         private string tIDField;
@@ -1229,7 +1229,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoKenoTimeoutRequest {
         
         private Credentials credentialsField;
@@ -1310,7 +1310,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class VoucherImageCancelResponse {
         
         private string responseCodeField;
@@ -1379,7 +1379,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class VoucherImageCancelRequest {
         
         private Credentials credentialsField;
@@ -1520,7 +1520,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoImageTimeoutResponse {
         
         private string responseCodeField;
@@ -1553,7 +1553,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoImageTimeoutRequest {
         
         private Credentials credentialsField;
@@ -1658,7 +1658,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoImageScrPayoutCheckResponse {
         
         private string responseCodeField;
@@ -1739,7 +1739,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoImageScrPayoutCheckRequest {
         
         private Credentials credentialsField;
@@ -1844,7 +1844,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.evoucher-service.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoScrPayoutResponse {
         
         private string tIDField;

@@ -3,7 +3,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoImageScrVerifyRequest {
         
         private Credentials credentialsField;
@@ -88,7 +88,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoImageScrCancelResponse {
         
         private string responseCodeField;
@@ -173,7 +173,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoImageScrCancelRequest {
         
         private Credentials credentialsField;
@@ -258,7 +258,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoCouponPayoutTimeoutResponse {
         
         private string tIDField;
@@ -321,7 +321,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoCouponPayoutTimeoutRequest {
         
         private Credentials credentialsField;
@@ -395,7 +395,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class TopUpResponse {
         
         private string tIDField;
@@ -623,7 +623,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class TopUpRequest {
         
         private Credentials credentialsField;
@@ -730,7 +730,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoImagePayoutTimeoutResponse {
         
         private string responseCodeField;
@@ -771,7 +771,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoImagePayoutTimeoutRequest {
         
         private Credentials credentialsField;
@@ -856,7 +856,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class ImageUpdatePrintLogResponse {
         
         private string responseCodeField;
@@ -875,7 +875,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class ImageUpdatePrintLogRequest {
         
         private Credentials credentialsField;
@@ -916,7 +916,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoEULOResponse {
         
         private string tIDField;
@@ -1146,7 +1146,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class EULOCreatedCouponData {
         
         private short roundIdField;
@@ -1231,7 +1231,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoEULORequest {
         
         private Credentials credentialsField;
@@ -1305,7 +1305,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class PingResponse {
         
         private string versionField;
@@ -1324,7 +1324,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class PingRequest {
     }
 
@@ -1332,7 +1332,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoEULOCancelWithBarcodeResponse {
         
         private string tIDField;
@@ -1551,7 +1551,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class LotoEULOCancelWithBarcodeRequest {
         
         private Credentials credentialsField;
@@ -1658,7 +1658,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.vendor.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public partial class KenoGameData {
         
         private short kenoGameField;

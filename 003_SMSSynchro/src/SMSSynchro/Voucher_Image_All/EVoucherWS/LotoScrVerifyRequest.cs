@@ -7,7 +7,7 @@ namespace VoucherImageDll.EVoucherWS {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.voucher-provider.example/evoucher")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
     public class LotoScrVerifyRequest {
         
         private Credentials credentialsField;

@@ -1,0 +1,136 @@
+#pragma warning disable 1591
+
+namespace VoucherImageDll.EVoucherWS {
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.2612.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.galtevex.hr/evoucher")]
+    public class VoucherImagePurchaseRequest {
+        
+        private Credentials credentialsField;
+        
+        private string requestIdField;
+        
+        private string employeeField;
+        
+        private string methodField;
+        
+        private string mobileOperatorField;
+        
+        private string denominationField;
+        
+        private string barcodeField;
+        
+        private string formatField;
+        
+        private string widthField;
+        
+        private bool sdkDirectLinkField;
+        
+        private string customDataField;
+        
+        public Credentials Credentials {
+            get {
+                return this.credentialsField;
+            }
+            set {
+                this.credentialsField = value;
+            }
+        }
+        
+        public string RequestId {
+            get {
+                return this.requestIdField;
+            }
+            set {
+                this.requestIdField = value;
+            }
+        }
+        
+        public string Employee {
+            get {
+                return this.employeeField;
+            }
+            set {
+                this.employeeField = value;
+            }
+        }
+        
+        public string Method {
+            get {
+                return this.methodField;
+            }
+            set {
+                this.methodField = value;
+            }
+        }
+        
+        public string MobileOperator {
+            get {
+                return this.mobileOperatorField;
+            }
+            set {
+                this.mobileOperatorField = value;
+            }
+        }
+        
+        public string Denomination {
+            get {
+                return this.denominationField;
+            }
+            set {
+                this.denominationField = value;
+            }
+        }
+        
+        public string Barcode {
+            get {
+                return this.barcodeField;
+            }
+            set {
+                this.barcodeField = value;
+            }
+        }
+        
+        public string Format {
+            get {
+                return this.formatField;
+            }
+            set {
+                this.formatField = value;
+            }
+        }
+        
+        public string Width {
+            get {
+                return this.widthField;
+            }
+            set {
+                this.widthField = value;
+            }
+        }
+        
+        public bool SdkDirectLink {
+            get {
+                return this.sdkDirectLinkField;
+            }
+            set {
+                this.sdkDirectLinkField = value;
+            }
+        }
+        
+        public string CustomData {
+            get {
+                return this.customDataField;
+            }
+            set {
+                this.customDataField = value;
+            }
+        }
+    }
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,13 @@
+namespace VoucherImageDll.Domain
+{
+    [System.Runtime.InteropServices.ComVisible(true)]
+    public class ResponseVoucher
+    {
+        public string Ticket { get; set; }
+        public string ResponseCode { get; set; }
+        public long? TransactionId { get; set; }
+        public string ProductSerialNumber { get; set; }
+        public string CustomData { get; set; }
+        public string Amount { get; set; }
+    }
+}
