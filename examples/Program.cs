@@ -1,6 +1,7 @@
 // One short example per library, doing the caller's or COM host's part:
 //   mono examples/bin/Debug/net48/Examples.exe nfc AMOUNT
 //   mono examples/bin/Debug/net48/Examples.exe ecr PORT [AMOUNT]
+//   mono examples/bin/Debug/net48/Examples.exe voucher [SERVICE AMOUNT]   (config in the working directory)
 using System;
 using System.Linq;
 
@@ -16,8 +17,9 @@ namespace Examples
             {
                 case "nfc": NfcExample.Run(rest); return 0;
                 case "ecr": EcrExample.Run(rest); return 0;
+                case "voucher": VoucherExample.Run(rest); return 0;
                 default:
-                    Console.Error.WriteLine("usage: Examples.exe nfc AMOUNT | ecr PORT [AMOUNT]");
+                    Console.Error.WriteLine("usage: Examples.exe nfc AMOUNT | ecr PORT [AMOUNT] | voucher [SERVICE AMOUNT]");
                     return 2;
             }
         }

@@ -15,8 +15,9 @@ namespace Stubs
             {
                 case "nfc": NfcListener.Run(rest); return 0;
                 case "ped": PedStandIn.Run(rest); return 0;
+                case "evoucher": EVoucherService.Run(rest); return 0;
                 default:
-                    Console.Error.WriteLine("usage: Stubs.exe nfc [PORT] | ped PORT");
+                    Console.Error.WriteLine("usage: Stubs.exe nfc [PORT] | ped PORT | evoucher [PORT]");
                     return 2;
             }
         }
