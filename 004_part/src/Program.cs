@@ -31,12 +31,15 @@ namespace WordLinePosTerminal {
                 Args.LogDirectory = vcLDir;
             Args.Debug = vaArgs.Contains("/debug", StringComparer.OrdinalIgnoreCase);
             Args.Test = vaArgs.Contains("/test", StringComparer.OrdinalIgnoreCase);
+            Args.TestIP = vaGetOption("/ip=");
         }
 
         private static void TestTerminal()
         {
             Console.WriteLine("Testing phase!");
             var lData = "Key=2532600000059, Type=S, IP=192.168.86.22, Port=7784, Amount=-360, Currency=EUR, UserId=6, StornoRef=3081";
+            if (!string.IsNullOrEmpty(Args.TestIP))
+                lData = lData.Replace("192.168.86.22", Args.TestIP);
             var wlResponse = WordLine.SendToTerminal(lData);
             Console.WriteLine(wlResponse.ToString());
         }

@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using System.Net.Sockets;
 using SOLVEFEN.TimApi;
+using Constants = SOLVEFEN.TimApi.Constants;
 
 
 namespace WordLinePosTerminal
@@ -68,10 +69,11 @@ namespace WordLinePosTerminal
             TerminalSettings cfg = new TerminalSettings();
 
             if (pRequest.Deposit > 0)
-                cfg.Guides.Add(Constants.Guides.DepositGuide);
+                cfg.Guides.Add(Constants.Guides.Banking);
 
             cfg.ConnectionIPString = pRequest.IP;
-            cfg.ConnectionMode = Constants.ConnectionMode.TCPIP_REMOTE;
+            cfg.ConnectionIPPort = pRequest.Port;
+            cfg.ConnectionMode = Constants.ConnectionMode.ON_FIX_IP;
 
             if (!string.IsNullOrEmpty(Args.LogDirectory))
                 cfg.LogDir = Args.LogDirectory;
@@ -85,7 +87,7 @@ namespace WordLinePosTerminal
             {
                 terminal.TerminalStatusChanged += new SOLVEFEN.TimApi.Terminal.TerminalStatusChangedHandler(OnTerminalStatusChanged);
 
-                if (terminal.TerminalStatus.ConnectionStatus == Constants.ConnectionStatus.INACTIVE)
+                if (terminal.TerminalStatus.ConnectionStatus == Constants.ConnectionStatus.Disconnected)
                     terminal.Connect();  // pripojeni k terminalu
                 WaitForIdle(terminal);
 
@@ -103,12 +105,12 @@ namespace WordLinePosTerminal
                     original.TransSeq = pRequest.StornoRef;
                     terminal.TransactionData = original;
 
-                    response = terminal.Transaction(Constants.TransactionType.REFUND, amount);
+                    response = terminal.Transaction(Constants.TransactionType.Credit, amount);
                     WaitForIdle(terminal);
                 }
                 else
                 {
-                    response = terminal.Transaction(Constants.TransactionType.PAYMENT, amount);
+                    response = terminal.Transaction(Constants.TransactionType.Purchase, amount);
                     WaitForIdle(terminal);
 
                     terminal.Commit();  // Finished!
@@ -119,7 +121,7 @@ namespace WordLinePosTerminal
                 {
                     TransactionResponse response2;
                     amount = new Amount(pRequest.Deposit, pRequest.Currency, 2);
-                    response2 = terminal.Transaction(Constants.TransactionType.DEPOSIT, amount);
+                    response2 = terminal.Transaction(Constants.TransactionType.AuthorizeDeposit, amount);
 
                     terminalResponse.AcqTransRefDeposit = response2.TransactionInformation.AcqTransRef;
                     terminalResponse.TransResponseDeposit = response2.TransactionInformation.ToString();
@@ -173,7 +175,7 @@ namespace WordLinePosTerminal
 
         private static void WaitForIdle(Terminal terminal)
         {
-            while (terminal.TerminalStatus.TransactionStatus != Constants.TransactionStatus.TERMINAL_IDLE)
+            while (terminal.TerminalStatus.TransactionStatus != Constants.TransactionStatus.Idle)
             {
                 System.Threading.Thread.Sleep(250);
             }

@@ -711,7 +711,7 @@ namespace SOLVEFEN.TimApi
         /// <summary>
         /// Color and layout theme of the PinPad dialog.
         /// </summary>
-        private Constants.Theme theme = Constants.Theme.Six;
+        private Constants.Theme theme = Constants.Theme.Solvefen;
 
         /// <summary>
         /// Timeout in seconds.
@@ -981,7 +981,7 @@ namespace SOLVEFEN.TimApi
         /// <summary>
         /// Color and layout theme of the PinPad dialog.
         /// </summary>
-        private Constants.Theme theme = Constants.Theme.Six;
+        private Constants.Theme theme = Constants.Theme.Solvefen;
 
         /// <summary>
         /// Timeout in seconds.
@@ -1339,6 +1339,10 @@ namespace SOLVEFEN.TimApi
 			AdditionalErrorInfo = new Dictionary<String, String>();
 			PrintData = null;
             RejectedBasket = null;
+        }
+
+        public TimException(Constants.ResultCode resultCode, String errorMessage) : this(resultCode, errorMessage, null, null, new Dictionary<String, String>(), null, null)
+        {
         }
 
         public TimException(Constants.ResultCode resultCode, String errorMessage, NativeError nativeError, PpInfo ppInfo, Dictionary<String, String> additionalErrorInfo, PrintData printData, Basket rejectedBasket) : base(errorMessage)

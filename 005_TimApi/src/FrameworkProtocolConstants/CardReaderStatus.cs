@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using SS = SOLVEFEN.TimApi.Constants;
 
-namespace SOLVEFEN.TimApi.Protocol.Constants.Galtedex
+namespace SOLVEFEN.TimApi.Protocol.Constants.Sixml
 {
     /// <summary>
     /// Provides static methods for conversion between the internal and the protocol representation of different constants.

@@ -1,9 +1,9 @@
 using System;
 using System.Xml;
 
-namespace SOLVEFEN.TimApi.Protocol.Galtedex
+namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
-  public class Response_DebtRecovery : GaltedexMessage
+  public class Response_DebtRecovery : SixmlMessage
   {
     // Attributes
     private String m_FunctionGroup = null;
@@ -66,29 +66,29 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
       if (xmlHasAttribute(node, "TimeStamp"))
         m_TimeStamp = GetDTfromString(@"yyyyMMdd'T'HHmmssZ", xmlGetAttribute(node, "TimeStamp"));
 
-      if (xmlHasChild(node, "galtedex:TransactionInformation"))
-        m_TransactionInformation = new TransactionInformation(xmlGetChild(node, "galtedex:TransactionInformation"));
+      if (xmlHasChild(node, "sixml:TransactionInformation"))
+        m_TransactionInformation = new TransactionInformation(xmlGetChild(node, "sixml:TransactionInformation"));
       
-      if (xmlHasChild(node, "galtedex:Amount"))
-        m_Amount = new Amount(xmlGetChild(node, "galtedex:Amount"));
+      if (xmlHasChild(node, "sixml:Amount"))
+        m_Amount = new Amount(xmlGetChild(node, "sixml:Amount"));
       
-      if (xmlHasChild(node, "galtedex:AmountDue"))
-        m_AmountDue = new AmountDue(xmlGetChild(node, "galtedex:AmountDue"));
+      if (xmlHasChild(node, "sixml:AmountDue"))
+        m_AmountDue = new AmountDue(xmlGetChild(node, "sixml:AmountDue"));
       
-      if (xmlHasChild(node, "galtedex:AmountSaldo"))
-        m_AmountSaldo = new AmountSaldo(xmlGetChild(node, "galtedex:AmountSaldo"));
+      if (xmlHasChild(node, "sixml:AmountSaldo"))
+        m_AmountSaldo = new AmountSaldo(xmlGetChild(node, "sixml:AmountSaldo"));
       
-      if (xmlHasChild(node, "galtedex:Disclaimer"))
-        m_Disclaimer = xmlGetChild(node, "galtedex:Disclaimer").getTextContent();
+      if (xmlHasChild(node, "sixml:Disclaimer"))
+        m_Disclaimer = xmlGetChild(node, "sixml:Disclaimer").getTextContent();
       
-      if (xmlHasChild(node, "galtedex:CardData"))
-        m_CardData = new CardData(xmlGetChild(node, "galtedex:CardData"));
+      if (xmlHasChild(node, "sixml:CardData"))
+        m_CardData = new CardData(xmlGetChild(node, "sixml:CardData"));
       
-      if (xmlHasChild(node, "galtedex:PrintData"))
-        m_PrintData = new PrintData(xmlGetChild(node, "galtedex:PrintData"));
+      if (xmlHasChild(node, "sixml:PrintData"))
+        m_PrintData = new PrintData(xmlGetChild(node, "sixml:PrintData"));
       
-      if (xmlHasChild(node, "galtedex:CustomerData"))
-        m_CustomerData = new CustomerData(xmlGetChild(node, "galtedex:CustomerData"));
+      if (xmlHasChild(node, "sixml:CustomerData"))
+        m_CustomerData = new CustomerData(xmlGetChild(node, "sixml:CustomerData"));
       
     }
 
@@ -190,8 +190,8 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
 
     public override XmlNode toXmlNode()
     {
-      XmlNode _node = new XmlNode("galtedex:Response");
-      xmlSetAttribute(_node, "xmlns:galtedex", "http://www.terminal-protocol.example/");
+      XmlNode _node = new XmlNode("sixml:Response");
+      xmlSetAttribute(_node, "xmlns:sixml", "http://www.terminal-protocol.example/");
 
       if (m_FunctionGroup != null)
         xmlSetAttribute(_node, "FunctionGroup", m_FunctionGroup);
@@ -210,28 +210,28 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
       
 
       if (m_TransactionInformation != null)
-        xmlAddChild(_node, "galtedex:TransactionInformation", m_TransactionInformation);
+        xmlAddChild(_node, "sixml:TransactionInformation", m_TransactionInformation);
 
       if (m_Amount != null)
-        xmlAddChild(_node, "galtedex:Amount", m_Amount);
+        xmlAddChild(_node, "sixml:Amount", m_Amount);
 
       if (m_AmountDue != null)
-        xmlAddChild(_node, "galtedex:AmountDue", m_AmountDue);
+        xmlAddChild(_node, "sixml:AmountDue", m_AmountDue);
 
       if (m_AmountSaldo != null)
-        xmlAddChild(_node, "galtedex:AmountSaldo", m_AmountSaldo);
+        xmlAddChild(_node, "sixml:AmountSaldo", m_AmountSaldo);
 
       if (m_Disclaimer != null)
-        xmlAddChild(_node, "galtedex:Disclaimer", m_Disclaimer);
+        xmlAddChild(_node, "sixml:Disclaimer", m_Disclaimer);
 
       if (m_CardData != null)
-        xmlAddChild(_node, "galtedex:CardData", m_CardData);
+        xmlAddChild(_node, "sixml:CardData", m_CardData);
 
       if (m_PrintData != null)
-        xmlAddChild(_node, "galtedex:PrintData", m_PrintData);
+        xmlAddChild(_node, "sixml:PrintData", m_PrintData);
 
       if (m_CustomerData != null)
-        xmlAddChild(_node, "galtedex:CustomerData", m_CustomerData);
+        xmlAddChild(_node, "sixml:CustomerData", m_CustomerData);
 
       return _node;
     }

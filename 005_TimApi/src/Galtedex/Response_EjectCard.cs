@@ -1,9 +1,9 @@
 using System;
 using System.Xml;
 
-namespace SOLVEFEN.TimApi.Protocol.Galtedex
+namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
-  public class Response_EjectCard : GaltedexMessage
+  public class Response_EjectCard : SixmlMessage
   {
     // Attributes
     private String m_FunctionGroup = null;
@@ -99,8 +99,8 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
 
     public override XmlNode toXmlNode()
     {
-      XmlNode _node = new XmlNode("galtedex:Response");
-      xmlSetAttribute(_node, "xmlns:galtedex", "http://www.terminal-protocol.example/");
+      XmlNode _node = new XmlNode("sixml:Response");
+      xmlSetAttribute(_node, "xmlns:sixml", "http://www.terminal-protocol.example/");
 
       if (m_FunctionGroup != null)
         xmlSetAttribute(_node, "FunctionGroup", m_FunctionGroup);

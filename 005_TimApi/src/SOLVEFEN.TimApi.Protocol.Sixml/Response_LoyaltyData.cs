@@ -29,7 +29,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             this.m_CardData = new CardData(value.m_CardData) ;
         }
 
-        public Response_LoyaltyData(xml.XmlNode node)
+        public Response_LoyaltyData(XmlNode node)
         {
             if (xmlHasAttribute(node, "FunctionGroup"))
             {
@@ -114,9 +114,9 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 
         }
 
-        public override xml.XmlNode toXmlNode()
+        public override XmlNode toXmlNode()
         {
-            xml.XmlNode node = new xml.XmlNode("sixml:Response");
+            XmlNode node = new XmlNode("sixml:Response");
             xmlSetAttribute(node, "xmlns:sixml", "http://www.vendor.example/");
             if (this.m_FunctionGroup != null)
             {

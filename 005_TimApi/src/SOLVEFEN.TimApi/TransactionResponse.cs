@@ -100,7 +100,7 @@ namespace SOLVEFEN.TimApi
                 return Action.NONE;
             }
 
-            if (Constants.Cvm.None != m_transactionInformation.Cvm)
+            if (Constants.Cvm.Unknown != m_transactionInformation.Cvm)
             {
                 if ((Constants.Cvm.PinSignature == m_transactionInformation.Cvm) ||
                         (Constants.Cvm.Signature == m_transactionInformation.Cvm))

@@ -3,16 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using SOLVEFEN.TimApi.Backends;
 using SOLVEFEN.TimApi.Constants;
-using SOLVEFEN.TimApi.Constants.Tagging;
-using SOLVEFEN.TimApi.Core;
 using SOLVEFEN.TimApi.Protocol;
 using SOLVEFEN.TimApi.Protocol.Sixml;
 using SOLVEFEN.TimApi.Protocol.Constants.Sixml;
 using SOLVEFEN.TimApi.Utility.Logger;
-using SOLVEFEN.TimApi.Utility.Logger.Tracer;
 using ConnectionStatus = SOLVEFEN.TimApi.Constants.ConnectionStatus;
 using TransactionStatus = SOLVEFEN.TimApi.Constants.TransactionStatus;
 using ManagementStatus = SOLVEFEN.TimApi.Constants.ManagementStatus;
+using ResultCode = SOLVEFEN.TimApi.Constants.ResultCode;
 
 namespace SOLVEFEN.TimApi.StateMachine.Sixml
 {
@@ -556,7 +554,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
                     SOLVEFEN.TimApi.Protocol.Constants.Sixml.ConnectionStatus.convertIfValid(response.ConnectionStatus),
                     SOLVEFEN.TimApi.Protocol.Constants.Sixml.ManagementStatus.convertIfValid(response.ManagementStatus),
                     SOLVEFEN.TimApi.Protocol.Constants.Sixml.CardReaderStatus.convertIfValid(response.CardReaderStatus),
-                    (SOLVEFEN.TimApi.Protocol.Constants.Sixml.TransactionStatus.convertIfValid(response.TransactionStatus) != SOLVEFEN.TimApi.Constants.TransactionStatus.INVALID_VALUE ? SOLVEFEN.TimApi.Protocol.Constants.Sixml.TransactionStatus.convert(response.TransactionStatus) : SOLVEFEN.TimApi.Constants.TransactionStatus.Processing),
+                    (SOLVEFEN.TimApi.Protocol.Constants.Sixml.TransactionStatus.convertIfValid(response.TransactionStatus) != SOLVEFEN.TimApi.Constants.TransactionStatus.Unknown ? SOLVEFEN.TimApi.Protocol.Constants.Sixml.TransactionStatus.convert(response.TransactionStatus) : SOLVEFEN.TimApi.Constants.TransactionStatus.Processing),
                     SOLVEFEN.TimApi.Protocol.Constants.Sixml.SleepModeStatus.convertIfValid(response.SleepModeStatus ?? "none"),
                     response.ReceiptInformation ?? false,
                     ConvertSIXml2TimApi.convertCardDataOrNull(response.CardData),

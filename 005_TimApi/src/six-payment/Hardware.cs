@@ -89,7 +89,7 @@ namespace SOLVEFEN.TimApi {
 				sb.Append(" FirmwareVersion=" + this.FirmwareVersion);
 			}
 
-			if (this.SecurityStatus != SecurityStatus.NOT_USED) {
+			if (this.SecurityStatus != Constants.SecurityStatus.Unknown) {
 				sb.Append(" SecurityStatus=" + this.SecurityStatus);
 			}
 

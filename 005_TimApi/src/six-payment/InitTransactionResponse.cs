@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using SOLVEFEN.TimApi.Constants;
-using SOLVEFEN.TimApi.Exceptions;
 
 
 namespace SOLVEFEN.TimApi {

@@ -1,5 +1,4 @@
 using System;
-	using SOLVEFEN.TimApi.ConfigurationParameters;
 	using SOLVEFEN.TimApi.Utility.Logger;
 
 	/// <summary>

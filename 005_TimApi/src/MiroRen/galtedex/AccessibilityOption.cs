@@ -1,9 +1,9 @@
-namespace SOLVEFEN.TimApi.Protocol.Galtedex
+namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
     /// <summary>
     ///  AccessibilityOption
     /// </summary>
-    public class AccessibilityOption : GaltedexContainer
+    public class AccessibilityOption : SixmlContainer
     {
         /// <summary>
         /// AccessibilityOption
@@ -65,7 +65,7 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
         public override XmlNode toXmlNode()
         {
             // Create XML node of class type AccessibilityOption
-            XmlNode node = new XmlNode("galtedex:AccessibilityOption");
+            XmlNode node = new XmlNode("sixml:AccessibilityOption");
             node.setTextContent(m_value);
 
             // Serialize attribute AccessibilityOptionType

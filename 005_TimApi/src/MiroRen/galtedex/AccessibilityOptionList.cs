@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 
-namespace SOLVEFEN.TimApi.Protocol.Galtedex
+namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
     /// <summary>
     /// AccessibilityOptionList
     /// </summary>
-    public class AccessibilityOptionList : GaltedexContainer
+    public class AccessibilityOptionList : SixmlContainer
     {
         /// <summary>
         /// Control mode
@@ -41,7 +41,7 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
                 m_AccessibilityMode = (xmlGetAttribute(node, "AccessibilityMode").Length > 0) ? System.Convert.ToInt64(xmlGetAttribute(node, "AccessibilityMode")) : 0;
             }
             
-            foreach (XmlNode item in xmlGetChildren(node, "galtedex:AccessibilityOption"))
+            foreach (XmlNode item in xmlGetChildren(node, "sixml:AccessibilityOption"))
             {
                 m_AccessibilityOption.Add(new AccessibilityOption(item));
             }
@@ -62,7 +62,7 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
         public override XmlNode toXmlNode()
         {
             // Create XML node of class type AccessibilityOptionList
-            XmlNode node = new XmlNode("galtedex:AccessibilityOptionList");
+            XmlNode node = new XmlNode("sixml:AccessibilityOptionList");
 
             // Serialize attribute AccessibilityMode
             if (m_AccessibilityMode.HasValue)
@@ -73,7 +73,7 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
             // Serialize element AccessibilityOption
             foreach (AccessibilityOption item in m_AccessibilityOption)
             {
-                xmlAddChild(node, "galtedex:AccessibilityOption", item);
+                xmlAddChild(node, "sixml:AccessibilityOption", item);
             }
             return node;
         }

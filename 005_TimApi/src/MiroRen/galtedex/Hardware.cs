@@ -1,9 +1,9 @@
-namespace SOLVEFEN.TimApi.Protocol.Galtedex
+namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
     /// <summary>
     /// HW or fw infos
     /// </summary>
-    public class Hardware : GaltedexContainer
+    public class Hardware : SixmlContainer
     {
         /// <summary>
         /// Hardware identification of the device (DVC)
@@ -272,7 +272,7 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
         public override XmlNode toXmlNode()
         {
             // Create XML node of class type HW
-            XmlNode node = new XmlNode("galtedex:Hardware");
+            XmlNode node = new XmlNode("sixml:Hardware");
 
 
             // Serialize attribute HardwareType

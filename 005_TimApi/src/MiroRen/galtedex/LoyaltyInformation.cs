@@ -1,9 +1,9 @@
-namespace SOLVEFEN.TimApi.Protocol.Galtedex
+namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
     /// <summary>
     /// LoyaltyInformation
     /// </summary>
-    public class LoyaltyInformation : GaltedexContainer
+    public class LoyaltyInformation : SixmlContainer
     {
         /// <summary>
         /// LoyaltyInfo
@@ -109,7 +109,7 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
         public override XmlNode toXmlNode()
         {
             // Create XML node of class type LoyaltyInformation
-            XmlNode node = new XmlNode("galtedex:LoyaltyInformation");
+            XmlNode node = new XmlNode("sixml:LoyaltyInformation");
             //  Handling of type xs:base64Binary byte[] -> string
             node.setTextContent(ConversionHelper.byteToHexString(m_value));
 

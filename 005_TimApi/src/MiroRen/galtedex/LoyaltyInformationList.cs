@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 
-namespace SOLVEFEN.TimApi.Protocol.Galtedex
+namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
     /// <summary>
     /// List of LoyaltyInformations.
     /// </summary>
-    public class LoyaltyInformationList : GaltedexContainer
+    public class LoyaltyInformationList : SixmlContainer
     {
         private List<LoyaltyInformation> m_LoyaltyInformation = new List<LoyaltyInformation>();
 
@@ -30,7 +30,7 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
         /// <param name="node">The XmlNode to parse</param>
         public LoyaltyInformationList(XmlNode node)
         {
-            foreach (XmlNode item in xmlGetChildren(node, "galtedex:LoyaltyInformation"))
+            foreach (XmlNode item in xmlGetChildren(node, "sixml:LoyaltyInformation"))
             {
                 m_LoyaltyInformation.Add(new LoyaltyInformation(item));
             }
@@ -42,12 +42,12 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
         public override XmlNode toXmlNode()
         {
             // Create XML node of class type LoyaltyInformationList
-            XmlNode node = new XmlNode("galtedex:LoyaltyInformationList");
+            XmlNode node = new XmlNode("sixml:LoyaltyInformationList");
 
             // Serialize element LoyaltyInformation
             foreach (LoyaltyInformation item in m_LoyaltyInformation)
             {
-                xmlAddChild(node, "galtedex:LoyaltyInformation", item);
+                xmlAddChild(node, "sixml:LoyaltyInformation", item);
             }
             return node;
         }

@@ -1,9 +1,9 @@
-namespace SOLVEFEN.TimApi.Protocol.Galtedex
+namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
     /// <summary>
     ///  MerchantOption
     /// </summary>
-    public class MerchantOption : GaltedexContainer
+    public class MerchantOption : SixmlContainer
     {
         /// <summary>
         /// MerchantOption
@@ -65,7 +65,7 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
         public override XmlNode toXmlNode()
         {
             // Create XML node of class type MerchantOption
-            XmlNode node = new XmlNode("galtedex:MerchantOption");
+            XmlNode node = new XmlNode("sixml:MerchantOption");
             node.setTextContent(m_value);
 
             // Serialize attribute MerchantOptionType

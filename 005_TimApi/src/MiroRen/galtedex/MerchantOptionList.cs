@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
-namespace SOLVEFEN.TimApi.Protocol.Galtedex
+namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
-    public class MerchantOptionList : GaltedexContainer
+    public class MerchantOptionList : SixmlContainer
     {
         private List<MerchantOption> m_MerchantOption = new List<MerchantOption>();
 
@@ -27,7 +27,7 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
         /// <param name="node">The XmlNode to parse</param>
         public MerchantOptionList(XmlNode node)
         {
-            foreach (XmlNode item in xmlGetChildren(node, "galtedex:MerchantOption"))
+            foreach (XmlNode item in xmlGetChildren(node, "sixml:MerchantOption"))
             {
                 m_MerchantOption.Add(new MerchantOption(item));
             }
@@ -39,12 +39,12 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
         public override XmlNode toXmlNode()
         {
             // Create XML node of class type MerchantOptionList
-            XmlNode node = new XmlNode("galtedex:MerchantOptionList");
+            XmlNode node = new XmlNode("sixml:MerchantOptionList");
 
             // Serialize element MerchantOption
             foreach (MerchantOption item in m_MerchantOption)
             {
-                xmlAddChild(node, "galtedex:MerchantOption", item);
+                xmlAddChild(node, "sixml:MerchantOption", item);
             }
             return node;
         }

@@ -1,9 +1,9 @@
-namespace SOLVEFEN.TimApi.Protocol.Galtedex
+namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
     /// <summary>
-    /// Returned error, occured in an external component relayed via Galtedex Envelope
+    /// Returned error, occured in an external component relayed via Sixml Envelope
     /// </summary>
-    public class NativeError : GaltedexContainer
+    public class NativeError : SixmlContainer
     {
         /// <summary>
         /// Error code
@@ -88,7 +88,7 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
         public override XmlNode toXmlNode()
         {
             // Create XML node of class type NativeError
-            XmlNode node = new XmlNode("galtedex:NativeError");
+            XmlNode node = new XmlNode("sixml:NativeError");
 
             // Serialize attribute ErrorCode
             if (m_ErrorCode.HasValue)

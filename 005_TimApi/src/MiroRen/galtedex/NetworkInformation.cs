@@ -1,6 +1,6 @@
-namespace SOLVEFEN.TimApi.Protocol.Galtedex
+namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
-    public class NetworkInformation : GaltedexContainer
+    public class NetworkInformation : SixmlContainer
     {
         private string m_TerminalIp = null;
         private string m_TerminalIpMask = null;
@@ -81,7 +81,7 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
         public override XmlNode toXmlNode()
         {
             // Create XML node of class type NetworkInformation
-            XmlNode node = new XmlNode("galtedex:NetworkInformation");
+            XmlNode node = new XmlNode("sixml:NetworkInformation");
 
             // Serialize attribute TerminalIp
             if (m_TerminalIp != null)

@@ -1,10 +1,10 @@
-namespace SOLVEFEN.TimApi.Protocol.Galtedex
+namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
     /// <summary>
     /// PpInfo Informations about payment protocol transaction language; eg the language IssuerCallbackUrl; eg
     /// the callback URL for your shop loyaltyInformationlList; eg the Loyalty information
     /// </summary>
-    public class PpInfo : GaltedexContainer
+    public class PpInfo : SixmlContainer
     {
         /// <summary>
         /// PaymentProtocol uses for SAXIN from the VU resposne
@@ -123,7 +123,7 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
         public override XmlNode toXmlNode()
         {
             // Create XML node of class type PpInfo
-            XmlNode node = new XmlNode("galtedex:PpInfo");
+            XmlNode node = new XmlNode("sixml:PpInfo");
 
             // Serialize attribute PaymentProtocol
             if (m_PaymentProtocol != null)

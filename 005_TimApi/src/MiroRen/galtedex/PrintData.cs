@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
-namespace SOLVEFEN.TimApi.Protocol.Galtedex
+namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
-    public class PrintData : GaltedexContainer
+    public class PrintData : SixmlContainer
     {
         private List<Receipt> m_Receipt = new List<Receipt>();
         private List<ReceiptItems> m_ReceiptItems = new List<ReceiptItems>();
@@ -30,12 +30,12 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
         /// <param name="node">The XmlNode to parse</param>
         public PrintData(XmlNode node)
         {
-            foreach (XmlNode item in xmlGetChildren(node, "galtedex:Receipt"))
+            foreach (XmlNode item in xmlGetChildren(node, "sixml:Receipt"))
             {
                 m_Receipt.Add(new Receipt(item));
             }
             
-            foreach (XmlNode item in xmlGetChildren(node, "galtedex:ReceiptItems"))
+            foreach (XmlNode item in xmlGetChildren(node, "sixml:ReceiptItems"))
             {
                 m_ReceiptItems.Add(new ReceiptItems(item));
             }
@@ -53,18 +53,18 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
         public override XmlNode toXmlNode()
         {
             // Create XML node of class type PrintData
-            XmlNode node = new XmlNode("galtedex:PrintData");
+            XmlNode node = new XmlNode("sixml:PrintData");
 
             // Serialize element Receipt
             foreach (Receipt item in m_Receipt)
             {
-                xmlAddChild(node, "galtedex:Receipt", item);
+                xmlAddChild(node, "sixml:Receipt", item);
             }
 
             // Serialize element ReceiptItems
             foreach (ReceiptItems item in m_ReceiptItems)
             {
-                xmlAddChild(node, "galtedex:ReceiptItems", item);
+                xmlAddChild(node, "sixml:ReceiptItems", item);
             }
             return node;
         }

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 
-namespace SOLVEFEN.TimApi.Protocol.Galtedex
+namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
     /// <summary>
     /// Options for printing the receipt. Can be used to specify which receipt shall be used and / or used in
     /// addition and where it shall be printed.
     /// </summary>
-    public class PrintOptionList : GaltedexContainer
+    public class PrintOptionList : SixmlContainer
     {
         private List<PrintOptions> m_PrintOptions = new List<PrintOptions>();
 
@@ -31,7 +31,7 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
         /// <param name="node">The XmlNode to parse</param>
         public PrintOptionList(XmlNode node)
         {
-            foreach (XmlNode item in xmlGetChildren(node, "galtedex:PrintOptions"))
+            foreach (XmlNode item in xmlGetChildren(node, "sixml:PrintOptions"))
             {
                 m_PrintOptions.Add(new PrintOptions(item));
             }
@@ -43,12 +43,12 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
         public override XmlNode toXmlNode()
         {
             // Create XML node of class type PrintOptionList
-            XmlNode node = new XmlNode("galtedex:PrintOptionList");
+            XmlNode node = new XmlNode("sixml:PrintOptionList");
 
             // Serialize element PrintOptions
             foreach (PrintOptions item in m_PrintOptions)
             {
-                xmlAddChild(node, "galtedex:PrintOptions", item);
+                xmlAddChild(node, "sixml:PrintOptions", item);
             }
             return node;
         }

@@ -1,10 +1,10 @@
-namespace SOLVEFEN.TimApi.Protocol.Galtedex
+namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
     /// <summary>
     /// Options for printing the receipt. Can be used to specify which receipt shall be used and / or used in
     /// addition and where it shall be printed.
     /// </summary>
-    public class PrintOptions : GaltedexContainer
+    public class PrintOptions : SixmlContainer
     {
         /// <summary>
         /// Who should receive the receipt. 0 = card holder, 1 = Merchant.
@@ -139,7 +139,7 @@ namespace SOLVEFEN.TimApi.Protocol.Galtedex
         public override XmlNode toXmlNode()
         {
             // Create XML node of class type PrintOptions
-            XmlNode node = new XmlNode("galtedex:PrintOptions");
+            XmlNode node = new XmlNode("sixml:PrintOptions");
 
             // Serialize attribute Recipient
             if (m_Recipient != null)

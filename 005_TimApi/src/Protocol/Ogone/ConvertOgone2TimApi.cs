@@ -6,7 +6,6 @@ using SOLVEFEN.TimApi.Constants;
 using SOLVEFEN.TimApi.Utility;
 using SOLVEFEN.TimApi.Backends;
 using SOLVEFEN.TimApi.Protocol.Ogone;
-using SOLVEFEN.TimApi.ConfigurationParameters;
 using SOLVEFEN.TimApi.StateMachine;
 using System.Globalization;
 
@@ -75,7 +74,7 @@ namespace SOLVEFEN.TimApi.Protocol.Ogone
 					false, // completionReferenceChange
 					transactionId,
 					null,  // currencyConversionInformation
-					Constants.AgeCheckResult.Unknown,
+					SOLVEFEN.TimApi.Constants.AgeCheckResult.Unknown,
 					null);
 		}
 
@@ -182,8 +181,8 @@ namespace SOLVEFEN.TimApi.Protocol.Ogone
 					receiptItems.Add(new ReceiptItem(ReceiptItemType.TimeStampTime, rec, String.Format("{0:D2}:{1:D2}:{2:D2}", tm.Hour, tm.Minute, tm.Second)));
 				}
 
-				receiptItems.Add(new ReceiptItem(Constants.ReceiptItemType.TrxRefNum, rec, transactionId));
-				receiptItems.Add(new ReceiptItem(Constants.ReceiptItemType.OriginalTransRef, rec, origineTransactionId));
+				receiptItems.Add(new ReceiptItem(SOLVEFEN.TimApi.Constants.ReceiptItemType.TrxRefNum, rec, transactionId));
+				receiptItems.Add(new ReceiptItem(SOLVEFEN.TimApi.Constants.ReceiptItemType.OriginalTransRef, rec, origineTransactionId));
 			}
 
 			ReceiptItems items = new ReceiptItems(receiptType, receiptItems);

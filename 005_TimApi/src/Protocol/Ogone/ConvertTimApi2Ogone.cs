@@ -4,7 +4,6 @@ using System;
 
 	using SOLVEFEN.TimApi.Constants;
 	using SOLVEFEN.TimApi.Protocol.Ogone;
-    using SOLVEFEN.TimApi.ConfigurationParameters;
 
 
     namespace SOLVEFEN.TimApi.Protocol.Ogone

@@ -1,4 +1,3 @@
-using SOLVEFEN.TimApi.Common;
 using System.Security.Permissions;
 
 namespace SOLVEFEN.TimApi.Protocol.Sixml

@@ -153,7 +153,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Saferpay
                     if (xlCard != null)
                     {
                         list.Add(new ReceiptItem(
-                                        Constants.ReceiptItemType.ExpDate, recipient
+                                        Constants.ReceiptItemType.CardExpiryDate, recipient
                                         , string.Format("{0:D2}/{1:D2}", xlCard.ExpMonth, xlCard.ExpYear % 100)
                                         ));
                         list.Add(new ReceiptItem(Constants.ReceiptItemType.CardNumberPrintableCardholder, recipient, xlCard.MaskedNumber));

@@ -12,6 +12,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Saferpay
     using SOLVEFEN.TimApi.Utility.Logger;
 
     using ResultCode = SOLVEFEN.TimApi.Constants.ResultCode;
+    using TransactionType = SOLVEFEN.TimApi.Constants.TransactionType;
     #endregion
 
     /// <summary>

@@ -1,13 +1,8 @@
 using System.Timers;
-using SIX.Galtedex.Request;
-using SOLVEFEN.TimApi.Api;
-using SOLVEFEN.TimApi.Api.Card;
-using SOLVEFEN.TimApi.Config;
-using SOLVEFEN.TimApi.Connection;
-using SOLVEFEN.TimApi.Util;
-using SOLVEFEN.TimApi.StateMachine.Galtedex;
+using SOLVEFEN.TimApi.Protocol.Sixml;
+using SOLVEFEN.TimApi.StateMachine.Sixml;
 
-namespace SOLVEFEN.TimApi.StateMachine.Galtedex.States
+namespace SOLVEFEN.TimApi.StateMachine.Sixml.States
 {
     public class DialogMode : DefaultState
     {

@@ -1,4 +1,4 @@
-namespace SOLVEFEN.TimApi.StateMachine.Galtedex.States
+namespace SOLVEFEN.TimApi.StateMachine.Sixml.States
 {
     public class RecoverWrongStateRetry : DefaultState
     {

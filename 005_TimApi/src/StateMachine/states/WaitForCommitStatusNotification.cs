@@ -1,6 +1,5 @@
-using SOLVEFEN.TimApi.Util;
 
-namespace SOLVEFEN.TimApi.StateMachine.Galtedex.States
+namespace SOLVEFEN.TimApi.StateMachine.Sixml.States
 {
     public class WaitForCommitStatusNotification : DefaultState
     {

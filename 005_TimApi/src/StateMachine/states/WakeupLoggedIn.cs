@@ -1,10 +1,7 @@
-using SIX.Galtedex.Request;
-using SOLVEFEN.TimApi.Api;
-using SOLVEFEN.TimApi.Util;
-using SOLVEFEN.TimApi.Connection;
-using SOLVEFEN.TimApi.StateMachine.Galtedex;
+using SOLVEFEN.TimApi.Protocol.Sixml;
+using SOLVEFEN.TimApi.StateMachine.Sixml;
 
-namespace SOLVEFEN.TimApi.StateMachine.Galtedex.States
+namespace SOLVEFEN.TimApi.StateMachine.Sixml.States
 {
     public class WakeupLoggedIn : DefaultState
     {

@@ -13,6 +13,7 @@ namespace SOLVEFEN.TimApi.Backends
     using System.Net;
     using System.Reflection;
     using System.Text;
+    using Amount = SOLVEFEN.TimApi.Amount;
 
     internal class BackendSaferpay : Backend, MessageTarget
     {
@@ -1726,7 +1727,7 @@ namespace SOLVEFEN.TimApi.Backends
                         JsonNode jsonNode = reader.readJson(e.Result);
                         stateMachine.setLastReceivedMessage(jsonNode);
 
-                        if (RunningRequest != RequestTypes.NONE)
+                        if (RunningRequest != RequestTypes.NoRequest)
                         {
                             stateMachine.eventResponseRequest();
                         }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CustomReceiptFormatter;
 using System;
 
 namespace SOLVEFEN.TimApi.Receipts

@@ -6,7 +6,6 @@ using SOLVEFEN.TimApi.Backends;
 using SOLVEFEN.TimApi.Utility.Logger;
 using SOLVEFEN.TimApi.Utility;
 using SOLVEFEN.TimApi.Receipts;
-using SOLVEFEN.TimApi.Exceptions;
 using System.Threading;
 
 namespace SOLVEFEN.TimApi
@@ -57,7 +56,7 @@ namespace SOLVEFEN.TimApi
         private ReconciliationResponse lastReconciliationResponse = null;
         private ReceiptRequestResponse lastReceiptRequestResponse = null;
         private TransactionInfoRequestResponse lastTransactionInfoRequestResponse = null;
-        private UpdateStatus lastUpdateStatus = UpdateStatus.NotAvailable;
+        private UpdateStatus lastUpdateStatus = UpdateStatus.Unknown;
         private SystemInformationResponse lastSystemInformationResponse = null;
         private TransactionResponse lastTransactionResponse = null;
         private ShowSignatureCaptureResponse lastShowSignatureCaptureResponse = null;

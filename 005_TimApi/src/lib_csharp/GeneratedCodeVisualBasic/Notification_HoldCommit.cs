@@ -1,6 +1,6 @@
 namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
-  using TimSut.Protocol;
+  using SOLVEFEN.TimApi.Protocol;
 
   public class Notification_HoldCommit : SixmlMessage
   {

@@ -1,7 +1,7 @@
 namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
   using System;
-  using TimSut.Protocol;
+  using SOLVEFEN.TimApi.Protocol;
 
   public class Request_EjectCard : SixmlMessage
   {

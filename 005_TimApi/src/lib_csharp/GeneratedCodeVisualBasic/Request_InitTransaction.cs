@@ -2,7 +2,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
   using System;
   using System.Collections.Generic;
-  using TimSut.Protocol;
+  using SOLVEFEN.TimApi.Protocol;
 
   public class Request_InitTransaction : SixmlMessage
   {

@@ -5,47 +5,47 @@ using System.Text;
 using SOLVEFEN.TimApi.Comm;
 using SOLVEFEN.TimApi.Constants;
 using SOLVEFEN.TimApi.Protocol;
-using SOLVEFEN.TimApi.Protocol.Galtedex;
-using SOLVEFEN.TimApi.StateMachine.Galtedex;
+using SOLVEFEN.TimApi.Protocol.Sixml;
+using SOLVEFEN.TimApi.StateMachine.Sixml;
 using SOLVEFEN.TimApi.Utility;
 using Logger = SOLVEFEN.TimApi.Utility.Logger;
-using Notification_ChangeLanguage = SOLVEFEN.TimApi.Protocol.Galtedex.Notification_ChangeLanguage;
-using Notification_Cancel = SOLVEFEN.TimApi.Protocol.Galtedex.Notification_Cancel;
-using Notification_HoldCommit = SOLVEFEN.TimApi.Protocol.Galtedex.Notification_HoldCommit;
-using Request_OpenDialogMode = SOLVEFEN.TimApi.Protocol.Galtedex.Request_OpenDialogMode;
-using Request_Commit = SOLVEFEN.TimApi.Protocol.Galtedex.Request_Commit;
-using Request_InitTransaction = SOLVEFEN.TimApi.Protocol.Galtedex.Request_InitTransaction;
-using Notification_AmtAdjustment = SOLVEFEN.TimApi.Protocol.Galtedex.Notification_AmtAdjustment;
-using Request_Activate = SOLVEFEN.TimApi.Protocol.Galtedex.Request_Activate;
-using Request_BalanceInquiry = SOLVEFEN.TimApi.Protocol.Galtedex.Request_BalanceInquiry;
-using Request_ChangeSettings = SOLVEFEN.TimApi.Protocol.Galtedex.Request_ChangeSettings;
-using Request_ClientIdentification = SOLVEFEN.TimApi.Protocol.Galtedex.Request_ClientIdentification;
-using Request_CounterRequest = SOLVEFEN.TimApi.Protocol.Galtedex.Request_CounterRequest;
-using Request_DeviceMaintenance = SOLVEFEN.TimApi.Protocol.Galtedex.Request_DeviceMaintenance;
-using Request_FinishCheckout = SOLVEFEN.TimApi.Protocol.Galtedex.Request_FinishCheckout;
-using Request_LoyaltyData = SOLVEFEN.TimApi.Protocol.Galtedex.Request_LoyaltyData;
-using Request_Login = SOLVEFEN.TimApi.Protocol.Galtedex.Request_Login;
-using Request_MobileTopupPurchase = SOLVEFEN.TimApi.Protocol.Galtedex.Request_MobileTopupPurchase;
-using Request_MobileTopupReversal = SOLVEFEN.TimApi.Protocol.Galtedex.Request_MobileTopupReversal;
-using Request_PrintOnTerminal = SOLVEFEN.TimApi.Protocol.Galtedex.Request_PrintOnTerminal;
-using Request_ProvideLoyaltyBasket = SOLVEFEN.TimApi.Protocol.Galtedex.Request_ProvideLoyaltyBasket;
-using Request_ProvideVasResult = SOLVEFEN.TimApi.Protocol.Galtedex.Request_ProvideVasResult;
-using Request_Reconciliation = SOLVEFEN.TimApi.Protocol.Galtedex.Request_Reconciliation;
-using Request_ReceiptRequest = SOLVEFEN.TimApi.Protocol.Galtedex.Request_ReceiptRequest;
-using Request_Reconfig = SOLVEFEN.TimApi.Protocol.Galtedex.Request_Reconfig;
-using Request_Rollback = SOLVEFEN.TimApi.Protocol.Galtedex.Request_Rollback;
-using Request_ShowDialog = SOLVEFEN.TimApi.Protocol.Galtedex.Request_ShowDialog;
-using Request_ShowSignatureCapture = SOLVEFEN.TimApi.Protocol.Galtedex.Request_ShowSignatureCapture;
-using Request_StartCheckout = SOLVEFEN.TimApi.Protocol.Galtedex.Request_StartCheckout;
-using Request_AgeCheck = SOLVEFEN.TimApi.Protocol.Galtedex.Request_AgeCheck;
+using Notification_ChangeLanguage = SOLVEFEN.TimApi.Protocol.Sixml.Notification_ChangeLanguage;
+using Notification_Cancel = SOLVEFEN.TimApi.Protocol.Sixml.Notification_Cancel;
+using Notification_HoldCommit = SOLVEFEN.TimApi.Protocol.Sixml.Notification_HoldCommit;
+using Request_OpenDialogMode = SOLVEFEN.TimApi.Protocol.Sixml.Request_OpenDialogMode;
+using Request_Commit = SOLVEFEN.TimApi.Protocol.Sixml.Request_Commit;
+using Request_InitTransaction = SOLVEFEN.TimApi.Protocol.Sixml.Request_InitTransaction;
+using Notification_AmtAdjustment = SOLVEFEN.TimApi.Protocol.Sixml.Notification_AmtAdjustment;
+using Request_Activate = SOLVEFEN.TimApi.Protocol.Sixml.Request_Activate;
+using Request_BalanceInquiry = SOLVEFEN.TimApi.Protocol.Sixml.Request_BalanceInquiry;
+using Request_ChangeSettings = SOLVEFEN.TimApi.Protocol.Sixml.Request_ChangeSettings;
+using Request_ClientIdentification = SOLVEFEN.TimApi.Protocol.Sixml.Request_ClientIdentification;
+using Request_CounterRequest = SOLVEFEN.TimApi.Protocol.Sixml.Request_CounterRequest;
+using Request_DeviceMaintenance = SOLVEFEN.TimApi.Protocol.Sixml.Request_DeviceMaintenance;
+using Request_FinishCheckout = SOLVEFEN.TimApi.Protocol.Sixml.Request_FinishCheckout;
+using Request_LoyaltyData = SOLVEFEN.TimApi.Protocol.Sixml.Request_LoyaltyData;
+using Request_Login = SOLVEFEN.TimApi.Protocol.Sixml.Request_Login;
+using Request_MobileTopupPurchase = SOLVEFEN.TimApi.Protocol.Sixml.Request_MobileTopupPurchase;
+using Request_MobileTopupReversal = SOLVEFEN.TimApi.Protocol.Sixml.Request_MobileTopupReversal;
+using Request_PrintOnTerminal = SOLVEFEN.TimApi.Protocol.Sixml.Request_PrintOnTerminal;
+using Request_ProvideLoyaltyBasket = SOLVEFEN.TimApi.Protocol.Sixml.Request_ProvideLoyaltyBasket;
+using Request_ProvideVasResult = SOLVEFEN.TimApi.Protocol.Sixml.Request_ProvideVasResult;
+using Request_Reconciliation = SOLVEFEN.TimApi.Protocol.Sixml.Request_Reconciliation;
+using Request_ReceiptRequest = SOLVEFEN.TimApi.Protocol.Sixml.Request_ReceiptRequest;
+using Request_Reconfig = SOLVEFEN.TimApi.Protocol.Sixml.Request_Reconfig;
+using Request_Rollback = SOLVEFEN.TimApi.Protocol.Sixml.Request_Rollback;
+using Request_ShowDialog = SOLVEFEN.TimApi.Protocol.Sixml.Request_ShowDialog;
+using Request_ShowSignatureCapture = SOLVEFEN.TimApi.Protocol.Sixml.Request_ShowSignatureCapture;
+using Request_StartCheckout = SOLVEFEN.TimApi.Protocol.Sixml.Request_StartCheckout;
+using Request_AgeCheck = SOLVEFEN.TimApi.Protocol.Sixml.Request_AgeCheck;
 
 namespace SOLVEFEN.TimApi.Backends
 {
-    internal class BackendGaltedex : Backend, MessageTarget
+    internal class BackendSixml : Backend, MessageTarget
     {
         private int nextSequenceNumber = 0;
 
-        private Protocol.GaltedexMessage pendingMessage = null;
+        private Protocol.SixmlMessage pendingMessage = null;
 
         private XmlReader m_xmlReader = new XmlReader();
         private XmlWriter m_xmlWriter = new XmlWriter(true, true);
@@ -55,18 +55,18 @@ namespace SOLVEFEN.TimApi.Backends
 
         private SOLVEFEN.TimApi.Utility.Logger.Logger logger;
 
-        private StateMachine.Galtedex.StateMachine stateMachine;
+        private StateMachine.Sixml.StateMachine stateMachine;
 
         private AccessibilityOptionList accessibilityOptionListCommit;
 
         private Amount runningCommitAmount;
 
-        private GaltedexMessageHacks galtedexMessageHacks;
+        private SixmlMessageHacks sixmlMessageHacks;
 
         public static string LOGGER_NAME = "TimApi.Backend";
-        public static string CLASS_NAME = "SIX.TimApi.BackendGaltedex";
+        public static string CLASS_NAME = "SIX.TimApi.BackendSixml";
 
-        internal BackendGaltedex(Terminal terminal)
+        internal BackendSixml(Terminal terminal)
             : base(terminal)
         {
             logger = new SOLVEFEN.TimApi.Utility.Logger.Logger(LOGGER_NAME, terminal.logger);
@@ -75,8 +75,8 @@ namespace SOLVEFEN.TimApi.Backends
                 {
                     MessageHandler.MessageHandlerInit(logger);
 
-                    stateMachine = new StateMachine.Galtedex.StateMachine(this);
-                    galtedexMessageHacks = new GaltedexMessageHacks(Settings);
+                    stateMachine = new StateMachine.Sixml.StateMachine(this);
+                    sixmlMessageHacks = new SixmlMessageHacks(Settings);
 
                     setDisconnectedTerminalStatus();
                     stateMachine.start();
@@ -112,7 +112,7 @@ namespace SOLVEFEN.TimApi.Backends
             switch (msg.type)
             {
                 case MessageType.P_M_DATA:
-                    commEndpoint_MessageReceived2((GalteDexMsgData)msg.data);
+                    commEndpoint_MessageReceived2((SIXmlMsgData)msg.data);
                     break;
 
                 case MessageType.E_SOCKET_OPEN:
@@ -161,7 +161,7 @@ namespace SOLVEFEN.TimApi.Backends
 
         public string GetClassName()
         {
-            return "TerminalBackendGaltedex";
+            return "TerminalBackendSixml";
         }
 
         public string GetStateName()
@@ -677,7 +677,7 @@ namespace SOLVEFEN.TimApi.Backends
 
             if (Terminal.MerchantOptions.Count > 0)
             {
-                stateMachine.RequestActivate.MerchantOptionList = ConvertTimApi2GalteDex.convertMerchantOptions(Terminal.MerchantOptions);
+                stateMachine.RequestActivate.MerchantOptionList = ConvertTimApi2SIXml.convertMerchantOptions(Terminal.MerchantOptions);
             }
 
             PostRequest(RequestTypes.Activate);
@@ -819,7 +819,7 @@ namespace SOLVEFEN.TimApi.Backends
             stateMachine.setNotificationCancel(new Notification_Cancel());
 
             Notification_Cancel noti = new Notification_Cancel();
-            noti.AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "cancel()"));
+            noti.AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "cancel()"));
             stateMachine.setNotificationCancel(noti);
 
             PostRequest(RequestTypes.Cancel);
@@ -832,7 +832,7 @@ namespace SOLVEFEN.TimApi.Backends
             Notification_Cancel noti = new Notification_Cancel();
             noti.SilentFlag = silent;
             noti.RetainCardFlag = retainCard;
-            noti.AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "cancel()"));
+            noti.AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "cancel()"));
             stateMachine.setNotificationCancel(noti);
 
             PostRequest(RequestTypes.Cancel);
@@ -879,7 +879,7 @@ namespace SOLVEFEN.TimApi.Backends
         {
             Request_ChangeSettings request = new Request_ChangeSettings();
 
-            request.SettingsList = ConvertTimApi2GalteDex.convertSettings(settings);
+            request.SettingsList = ConvertTimApi2SIXml.convertSettings(settings);
 
             stateMachine.RequestChangeSettings = request;
 
@@ -907,7 +907,7 @@ namespace SOLVEFEN.TimApi.Backends
 
                         Request_Commit request = new Request_Commit();
 
-                        request.AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(accessibilityOptionListCommit);
+                        request.AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(accessibilityOptionListCommit);
 
                         try
                         {
@@ -917,7 +917,7 @@ namespace SOLVEFEN.TimApi.Backends
                             }
                             else
                             {
-                                request.Amount = ConvertTimApi2GalteDex.convertAmount(runningCommitAmount);
+                                request.Amount = ConvertTimApi2SIXml.convertAmount(runningCommitAmount);
                                 stateMachine.setRequestCommit(request);
                             }
 
@@ -967,7 +967,7 @@ namespace SOLVEFEN.TimApi.Backends
                         }
                         catch (Exception e)
                         {
-                            failRunningRequest(new TimException(ResultCode.GaltedexGeneralError));
+                            failRunningRequest(new TimException(ResultCode.SixmlGeneralError));
                             throw e;
                         }
                     }
@@ -1019,7 +1019,7 @@ namespace SOLVEFEN.TimApi.Backends
         {
             Request_CounterRequest request = new Request_CounterRequest();
 
-            request.CounterType = Protocol.Constants.Galtedex.CounterType.convert(type);
+            request.CounterType = Protocol.Constants.Sixml.CounterType.convert(type);
 
             stateMachine.setRequestCounterRequest(request);
 
@@ -1205,8 +1205,8 @@ namespace SOLVEFEN.TimApi.Backends
             Request_InitTransaction request = new Request_InitTransaction();
 
             request.DisplayAmountFlag = displayAmount;
-            request.Amount = ConvertTimApi2GalteDex.convertAmountOrNull(amount);
-            request.AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "initTransaction()"));
+            request.Amount = ConvertTimApi2SIXml.convertAmountOrNull(amount);
+            request.AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "initTransaction()"));
 
             if (Terminal.TransactionData != null)
             {
@@ -1214,19 +1214,19 @@ namespace SOLVEFEN.TimApi.Backends
 
                 if (Terminal.TransactionData.CardRef != null || Terminal.TransactionData.AppExpirationDate != null || Terminal.TransactionData.AllowedAccounts != null || Terminal.TransactionData.Cvc2 != null)
                 {
-                    request.TransactionData = new Protocol.Galtedex.TransactionData();
+                    request.TransactionData = new Protocol.Sixml.TransactionData();
                     request.TransactionData.CardRef = Terminal.TransactionData.CardRef;
                     request.TransactionData.AppExpirationDate = Terminal.TransactionData.AppExpirationDate;
                     request.TransactionData.Cvc2 = Terminal.TransactionData.Cvc2;
 
                     if (Terminal.TransactionData.AllowedAccounts != null)
-                        request.TransactionData.AllowedAccounts = (long)Protocol.Constants.Galtedex.AllowedAccounts.convert(Terminal.TransactionData.AllowedAccounts);
+                        request.TransactionData.AllowedAccounts = (long)Protocol.Constants.Sixml.AllowedAccounts.convert(Terminal.TransactionData.AllowedAccounts);
                 }
             }
 
             if (functionHint != null)
             {
-                request.FunctionHint = Protocol.Constants.Galtedex.FunctionHint.convert((FunctionHint)functionHint);
+                request.FunctionHint = Protocol.Constants.Sixml.FunctionHint.convert((FunctionHint)functionHint);
 
                 // amountOther Amount must be specified for PurchaseWithCashback initTransaction!
                 if (FunctionHint.PurchaseWithCashback.Equals(functionHint))
@@ -1234,12 +1234,12 @@ namespace SOLVEFEN.TimApi.Backends
                     if (amountOther == null)
                         amountOther = new Amount(0, "CHF");
 
-                    request.AmountOther = ConvertTimApi2GalteDex.convertAmountOther(amountOther);
+                    request.AmountOther = ConvertTimApi2SIXml.convertAmountOther(amountOther);
                 }
             }
 
             stateMachine.setRequestInitTransaction(request);
-            stateMachine.CustomRequestTimeout = ConvertTimApi2GalteDex.customRequestTimeout((ShowDialogRequest)null, Settings);
+            stateMachine.CustomRequestTimeout = ConvertTimApi2SIXml.customRequestTimeout((ShowDialogRequest)null, Settings);
 
             PostRequest(RequestTypes.InitTransaction);
         }
@@ -1285,7 +1285,7 @@ namespace SOLVEFEN.TimApi.Backends
         {
             Request_InitTransaction request = new Request_InitTransaction();
 
-            request.Amount = ConvertTimApi2GalteDex.convertAmountOrNull(amount);
+            request.Amount = ConvertTimApi2SIXml.convertAmountOrNull(amount);
 
             if (Terminal.TransactionData != null)
             {
@@ -1293,19 +1293,19 @@ namespace SOLVEFEN.TimApi.Backends
 
                 if (Terminal.TransactionData.CardRef != null || Terminal.TransactionData.AppExpirationDate != null || Terminal.TransactionData.AllowedAccounts != null || Terminal.TransactionData.Cvc2 != null)
                 {
-                    request.TransactionData = new Protocol.Galtedex.TransactionData();
+                    request.TransactionData = new Protocol.Sixml.TransactionData();
                     request.TransactionData.CardRef = Terminal.TransactionData.CardRef;
                     request.TransactionData.AppExpirationDate = Terminal.TransactionData.AppExpirationDate;
                     request.TransactionData.Cvc2 = Terminal.TransactionData.Cvc2;
 
                     if (Terminal.TransactionData.AllowedAccounts != null)
-                        request.TransactionData.AllowedAccounts = (long)Protocol.Constants.Galtedex.AllowedAccounts.convert(Terminal.TransactionData.AllowedAccounts);
+                        request.TransactionData.AllowedAccounts = (long)Protocol.Constants.Sixml.AllowedAccounts.convert(Terminal.TransactionData.AllowedAccounts);
                 }
             }
 
             if (functionHint != null)
             {
-                request.FunctionHint = Protocol.Constants.Galtedex.FunctionHint.convert((FunctionHint)functionHint);
+                request.FunctionHint = Protocol.Constants.Sixml.FunctionHint.convert((FunctionHint)functionHint);
 
                 // amountOther Amount must be specified for PurchaseWithCashback initTransaction!
                 if (FunctionHint.PurchaseWithCashback.Equals(functionHint))
@@ -1313,15 +1313,15 @@ namespace SOLVEFEN.TimApi.Backends
                     if (amountOther == null)
                         amountOther = new Amount(0, Currency.CHF.ToString());
 
-                    request.AmountOther = ConvertTimApi2GalteDex.convertAmountOther(amountOther);
+                    request.AmountOther = ConvertTimApi2SIXml.convertAmountOther(amountOther);
                 }
             }
 
             if (dialog != null)
             {
                 request.ResourceData = new ResourceData();
-                request.ResourceData.ResourceId = (int)Protocol.Constants.Galtedex.ResourceId.convert(dialog.ResourceId);
-                request.ResourceData.Theme = Protocol.Constants.Galtedex.Theme.convert(dialog.Theme);
+                request.ResourceData.ResourceId = (int)Protocol.Constants.Sixml.ResourceId.convert(dialog.ResourceId);
+                request.ResourceData.Theme = Protocol.Constants.Sixml.Theme.convert(dialog.Theme);
                 request.ResourceData.Timeout = dialog.Timeout;
 
                 if (dialog.Language != null)
@@ -1335,18 +1335,18 @@ namespace SOLVEFEN.TimApi.Backends
 
                     foreach (KeyValuePair<ResourceParameterType, string> resourceParameter in dialog.ResourceParameters)
                     {
-                        ResourceParameter galtedexResourceParameter = new ResourceParameter();
+                        ResourceParameter sixmlResourceParameter = new ResourceParameter();
 
-                        galtedexResourceParameter.ResourceParameterType = Protocol.Constants.Galtedex.ResourceParameterType.convert(resourceParameter.Key);
-                        galtedexResourceParameter.Value = resourceParameter.Value;
+                        sixmlResourceParameter.ResourceParameterType = Protocol.Constants.Sixml.ResourceParameterType.convert(resourceParameter.Key);
+                        sixmlResourceParameter.Value = resourceParameter.Value;
 
-                        request.ResourceParameterList.ResourceParameter.Add(galtedexResourceParameter);
+                        request.ResourceParameterList.ResourceParameter.Add(sixmlResourceParameter);
                     }
                 }
             }
 
             stateMachine.setRequestInitTransaction(request);
-            stateMachine.CustomRequestTimeout = ConvertTimApi2GalteDex.customRequestTimeout(dialog, Settings);
+            stateMachine.CustomRequestTimeout = ConvertTimApi2SIXml.customRequestTimeout(dialog, Settings);
 
             PostRequest(RequestTypes.InitTransactionWithDialog);
         }
@@ -1392,7 +1392,7 @@ namespace SOLVEFEN.TimApi.Backends
         {
             Request_ClientIdentification request = new Request_ClientIdentification();
 
-            request.AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "clientIdentification()"));
+            request.AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "clientIdentification()"));
 
             stateMachine.setRequestClientIdentification(request);
 
@@ -1439,7 +1439,7 @@ namespace SOLVEFEN.TimApi.Backends
 
         internal override void LoginAsync()
         {
-            stateMachine.setRequestLogin(ConvertTimApi2GalteDex.createLoginRequest(this));
+            stateMachine.setRequestLogin(ConvertTimApi2SIXml.createLoginRequest(this));
 
             PostRequest(RequestTypes.Login);
         }
@@ -1602,7 +1602,7 @@ namespace SOLVEFEN.TimApi.Backends
         internal override void ReceiptRequestAsync(ReceiptRequestType receiptType)
         {
             Request_ReceiptRequest request = new Request_ReceiptRequest();
-            request.ReceiptRequestType = Protocol.Constants.Galtedex.ReceiptRequestType.convert(receiptType);
+            request.ReceiptRequestType = Protocol.Constants.Sixml.ReceiptRequestType.convert(receiptType);
             stateMachine.setRequestReceiptRequest(request);
 
             PostRequest(RequestTypes.ReceiptRequest);
@@ -1691,7 +1691,7 @@ namespace SOLVEFEN.TimApi.Backends
         {
             Request_Reconfig request = new Request_Reconfig();
 
-            request.ReconfigParameters = ConvertTimApi2GalteDex.convertReconfigParameters(ReconfigParameters);
+            request.ReconfigParameters = ConvertTimApi2SIXml.convertReconfigParameters(ReconfigParameters);
 
             stateMachine.setRequestReconfigRequest(request);
 
@@ -1736,7 +1736,7 @@ namespace SOLVEFEN.TimApi.Backends
         {
             Request_Rollback rollbackRequest = new Request_Rollback();
 
-            rollbackRequest.AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "rollback()"));
+            rollbackRequest.AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "rollback()"));
 
             stateMachine.setRequestRollback(rollbackRequest);
 
@@ -2077,7 +2077,7 @@ namespace SOLVEFEN.TimApi.Backends
 
             try
             {
-                stateMachine.setRequestTransaction(ConvertTimApi2GalteDex.convertTransactionRequest(t, transactionRequest, type, Settings.Guides));
+                stateMachine.setRequestTransaction(ConvertTimApi2SIXml.convertTransactionRequest(t, transactionRequest, type, Settings.Guides));
             }
             catch (Exception ex)
             {
@@ -2097,7 +2097,7 @@ namespace SOLVEFEN.TimApi.Backends
 
             try
             {
-                stateMachine.setRequestTransaction(ConvertTimApi2GalteDex.convertTransactionRequest(Terminal, request, type, Settings.Guides));
+                stateMachine.setRequestTransaction(ConvertTimApi2SIXml.convertTransactionRequest(Terminal, request, type, Settings.Guides));
             }
             catch (Exception ex)
             {
@@ -2139,7 +2139,7 @@ namespace SOLVEFEN.TimApi.Backends
 
                     try
                     {
-                        stateMachine.setRequestTransaction(ConvertTimApi2GalteDex.convertTransactionRequest(t, transactionRequest, type, Settings.Guides));
+                        stateMachine.setRequestTransaction(ConvertTimApi2SIXml.convertTransactionRequest(t, transactionRequest, type, Settings.Guides));
                     }
                     catch (Exception ex)
                     {
@@ -2184,7 +2184,7 @@ namespace SOLVEFEN.TimApi.Backends
 
                     try
                     {
-                        stateMachine.setRequestTransaction(ConvertTimApi2GalteDex.convertTransactionRequest(t, transactionRequest, type, Settings.Guides));
+                        stateMachine.setRequestTransaction(ConvertTimApi2SIXml.convertTransactionRequest(t, transactionRequest, type, Settings.Guides));
                     }
                     catch (Exception ex)
                     {
@@ -2480,9 +2480,9 @@ namespace SOLVEFEN.TimApi.Backends
         internal override void AmtAdjustment(Amount amount)
         {
             Notification_AmtAdjustment notification = new Notification_AmtAdjustment();
-            notification.Amount = ConvertTimApi2GalteDex.convertAmount(amount);
+            notification.Amount = ConvertTimApi2SIXml.convertAmount(amount);
 
-            notification.AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "AmtAdjustment(Amount)"));
+            notification.AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "AmtAdjustment(Amount)"));
 
             stateMachine.setNotificationAmtAdjustment(notification);
 
@@ -2492,24 +2492,24 @@ namespace SOLVEFEN.TimApi.Backends
         internal override void AmtAdjustment(Amount amount, AmountDiscount amountDiscount, List<LoyaltyCoupon> loyaltyCouponList, List<LoyaltyInformation> loyaltyInformationList)
         {
             Notification_AmtAdjustment notification = new Notification_AmtAdjustment();
-            notification.Amount = ConvertTimApi2GalteDex.convertAmount(amount);
+            notification.Amount = ConvertTimApi2SIXml.convertAmount(amount);
 
             if (amountDiscount != null)
             {
-                notification.AmountDiscount = ConvertTimApi2GalteDex.convertAmountDiscount(amountDiscount);
+                notification.AmountDiscount = ConvertTimApi2SIXml.convertAmountDiscount(amountDiscount);
             }
 
             if (loyaltyCouponList != null)
             {
-                notification.LoyaltyCouponList = ConvertTimApi2GalteDex.convertLoyaltyCouponList(loyaltyCouponList);
+                notification.LoyaltyCouponList = ConvertTimApi2SIXml.convertLoyaltyCouponList(loyaltyCouponList);
             }
 
             if (loyaltyInformationList != null)
             {
-                notification.LoyaltyInformationList = ConvertTimApi2GalteDex.convertLoyaltyInformationList(loyaltyInformationList);
+                notification.LoyaltyInformationList = ConvertTimApi2SIXml.convertLoyaltyInformationList(loyaltyInformationList);
             }
 
-            notification.AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "AmtAdjustment(Amount, AmountDiscount, List<LoyaltyCoupon>, List<LoyaltyInformation>)"));
+            notification.AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "AmtAdjustment(Amount, AmountDiscount, List<LoyaltyCoupon>, List<LoyaltyInformation>)"));
 
             stateMachine.setNotificationAmtAdjustment(notification);
 
@@ -2578,7 +2578,7 @@ namespace SOLVEFEN.TimApi.Backends
         internal override void HoldCommit()
         {
             Notification_HoldCommit notification = new Notification_HoldCommit();
-            notification.AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "HoldCommit()"));
+            notification.AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "HoldCommit()"));
             stateMachine.setNotificationHoldCommit(notification);
 
             PostRequest(RequestTypes.HoldCommit);
@@ -2709,8 +2709,8 @@ namespace SOLVEFEN.TimApi.Backends
 
         internal override void ShowSignatureCaptureAsync(ShowSignatureCaptureRequest request)
         {
-            stateMachine.setRequestShowSignatureCapture(ConvertTimApi2GalteDex.convertRequestShowSignatureCapture(request));
-            stateMachine.CustomRequestTimeout = ConvertTimApi2GalteDex.customRequestTimeout(request);
+            stateMachine.setRequestShowSignatureCapture(ConvertTimApi2SIXml.convertRequestShowSignatureCapture(request));
+            stateMachine.CustomRequestTimeout = ConvertTimApi2SIXml.customRequestTimeout(request);
 
             PostRequest(RequestTypes.ShowSignatureCapture);
         }
@@ -2754,8 +2754,8 @@ namespace SOLVEFEN.TimApi.Backends
 
         internal override void ShowDialogAsync(ShowDialogRequest request)
         {
-            stateMachine.setRequestShowDialog(ConvertTimApi2GalteDex.convertRequestShowDialog(request));
-            stateMachine.CustomRequestTimeout = ConvertTimApi2GalteDex.customRequestTimeout(request);
+            stateMachine.setRequestShowDialog(ConvertTimApi2SIXml.convertRequestShowDialog(request));
+            stateMachine.CustomRequestTimeout = ConvertTimApi2SIXml.customRequestTimeout(request);
 
             PostRequest(RequestTypes.ShowDialog);
         }
@@ -2804,20 +2804,20 @@ namespace SOLVEFEN.TimApi.Backends
             TransactionData transactionData = Terminal.TransactionData;
             if (transactionData != null)
             {
-                request.TransactionData = new Protocol.Galtedex.TransactionData();
+                request.TransactionData = new Protocol.Sixml.TransactionData();
                 request.TransactionData.CardRef = transactionData.CardRef;
                 request.TransactionData.Cvc2 = transactionData.Cvc2;
                 request.TransactionData.AppExpirationDate = transactionData.AppExpirationDate;
                 request.TransactionData.TokenPan = transactionData.TokenPan;
                 if (transactionData.TokenPanType != TokenPanType.Unknown)
                 {
-                    request.TransactionData.TokenPanType = Protocol.Constants.Galtedex.TokenPanType.convert(transactionData.TokenPanType);
+                    request.TransactionData.TokenPanType = Protocol.Constants.Sixml.TokenPanType.convert(transactionData.TokenPanType);
                 }
 
                 request.Language = transactionData.Language;
             }
 
-            request.AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "BalanceInquiryAsync()"));
+            request.AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "BalanceInquiryAsync()"));
 
             stateMachine.setRequestBalanceInquiry(request);
 
@@ -2903,7 +2903,7 @@ namespace SOLVEFEN.TimApi.Backends
 
         internal override void SendCardCommandAsync(List<CommandRequest> requests)
         {
-            stateMachine.setRequestSendCardCommand(ConvertTimApi2GalteDex.convertRequestSendCardCommand(Terminal, requests));
+            stateMachine.setRequestSendCardCommand(ConvertTimApi2SIXml.convertRequestSendCardCommand(Terminal, requests));
 
             PostRequest(RequestTypes.SendCardCommand);
         }
@@ -2960,13 +2960,13 @@ namespace SOLVEFEN.TimApi.Backends
         {
             Request_LoyaltyData request = new Request_LoyaltyData();
             request.RetainCardFlag = retainCard;
-            Protocol.Galtedex.LoyaltyData loyaltyData = new Protocol.Galtedex.LoyaltyData();
-            loyaltyData.LoyaltyFunctionType = Protocol.Constants.Galtedex.LoyaltyFunctionType.convert(functionType);
+            Protocol.Sixml.LoyaltyData loyaltyData = new Protocol.Sixml.LoyaltyData();
+            loyaltyData.LoyaltyFunctionType = Protocol.Constants.Sixml.LoyaltyFunctionType.convert(functionType);
             loyaltyData.LoyaltyDataType = dataType;
             loyaltyData.Value = data;
 
             request.LoyaltyData = loyaltyData;
-            request.AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "LoyaltyDataAsync(functionType, dataType, data, retainCard)"));
+            request.AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "LoyaltyDataAsync(functionType, dataType, data, retainCard)"));
 
             stateMachine.setRequestLoyaltyData(request);
             PostRequest(RequestTypes.LoyaltyData);
@@ -3013,7 +3013,7 @@ namespace SOLVEFEN.TimApi.Backends
         internal override void StartCheckoutAsync()
         {
             Request_StartCheckout request = new Request_StartCheckout();
-            request.AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "StartCheckoutAsync()"));
+            request.AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "StartCheckoutAsync()"));
 
             stateMachine.setRequestStartCheckout(request);
             PostRequest(RequestTypes.StartCheckout);
@@ -3057,7 +3057,7 @@ namespace SOLVEFEN.TimApi.Backends
         internal override void FinishCheckoutAsync()
         {
             Request_FinishCheckout request = new Request_FinishCheckout();
-            request.AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "FinishCheckoutAsync()"));
+            request.AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "FinishCheckoutAsync()"));
 
             stateMachine.setRequestFinishCheckout(request);
             PostRequest(RequestTypes.FinishCheckout);
@@ -3101,15 +3101,15 @@ namespace SOLVEFEN.TimApi.Backends
         internal override void ProvideLoyaltyBasketAsync(List<LoyaltyItem> basket)
         {
             Request_ProvideLoyaltyBasket request = new Request_ProvideLoyaltyBasket();
-            Protocol.Galtedex.LoyaltyBasket loyaltyBasket = new Protocol.Galtedex.LoyaltyBasket();
+            Protocol.Sixml.LoyaltyBasket loyaltyBasket = new Protocol.Sixml.LoyaltyBasket();
 
             foreach (LoyaltyItem loyaltyItem in basket)
             {
-                loyaltyBasket.LoyaltyItem.Add(ConvertTimApi2GalteDex.convertLoyaltyItem(loyaltyItem));
+                loyaltyBasket.LoyaltyItem.Add(ConvertTimApi2SIXml.convertLoyaltyItem(loyaltyItem));
             }
 
             request.LoyaltyBasket = loyaltyBasket;
-            request.AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "ProvideLoyaltyBasketAsync(List<LoyaltyItem>)"));
+            request.AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "ProvideLoyaltyBasketAsync(List<LoyaltyItem>)"));
 
             stateMachine.setRequestProvideLoyaltyData(request);
             PostRequest(RequestTypes.ProvideLoyaltyBasket);
@@ -3152,10 +3152,10 @@ namespace SOLVEFEN.TimApi.Backends
             {
                 foreach (VasInformationList vasInformationList in result.VasInformationList)
                 {
-                    request.VasInformationList.Add(ConvertTimApi2GalteDex.convertVasInformationList(vasInformationList));
+                    request.VasInformationList.Add(ConvertTimApi2SIXml.convertVasInformationList(vasInformationList));
                 }
             }
-            request.AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "ProvideVasResultAsync(VasResult)"));
+            request.AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "ProvideVasResultAsync(VasResult)"));
 
             stateMachine.RequestProvideVasResult = request;
             PostRequest(RequestTypes.ProvideVasResult);
@@ -3195,7 +3195,7 @@ namespace SOLVEFEN.TimApi.Backends
         internal override void DeviceMaintenanceAsync(MaintenanceType type)
         {
             stateMachine.RequestDeviceMaintenance = new Request_DeviceMaintenance();
-            stateMachine.RequestDeviceMaintenance.MaintenanceType = Protocol.Constants.Galtedex.MaintenanceType.convert(type);
+            stateMachine.RequestDeviceMaintenance.MaintenanceType = Protocol.Constants.Sixml.MaintenanceType.convert(type);
             PostRequest(RequestTypes.DeviceMaintenance);
         }
 
@@ -3272,8 +3272,8 @@ namespace SOLVEFEN.TimApi.Backends
                     }
 
                     stateMachine.RequestMobileTopup = new Request_MobileTopupPurchase();
-                    ((Request_MobileTopupPurchase)stateMachine.RequestMobileTopup).MobileTopupValue = ConvertTimApi2GalteDex.convertMobileTopupValue(value);
-                    ((Request_MobileTopupPurchase)stateMachine.RequestMobileTopup).AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "MobileTopupAsync(MobileTopupType, MobileTopupValue)"));
+                    ((Request_MobileTopupPurchase)stateMachine.RequestMobileTopup).MobileTopupValue = ConvertTimApi2SIXml.convertMobileTopupValue(value);
+                    ((Request_MobileTopupPurchase)stateMachine.RequestMobileTopup).AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "MobileTopupAsync(MobileTopupType, MobileTopupValue)"));
                     break;
 
                 case MobileTopupType.Reversal:
@@ -3284,8 +3284,8 @@ namespace SOLVEFEN.TimApi.Backends
                     }
 
                     stateMachine.RequestMobileTopup = new Request_MobileTopupReversal();
-                    ((Request_MobileTopupReversal)stateMachine.RequestMobileTopup).MobileTopupValue = ConvertTimApi2GalteDex.convertMobileTopupValue(value);
-                    ((Request_MobileTopupReversal)stateMachine.RequestMobileTopup).AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "MobileTopupAsync(MobileTopupType, MobileTopupValue)"));
+                    ((Request_MobileTopupReversal)stateMachine.RequestMobileTopup).MobileTopupValue = ConvertTimApi2SIXml.convertMobileTopupValue(value);
+                    ((Request_MobileTopupReversal)stateMachine.RequestMobileTopup).AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "MobileTopupAsync(MobileTopupType, MobileTopupValue)"));
                     break;
 
                 default:
@@ -3330,10 +3330,10 @@ namespace SOLVEFEN.TimApi.Backends
         internal override void ThirdPartyAppData(ThirdPartyAppPayload payload)
         {
             stateMachine.notificationThirdPartyAppData = new Notification_ThirdPartyAppData();
-            stateMachine.notificationThirdPartyAppData.ThirdPartyAppPayload = new Protocol.Galtedex.ThirdPartyAppPayload();
-            stateMachine.notificationThirdPartyAppData.ThirdPartyAppPayload.ThirdPartyAppId = Protocol.Constants.Galtedex.ThirdPartyAppId.convert(payload.ThirdPartyAppId);
+            stateMachine.notificationThirdPartyAppData.ThirdPartyAppPayload = new Protocol.Sixml.ThirdPartyAppPayload();
+            stateMachine.notificationThirdPartyAppData.ThirdPartyAppPayload.ThirdPartyAppId = Protocol.Constants.Sixml.ThirdPartyAppId.convert(payload.ThirdPartyAppId);
             stateMachine.notificationThirdPartyAppData.ThirdPartyAppPayload.Value = payload.Data;
-            stateMachine.notificationThirdPartyAppData.AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "ThirdPartyAppData(ThirdPartyAppPayload)"));
+            stateMachine.notificationThirdPartyAppData.AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "ThirdPartyAppData(ThirdPartyAppPayload)"));
 
             PostRequest(RequestTypes.ThirdPartyAppData);
         }
@@ -3407,10 +3407,10 @@ namespace SOLVEFEN.TimApi.Backends
         internal override void AgeCheckAsync(long ageToCheck)
         {
             stateMachine.RequestAgeCheck = new Request_AgeCheck();
-            stateMachine.RequestAgeCheck.TransactionData = new Protocol.Galtedex.TransactionData();
+            stateMachine.RequestAgeCheck.TransactionData = new Protocol.Sixml.TransactionData();
             stateMachine.RequestAgeCheck.TransactionData.AgeToCheck = ageToCheck;
 
-            stateMachine.RequestAgeCheck.AccessibilityOptionList = ConvertTimApi2GalteDex.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "AgeCheckAsync(long)"));
+            stateMachine.RequestAgeCheck.AccessibilityOptionList = ConvertTimApi2SIXml.convertAccessibilityOptionList(handleAccessibilityOptionsList(this.Terminal.AccessibilityOptionList, "AgeCheckAsync(long)"));
 
             PostRequest(RequestTypes.AgeCheck);
         }
@@ -3489,7 +3489,7 @@ namespace SOLVEFEN.TimApi.Backends
             return (pendingMessage != null);
         }
 
-        public void sendMessage(Protocol.GaltedexMessage message)
+        public void sendMessage(Protocol.SixmlMessage message)
         {
             logger.LogMethod(CLASS_NAME, "sendMessage", Logger.Level.WARNING,
                 () =>
@@ -3504,7 +3504,7 @@ namespace SOLVEFEN.TimApi.Backends
                         }
 
                         int msgType = 1;
-                        byte[] msg = Encoding.UTF8.GetBytes(m_xmlWriter.writeXml(galtedexMessageHacks.processSendMessage(message.toXmlNode())));
+                        byte[] msg = Encoding.UTF8.GetBytes(m_xmlWriter.writeXml(sixmlMessageHacks.processSendMessage(message.toXmlNode())));
 
                         try
                         {
@@ -3520,7 +3520,7 @@ namespace SOLVEFEN.TimApi.Backends
                     );
         }
 
-        public void sendNotification(Protocol.GaltedexMessage message)
+        public void sendNotification(Protocol.SixmlMessage message)
         {
             logger.LogMethod(CLASS_NAME, "sendNotification", Logger.Level.WARNING,
                 () =>
@@ -3614,21 +3614,21 @@ namespace SOLVEFEN.TimApi.Backends
                     );
         }
 
-        private void commEndpoint_MessageReceived(GalteDexMsgData data)
+        private void commEndpoint_MessageReceived(SIXmlMsgData data)
         {
             Message msg = new Message(MessageType.P_M_DATA);
             msg.data = data;
             MessageHandler.MsgSend(msg, this);
         }
 
-        private void commEndpoint_MessageReceived2(GalteDexMsgData data)
+        private void commEndpoint_MessageReceived2(SIXmlMsgData data)
         {
             logger.LogMethod(CLASS_NAME, "messageReceived", () =>
                 {
                     try
                     {
                         ProtocolTypes protocolType = data.prot;
-                        if (protocolType != ProtocolTypes.protGalteDexXML)
+                        if (protocolType != ProtocolTypes.protSIXmlXML)
                         {
                             return;
                         }
@@ -3640,10 +3640,10 @@ namespace SOLVEFEN.TimApi.Backends
                         {
                             response = m_xmlReader.readXml(input);
                         }
-                        response = galtedexMessageHacks.processReceivedMessage(response);
+                        response = sixmlMessageHacks.processReceivedMessage(response);
 
                         String rootNodeName = response.Name;
-                        if (rootNodeName == "galtedex:Notification" && response.Attributes.ContainsKey("Function") && response.Attributes["Function"] == "KeepAlive")
+                        if (rootNodeName == "sixml:Notification" && response.Attributes.ContainsKey("Function") && response.Attributes["Function"] == "KeepAlive")
                         {
                             if (logger.isLoggable(Logger.Level.FINEST))
                             {
@@ -3661,12 +3661,12 @@ namespace SOLVEFEN.TimApi.Backends
 
                         stateMachine.armKeepAliveTimeout();
 
-                        if (rootNodeName == "galtedex:Notification")
+                        if (rootNodeName == "sixml:Notification")
                         {
-                            Protocol.Galtedex.Notification notification = new Protocol.Galtedex.Notification(response);
-                            if (notification.FunctionGroup == Protocol.Constants.Galtedex.FunctionGroup.convert(Protocol.Constants.Galtedex.FunctionGroup.Enum.Status))
+                            Protocol.Sixml.Notification notification = new Protocol.Sixml.Notification(response);
+                            if (notification.FunctionGroup == Protocol.Constants.Sixml.FunctionGroup.convert(Protocol.Constants.Sixml.FunctionGroup.Enum.Status))
                             {
-                                if (notification.Function == Protocol.Constants.Galtedex.Function.convert(Protocol.Constants.Galtedex.Function.Enum.TerminalStatus))
+                                if (notification.Function == Protocol.Constants.Sixml.Function.convert(Protocol.Constants.Sixml.Function.Enum.TerminalStatus))
                                 {
                                     stateMachine.eventNotificationStatusChanged();
                                     if (stateMachine.TrxStateChangedBusyToIdle())
@@ -3676,27 +3676,27 @@ namespace SOLVEFEN.TimApi.Backends
                                     }
 
                                 }
-                                else if (notification.Function == Protocol.Constants.Galtedex.Function.convert(Protocol.Constants.Galtedex.Function.Enum.LicenseChanged))
+                                else if (notification.Function == Protocol.Constants.Sixml.Function.convert(Protocol.Constants.Sixml.Function.Enum.LicenseChanged))
                                 {
 
                                 }
-                                else if (notification.Function == Protocol.Constants.Galtedex.Function.convert(Protocol.Constants.Galtedex.Function.Enum.ConfigurationChanged))
+                                else if (notification.Function == Protocol.Constants.Sixml.Function.convert(Protocol.Constants.Sixml.Function.Enum.ConfigurationChanged))
                                 {
                                     stateMachine.eventNotificationConfigurationChanged();
                                 }
-                                else if (notification.Function == Protocol.Constants.Galtedex.Function.convert(Protocol.Constants.Galtedex.Function.Enum.VasInfo))
+                                else if (notification.Function == Protocol.Constants.Sixml.Function.convert(Protocol.Constants.Sixml.Function.Enum.VasInfo))
                                 {
                                     stateMachine.eventNotificationVasInfo();
                                 }
-                                else if (notification.Function == Protocol.Constants.Galtedex.Function.convert(Protocol.Constants.Galtedex.Function.Enum.KeyPress))
+                                else if (notification.Function == Protocol.Constants.Sixml.Function.convert(Protocol.Constants.Sixml.Function.Enum.KeyPress))
                                 {
                                     stateMachine.eventNotificationKeyPressed();
                                 }
-                                else if (notification.Function == Protocol.Constants.Galtedex.Function.convert(Protocol.Constants.Galtedex.Function.Enum.KeepAlive))
+                                else if (notification.Function == Protocol.Constants.Sixml.Function.convert(Protocol.Constants.Sixml.Function.Enum.KeepAlive))
                                 {
                                     stateMachine.eventNotificationKeepAlive();
                                 }
-                                else if (notification.Function == Protocol.Constants.Galtedex.Function.convert(Protocol.Constants.Galtedex.Function.Enum.Error))
+                                else if (notification.Function == Protocol.Constants.Sixml.Function.convert(Protocol.Constants.Sixml.Function.Enum.Error))
                                 {
                                     stateMachine.eventNotificationError();
                                 }
@@ -3705,9 +3705,9 @@ namespace SOLVEFEN.TimApi.Backends
                                     logger.log(Logger.Level.WARNING, "Unknown notification received:" + m_xmlWriterLogger.writeXml(response));
                                 }
                             }
-                            else if (notification.FunctionGroup == Protocol.Constants.Galtedex.FunctionGroup.convert(Protocol.Constants.Galtedex.FunctionGroup.Enum.FinTransaction))
+                            else if (notification.FunctionGroup == Protocol.Constants.Sixml.FunctionGroup.convert(Protocol.Constants.Sixml.FunctionGroup.Enum.FinTransaction))
                             {
-                                if (notification.Function == Protocol.Constants.Galtedex.Function.convert(Protocol.Constants.Galtedex.Function.Enum.DeferredAuth))
+                                if (notification.Function == Protocol.Constants.Sixml.Function.convert(Protocol.Constants.Sixml.Function.Enum.DeferredAuth))
                                 {
                                     stateMachine.eventNotificationDeferredAuth();
                                 }
@@ -3716,9 +3716,9 @@ namespace SOLVEFEN.TimApi.Backends
                                     logger.log(Logger.Level.WARNING, "Unknown notification received:" + m_xmlWriterLogger.writeXml(response));
                                 }
                             }
-                            else if (notification.FunctionGroup == Protocol.Constants.Galtedex.FunctionGroup.convert(Protocol.Constants.Galtedex.FunctionGroup.Enum.Remote))
+                            else if (notification.FunctionGroup == Protocol.Constants.Sixml.FunctionGroup.convert(Protocol.Constants.Sixml.FunctionGroup.Enum.Remote))
                             {
-                                if (notification.Function == Protocol.Constants.Galtedex.Function.convert(Protocol.Constants.Galtedex.Function.Enum.Screenshot))
+                                if (notification.Function == Protocol.Constants.Sixml.Function.convert(Protocol.Constants.Sixml.Function.Enum.Screenshot))
                                 {
                                     stateMachine.eventNotificationScreenshot();
                                 }
@@ -3727,9 +3727,9 @@ namespace SOLVEFEN.TimApi.Backends
                                     logger.log(Logger.Level.WARNING, "Unknown notification received:" + m_xmlWriterLogger.writeXml(response));
                                 }
                             }
-                            else if (notification.FunctionGroup == Protocol.Constants.Galtedex.FunctionGroup.convert(Protocol.Constants.Galtedex.FunctionGroup.Enum.NonFinTransaction))
+                            else if (notification.FunctionGroup == Protocol.Constants.Sixml.FunctionGroup.convert(Protocol.Constants.Sixml.FunctionGroup.Enum.NonFinTransaction))
                             {
-                                if (notification.Function == Protocol.Constants.Galtedex.Function.convert(Protocol.Constants.Galtedex.Function.Enum.ThirdPartyAppData))
+                                if (notification.Function == Protocol.Constants.Sixml.Function.convert(Protocol.Constants.Sixml.Function.Enum.ThirdPartyAppData))
                                 {
                                     stateMachine.eventNotificationThirdPartyAppData();
                                 }
@@ -3743,7 +3743,7 @@ namespace SOLVEFEN.TimApi.Backends
                                 logger.log(Logger.Level.WARNING, "Unknown notification received:" + m_xmlWriterLogger.writeXml(response));
                             }
                         }
-                        else if (rootNodeName == "galtedex:Response")
+                        else if (rootNodeName == "sixml:Response")
                         {
                             if (pendingMessage == null)
                             {
@@ -3751,21 +3751,21 @@ namespace SOLVEFEN.TimApi.Backends
                             }
                             else
                             {
-                                Protocol.Galtedex.Response galtedexResponse = new Protocol.Galtedex.Response(response);
-                                bool matchingSequenceNumber = galtedexResponse.SequenceNumber == pendingMessage.getSequenceNumber();
-                                bool matchingFunction = (galtedexResponse.FunctionGroup == pendingMessage.getFunctionGroup() && galtedexResponse.Function == pendingMessage.getFunction());
+                                Protocol.Sixml.Response sixmlResponse = new Protocol.Sixml.Response(response);
+                                bool matchingSequenceNumber = sixmlResponse.SequenceNumber == pendingMessage.getSequenceNumber();
+                                bool matchingFunction = (sixmlResponse.FunctionGroup == pendingMessage.getFunctionGroup() && sixmlResponse.Function == pendingMessage.getFunction());
                                 if (matchingSequenceNumber)
                                 {
                                     pendingMessage = null;
-                                    if (galtedexResponse.ResultCode == 0)
+                                    if (sixmlResponse.ResultCode == 0)
                                     {
                                         stateMachine.eventResponseRequest();
                                     }
-                                    else if (galtedexResponse.ResultCode == 705) // 705 = WRONG_STATE
+                                    else if (sixmlResponse.ResultCode == 705) // 705 = WRONG_STATE
                                     {
                                         stateMachine.eventResponseWrongState();
                                     }
-                                    else if (galtedexResponse.ResultCode == 707)
+                                    else if (sixmlResponse.ResultCode == 707)
                                     {
                                         stateMachine.eventResponseBusy();
                                     }
@@ -3784,7 +3784,7 @@ namespace SOLVEFEN.TimApi.Backends
                     catch (Exception e)
                     {
                         logger.log(Logger.Level.WARNING, "Failed to parse received message", e);
-                        if (data.prot == ProtocolTypes.protGalteDexXML)
+                        if (data.prot == ProtocolTypes.protSIXmlXML)
                         {
                             logger.log(Logger.Level.WARNING, Encoding.ASCII.GetString(data.message));
                         }
@@ -3884,25 +3884,25 @@ namespace SOLVEFEN.TimApi.Backends
                 );
         }
 
-        public FeaturesGaltedex.Support getSupportAutoCommit()
+        public FeaturesSixml.Support getSupportAutoCommit()
         {
             if (Features != null)
             {
-                if (Features.Galtedex.AutoCommit == FeaturesGaltedex.Support.SUPPORTED)
+                if (Features.Sixml.AutoCommit == FeaturesSixml.Support.SUPPORTED)
                 {
                     //
                     // Automatic commit is considered DISABLED for default server config!
                     //
-                    return FeaturesGaltedex.Support.DISABLED;
+                    return FeaturesSixml.Support.DISABLED;
                 }
                 else
                 {
-                    return Features.Galtedex.AutoCommit;
+                    return Features.Sixml.AutoCommit;
                 }
             }
             else
             {
-                return FeaturesGaltedex.Support.DISABLED;
+                return FeaturesSixml.Support.DISABLED;
             }
         }
     }

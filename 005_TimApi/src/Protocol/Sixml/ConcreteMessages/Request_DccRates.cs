@@ -1,5 +1,4 @@
 using System;
-using SOLVEFEN.TimApi.Protocol.Tlv;
 
 namespace SOLVEFEN.TimApi.Protocol.Sixml {
 	public class Request_DccRates : SixmlMessage {

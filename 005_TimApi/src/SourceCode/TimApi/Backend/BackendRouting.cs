@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using static SOLVEFEN.TimApi.Constants;
+using SOLVEFEN.TimApi.Constants;
 
 namespace SOLVEFEN.TimApi.Backends
 {

@@ -697,6 +697,15 @@ namespace SOLVEFEN.TimApi.StateMachine.Ogone
         }
 
         //	/**
+        //	 * Action - Notify a request in the wrong state
+        //	 */
+        public override void actionErrorWrongState()
+        {
+            logger.entering(CLASS_NAME, "actionErrorWrongState");
+            throw new TimException(ResultCode.SixmlWrongState);
+        }
+
+        //	/**
         //	 * Action - Process the get payment response
         //	 */
         public override void actionProcessResponseErrorGetpayment()

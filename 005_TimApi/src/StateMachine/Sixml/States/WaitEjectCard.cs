@@ -1,6 +1,4 @@
-using SOLVEFEN.TimApi.Common;
 using SOLVEFEN.TimApi.Protocol.Sixml;
-using SOLVEFEN.TimApi.Common.Sixml;
 
 namespace SOLVEFEN.TimApi.StateMachine.Sixml.States
 {

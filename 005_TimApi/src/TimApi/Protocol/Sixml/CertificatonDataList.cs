@@ -1,6 +1,5 @@
 namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
-	using System.Xml;
 	using System.Collections.Generic;
 
 	public class CertificatonDataList : SixmlContainer

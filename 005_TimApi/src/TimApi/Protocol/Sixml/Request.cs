@@ -1,7 +1,6 @@
 namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
 	using System;
-	using System.Xml;
 
 	public class Request : SixmlMessage
 	{

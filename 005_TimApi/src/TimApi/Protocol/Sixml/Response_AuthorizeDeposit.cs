@@ -57,7 +57,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 			}
 			if (xmlHasAttribute(node, "TimeStamp"))
 			{
-				m_TimeStamp = SixmlMessage.GetDTfromString("yyyyMMdd'T'HHmmssZ", xmlGetAttribute(node, "TimeStamp"));
+				m_TimeStamp = GetDTfromString("yyyyMMdd'T'HHmmssZ", xmlGetAttribute(node, "TimeStamp"));
 			}
 			if (xmlHasChild(node, "sixml:Amount"))
 			{
@@ -187,7 +187,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 			}
 			if (m_TimeStamp != null)
 			{
-				xmlSetAttribute(node, "TimeStamp", SixmlMessage.SetStringfromDT("yyyyMMdd'T'HHmmssZ", m_TimeStamp.Value));
+				xmlSetAttribute(node, "TimeStamp", SetStringfromDT("yyyyMMdd'T'HHmmssZ", m_TimeStamp.Value));
 			}
 			if (m_Amount != null)
 			{

@@ -1,6 +1,5 @@
 namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
-	using System.Xml;
 
 	public class ThirdPartyAppPayload : SixmlContainer
 	{

@@ -84,12 +84,12 @@ namespace SOLVEFEN.TimApi.StateMachine.Saferpay
     public static TransactionReference createTransactionReference(string solvefenTrxRefNum)
     {
       TransactionReference transactionReference = new TransactionReference();
-      SolvefenTransactionReference refNum = new SolvefenTransactionReference(solvefenTrxRefNum);
-      if (refNum.SrcID == SolvefenTransactionReference.SourceID.SOURCE_SPECIAL && refNum.AcqID == 0 && refNum.RefType == SolvefenTransactionReference.ReferenceType.REFTYPE_SAFERPAY)
+      SixTransactionReference refNum = new SixTransactionReference(solvefenTrxRefNum);
+      if (refNum.SrcID == SixTransactionReference.SourceID.SOURCE_SPECIAL && refNum.AcqID == 0 && refNum.RefType == SixTransactionReference.ReferenceType.REFTYPE_SAFERPAY)
       {
         transactionReference.TransactionId = refNum.Reference;
       }
-      else if (refNum.RefType == SolvefenTransactionReference.ReferenceType.REFTYPE_COMBINED)
+      else if (refNum.RefType == SixTransactionReference.ReferenceType.REFTYPE_COMBINED)
       {
         transactionReference.TransactionId = refNum.Reference.Substring(16);
       }
@@ -99,12 +99,12 @@ namespace SOLVEFEN.TimApi.StateMachine.Saferpay
     public static CaptureReference createCaptureReference(string solvefenTrxRefNum)
     {
       CaptureReference captureReference = new CaptureReference();
-      SolvefenTransactionReference refNum = new SolvefenTransactionReference(solvefenTrxRefNum);
-      if (refNum.SrcID == SolvefenTransactionReference.SourceID.SOURCE_SPECIAL && refNum.AcqID == 0 && refNum.RefType == SolvefenTransactionReference.ReferenceType.REFTYPE_SAFERPAY)
+      SixTransactionReference refNum = new SixTransactionReference(solvefenTrxRefNum);
+      if (refNum.SrcID == SixTransactionReference.SourceID.SOURCE_SPECIAL && refNum.AcqID == 0 && refNum.RefType == SixTransactionReference.ReferenceType.REFTYPE_SAFERPAY)
       {
         captureReference.TransactionId = refNum.Reference;
       }
-      else if (refNum.RefType == SolvefenTransactionReference.ReferenceType.REFTYPE_COMBINED)
+      else if (refNum.RefType == SixTransactionReference.ReferenceType.REFTYPE_COMBINED)
       {
         captureReference.TransactionId = refNum.Reference.Substring(16);
       }
@@ -113,12 +113,12 @@ namespace SOLVEFEN.TimApi.StateMachine.Saferpay
 
     public static string SanitizeReference(string solvefenTrxRefNum)
     {
-      SolvefenTransactionReference refNum = new SolvefenTransactionReference(solvefenTrxRefNum);
-      if(refNum.RefType == SolvefenTransactionReference.ReferenceType.REFTYPE_COMBINED) {
-        string newTrxRefNum = new SolvefenTransactionReference(
+      SixTransactionReference refNum = new SixTransactionReference(solvefenTrxRefNum);
+      if(refNum.RefType == SixTransactionReference.ReferenceType.REFTYPE_COMBINED) {
+        string newTrxRefNum = new SixTransactionReference(
           refNum.SrcID,
           refNum.AcqID,
-          SolvefenTransactionReference.ReferenceType.REFTYPE_REF_NUM,
+          SixTransactionReference.ReferenceType.REFTYPE_REF_NUM,
           long.Parse(refNum.Reference.Substring(16)).ToString()
         ).ToString();
         solvefenTrxRefNum = newTrxRefNum;

@@ -7,6 +7,7 @@ using SOLVEFEN.TimApi.Utility.Logger;
 using System;
 using SixmlDataClasses = SOLVEFEN.TimApi.Protocol.Sixml;
 using TimApiDataClasses = SOLVEFEN.TimApi;
+using ResultCode = SOLVEFEN.TimApi.Constants.ResultCode;
 
 namespace SOLVEFEN.TimApi.StateMachine.Sixml {
     public partial class StateMachine: AbstractContext

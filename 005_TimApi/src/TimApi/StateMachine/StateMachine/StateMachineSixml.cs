@@ -37,7 +37,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
                 Protocol.Constants.Sixml.ConnectionStatus.convertIfValid(terminalStatus.ConnectionStatus),
                 Protocol.Constants.Sixml.ManagementStatus.convertIfValid(terminalStatus.ManagementStatus),
                 Protocol.Constants.Sixml.CardReaderStatus.convertIfValid(terminalStatus.CardReaderStatus),
-                Protocol.Constants.Sixml.TransactionStatus.convertIfValid(terminalStatus.TransactionStatus) != Constants.TransactionStatus.Unspecified ?
+                Protocol.Constants.Sixml.TransactionStatus.convertIfValid(terminalStatus.TransactionStatus) != Constants.TransactionStatus.Unknown ?
                 Protocol.Constants.Sixml.TransactionStatus.convert(terminalStatus.TransactionStatus) : Constants.TransactionStatus.Processing,
                 Protocol.Constants.Sixml.SleepModeStatus.convertIfValid(terminalStatus.SleepModeStatus ?? "none"),
                 terminalStatus.ReceiptInformation ?? false,
@@ -696,7 +696,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
             logger.entering(CLASS_NAME, "actionProcessNotificationErrorNotification");
             Notification_Error notification = new Notification_Error(lastReceivedMessage);
             Constants.ResultCode resultCode = Protocol.Constants.Sixml.ResultCode.convertIfValid((int)notification.ResultCode.Value);
-            if (resultCode == Constants.ResultCode.Unspecified)
+            if (resultCode == Constants.ResultCode.Unknown)
             {
                 resultCode = Constants.ResultCode.SixmlGeneralError;
             }

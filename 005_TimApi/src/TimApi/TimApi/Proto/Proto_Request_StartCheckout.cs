@@ -27,7 +27,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             this.m_AccessibilityOptionList = new AccessibilityOptionList(value.m_AccessibilityOptionList) ;
         }
 
-        public Request_StartCheckout(xml.XmlNode node)
+        public Request_StartCheckout(XmlNode node)
         {
             if (xmlHasAttribute(node, "FunctionGroup"))
             {
@@ -101,9 +101,9 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 
         }
 
-        public override xml.XmlNode toXmlNode()
+        public override XmlNode toXmlNode()
         {
-            xml.XmlNode node = new xml.XmlNode("sixml:Request");
+            XmlNode node = new XmlNode("sixml:Request");
             xmlSetAttribute(node, "xmlns:sixml", "http://www.vendor.example/");
             if (this.m_FunctionGroup != null)
             {

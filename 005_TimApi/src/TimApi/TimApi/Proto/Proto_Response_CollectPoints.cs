@@ -39,7 +39,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             this.m_PrintData = new PrintData(value.m_PrintData) ;
         }
 
-        public Response_CollectPoints(xml.XmlNode node)
+        public Response_CollectPoints(XmlNode node)
         {
             if (xmlHasAttribute(node, "FunctionGroup"))
             {
@@ -179,9 +179,9 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 
         }
 
-        public override xml.XmlNode toXmlNode()
+        public override XmlNode toXmlNode()
         {
-            xml.XmlNode node = new xml.XmlNode("sixml:Response");
+            XmlNode node = new XmlNode("sixml:Response");
             xmlSetAttribute(node, "xmlns:sixml", "http://www.vendor.example/");
             if (this.m_FunctionGroup != null)
             {

@@ -45,7 +45,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             this.m_CustomerData = new CustomerData(value.m_CustomerData) ;
         }
 
-        public Response_Refunding(xml.XmlNode node)
+        public Response_Refunding(XmlNode node)
         {
             if (xmlHasAttribute(node, "FunctionGroup"))
             {
@@ -218,9 +218,9 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 
         }
 
-        public override xml.XmlNode toXmlNode()
+        public override XmlNode toXmlNode()
         {
-            xml.XmlNode node = new xml.XmlNode("sixml:Response");
+            XmlNode node = new XmlNode("sixml:Response");
             xmlSetAttribute(node, "xmlns:sixml", "http://www.vendor.example/");
             if (this.m_FunctionGroup != null)
             {

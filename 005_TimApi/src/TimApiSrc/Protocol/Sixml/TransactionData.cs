@@ -2,8 +2,6 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 {
     using System;
 
-    using SOLVEFEN.TimApi.Protocol.Global;
-    using SOLVEFEN.TimApi.Toolbox.Sixml;
 
     public class TransactionData : SixmlContainer
     {

@@ -11,6 +11,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
     using Protocol.Constants;
     using Backends;
     using Utility;
+    using Amount = SOLVEFEN.TimApi.Amount;
 
     public partial class StateMachine : AbstractContext
     {
@@ -643,7 +644,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
 	        catch (Exception exception)
 	        {
 	            backend.failRunningRequest(new TimException(ResultCode.ApiInvalidAnswer));
-				logger.log(Logger.Level.WARNING, "actionProcessResponseTransaction: exception", exception);
+				logger.log(Utility.Logger.Level.WARNING, "actionProcessResponseTransaction: exception", exception);
 				throw exception;
 			}
             

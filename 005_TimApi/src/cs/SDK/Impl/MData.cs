@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Runtime.Remoting.Messaging;
 using System.Security.Cryptography.X509Certificates;
 using SOLVEFEN.TimApi.Protocol.Ogone;
-using SOLVEFEN.TimApi.Util;
 namespace SOLVEFEN.TimApi.Protocol.Ogone {
 //////////////////////////////////////
 public class RefundOutput : OgoneContainer

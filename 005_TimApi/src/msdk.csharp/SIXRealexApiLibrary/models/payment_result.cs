@@ -1,5 +1,4 @@
 using System.Linq;
-using SOLVEFEN.TimApi.Util.Types;
 
 namespace SOLVEFEN.TimApi.Protocol.Ogone
 {

@@ -1,6 +1,6 @@
 using System;
 
-namespace SOLVEFEN.TimApi.StateMachine.Galtedex.States
+namespace SOLVEFEN.TimApi.StateMachine.Sixml.States
 {
 	public class LoggingInSysinfo : DefaultState
 	{

@@ -9,6 +9,9 @@ using SOLVEFEN.TimApi.Utility;
 using SOLVEFEN.TimApi.Utility.Logger;
 using SOLVEFEN.TimApi.StateMachine.Sixml;
 using SOLVEFEN.TimApi.StateMachine.Sixml.States;
+using StatusFunctions = SOLVEFEN.TimApi.Constants.StatusFunctions;
+using ManagementStatus = SOLVEFEN.TimApi.Constants.ManagementStatus;
+using Guides = SOLVEFEN.TimApi.Constants.Guides;
 
 namespace SOLVEFEN.TimApi.StateMachine.Sixml
 {

@@ -9,9 +9,9 @@ namespace SOLVEFEN.TimApi.Protocol.Constants.Sixml
         static ThirdPartyAppId()
         {
             timApi2Protocol = new Dictionary<SOLVEFEN.TimApi.Constants.ThirdPartyAppId, string>();
-            timApi2Protocol.Add(SOLVEFEN.TimApi.Constants.ThirdPartyAppId.SoltevanSlaveApp, "SoltevanSlaveApp");
+            timApi2Protocol.Add(SOLVEFEN.TimApi.Constants.ThirdPartyAppId.LinklySlaveApp, "SoltevanSlaveApp");
             protocol2TimApi = new Dictionary<string, SOLVEFEN.TimApi.Constants.ThirdPartyAppId>();
-            protocol2TimApi.Add("SoltevanSlaveApp", SOLVEFEN.TimApi.Constants.ThirdPartyAppId.SoltevanSlaveApp);
+            protocol2TimApi.Add("SoltevanSlaveApp", SOLVEFEN.TimApi.Constants.ThirdPartyAppId.LinklySlaveApp);
         }
         
         

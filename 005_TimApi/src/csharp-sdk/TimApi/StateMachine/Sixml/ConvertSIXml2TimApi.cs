@@ -11,25 +11,25 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
         //-----------------------------------------------------------------
         public static PrintData convertPrintData( SOLVEFEN.TimApi.Protocol.Sixml.PrintData printData )
         {
-            var receipts = new List<SOLVEFEN.TimApi.StateMachine.Sixml.Receipt>();
-            var receiptItemsLists = new List<SOLVEFEN.TimApi.StateMachine.Sixml.ReceiptItems>();
+            var receipts = new List<SOLVEFEN.TimApi.Receipt>();
+            var receiptItemsLists = new List<SOLVEFEN.TimApi.ReceiptItems>();
 
             foreach ( var receipt in printData.Receipt )
             {
-                receipts.Add( new StateMachine.Sixml.Receipt(
+                receipts.Add( new SOLVEFEN.TimApi.Receipt(
                     SOLVEFEN.TimApi.Protocol.Constants.Sixml.Recipient.convert( receipt.Recipient ),
                     convertReceipt( receipt.Value ) ) );
             }
             foreach ( var recItems in printData.ReceiptItems )
             {
                 // Construct list of accepted receipt items:
-                var items = new List<SOLVEFEN.TimApi.StateMachine.Sixml.ReceiptItem>();
+                var items = new List<SOLVEFEN.TimApi.ReceiptItem>();
                 foreach ( var item in recItems.ReceiptItem )
                 {
                     SOLVEFEN.TimApi.Constants.ReceiptItemType itemType = SOLVEFEN.TimApi.Protocol.Constants.Sixml.ReceiptItemType.convertIfValid( item.ReceiptItemType );
-                    if ( itemType != SOLVEFEN.TimApi.Constants.ReceiptItemType.Invalid )
+                    if ( itemType != SOLVEFEN.TimApi.Constants.ReceiptItemType.Unknown )
                     {
-                        items.Add( new StateMachine.Sixml.ReceiptItem(
+                        items.Add( new SOLVEFEN.TimApi.ReceiptItem(
                             itemType,
                             SOLVEFEN.TimApi.Protocol.Constants.Sixml.Recipient.convert( item.Recipient ),
                             item.Value ) );
@@ -40,12 +40,12 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
                     }
                 }
                 // Add the parsed list to the output list:
-                var list = new StateMachine.Sixml.ReceiptItems(
+                var list = new SOLVEFEN.TimApi.ReceiptItems(
                     SOLVEFEN.TimApi.Protocol.Constants.Sixml.ReceiptType.convert( recItems.ReceiptType ),
                     items );
                 receiptItemsLists.Add( list );
             }
-            return new SOLVEFEN.TimApi.StateMachine.Sixml.PrintData( receipts, receiptItemsLists );
+            return new SOLVEFEN.TimApi.PrintData( receipts, receiptItemsLists );
         }
 
         /// <summary>
@@ -79,18 +79,18 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
         //-----------------------------------------------------------------
         public static PrintData convertPrintData(Terminal terminal, SOLVEFEN.TimApi.Protocol.Sixml.PrintData printData)
         {
-            SOLVEFEN.TimApi.StateMachine.Sixml.PrintData pd = convertPrintData(printData);
+            SOLVEFEN.TimApi.PrintData pd = convertPrintData(printData);
             if (pd.ReceiptItems.Count == 0) {
                 return pd;
             }
 
             // merge ReceiptItems to Receipt
-            var receipts = new List<SOLVEFEN.TimApi.StateMachine.Sixml.Receipt>();
-            foreach (SOLVEFEN.TimApi.StateMachine.Sixml.ReceiptItems ri in pd.ReceiptItems)
+            var receipts = new List<SOLVEFEN.TimApi.Receipt>();
+            foreach (SOLVEFEN.TimApi.ReceiptItems ri in pd.ReceiptItems)
             {
                 receipts.AddRange(terminal.ReceiptFormatter.formatReceipt(terminal, ri));
             }
-            return new SOLVEFEN.TimApi.StateMachine.Sixml.PrintData( receipts, pd.ReceiptItems );
+            return new SOLVEFEN.TimApi.PrintData( receipts, pd.ReceiptItems );
         }
         
         public static PrintData convertPrintDataOrNull( SOLVEFEN.TimApi.Protocol.Sixml.PrintData printData )
@@ -325,14 +325,14 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
                 }
                 clist.Add( new Counter(
                     counter.BrandName,
-                    ((SOLVEFEN.TimApi.Protocol.Constants.Sixml.PaymentProtocol.convertIfValid( counter.PaymentProtocol ) != SOLVEFEN.TimApi.Constants.PaymentProtocol.Invalid)
+                    ((SOLVEFEN.TimApi.Protocol.Constants.Sixml.PaymentProtocol.convertIfValid( counter.PaymentProtocol ) != SOLVEFEN.TimApi.Constants.PaymentProtocol.Unknown)
                       ? SOLVEFEN.TimApi.Protocol.Constants.Sixml.PaymentProtocol.convert( counter.PaymentProtocol )
                       : SOLVEFEN.TimApi.Constants.PaymentProtocol.Other),
                     ((counter.CardProductType != null) 
-                      ? ((SOLVEFEN.TimApi.Protocol.Constants.Sixml.CardProductType.convertIfValid( counter.CardProductType ) != SOLVEFEN.TimApi.Constants.CardProductType.Invalid)
+                      ? ((SOLVEFEN.TimApi.Protocol.Constants.Sixml.CardProductType.convertIfValid( counter.CardProductType ) != SOLVEFEN.TimApi.Constants.CardProductType.Unknown)
                         ? SOLVEFEN.TimApi.Protocol.Constants.Sixml.CardProductType.convert( counter.CardProductType )
                         : SOLVEFEN.TimApi.Constants.CardProductType.Other)
-                      : SOLVEFEN.TimApi.Constants.CardProductType.Invalid),
+                      : SOLVEFEN.TimApi.Constants.CardProductType.Unknown),
                     (counter.AcqId.HasValue ? counter.AcqId.Value : -1),
                     (int)(counter.Count.HasValue ? counter.Count.Value : 0),
                     (int)(counter.CountDcc.HasValue ? counter.CountDcc.Value : 0),
@@ -392,20 +392,20 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
                     cardData.Uid,
                     cardData.Asrpd,
                     ((cardData.CardProductType != null)
-                      ? ((SOLVEFEN.TimApi.Protocol.Constants.Sixml.CardProductType.convertIfValid( cardData.CardProductType ) != SOLVEFEN.TimApi.Constants.CardProductType.Invalid)
+                      ? ((SOLVEFEN.TimApi.Protocol.Constants.Sixml.CardProductType.convertIfValid( cardData.CardProductType ) != SOLVEFEN.TimApi.Constants.CardProductType.Unknown)
                         ? SOLVEFEN.TimApi.Protocol.Constants.Sixml.CardProductType.convert( cardData.CardProductType )
                         : SOLVEFEN.TimApi.Constants.CardProductType.Other)
-                      : SOLVEFEN.TimApi.Constants.CardProductType.Invalid),
+                      : SOLVEFEN.TimApi.Constants.CardProductType.Unknown),
                     cardData.CardType,
                     cardData.Cardholder,
                     SOLVEFEN.TimApi.Protocol.Constants.Sixml.AccountType.convertIfValid( cardData.AccountType == null ? "" : cardData.AccountType ),
                     cardData.EmvPar,
                     cardData.TokenPan,
                     ((cardData.TokenPanType != null) 
-                      ? ((SOLVEFEN.TimApi.Protocol.Constants.Sixml.TokenPanType.convertIfValid( cardData.TokenPanType ) != SOLVEFEN.TimApi.Constants.TokenPanType.Invalid)
+                      ? ((SOLVEFEN.TimApi.Protocol.Constants.Sixml.TokenPanType.convertIfValid( cardData.TokenPanType ) != SOLVEFEN.TimApi.Constants.TokenPanType.Unknown)
                         ? SOLVEFEN.TimApi.Protocol.Constants.Sixml.TokenPanType.convert( cardData.TokenPanType )
                         : SOLVEFEN.TimApi.Constants.TokenPanType.Other)
-                      : SOLVEFEN.TimApi.Constants.TokenPanType.Invalid),
+                      : SOLVEFEN.TimApi.Constants.TokenPanType.Unknown),
                     cardData.AdditionalCardData,
                     cardData.SurrogatePanSecondary);
         }
@@ -709,22 +709,22 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
             
             if ( refNum != null && trmRefNum != null )
             {
-                return new SOLVEFEN.TimApi.Backends.SolvefenTransactionReference(
-                    SOLVEFEN.TimApi.Backends.SolvefenTransactionReference.SourceID.SOURCE_EP2, acqId,
-                    SOLVEFEN.TimApi.Backends.SolvefenTransactionReference.ReferenceType.REFTYPE_COMBINED,
+                return new SOLVEFEN.TimApi.Backends.SixTransactionReference(
+                    SOLVEFEN.TimApi.Backends.SixTransactionReference.SourceID.SOURCE_EP2, acqId,
+                    SOLVEFEN.TimApi.Backends.SixTransactionReference.ReferenceType.REFTYPE_COMBINED,
                     String.Format( "{0,8}{1,8}{2}", terminalId, trmRefNum, refNum ).Replace( ' ', '0' ) ).ToString();
             }
             else if ( refNum != null )
             {
-                return new SOLVEFEN.TimApi.Backends.SolvefenTransactionReference(
-                    SOLVEFEN.TimApi.Backends.SolvefenTransactionReference.SourceID.SOURCE_EP2, acqId,
-                    SOLVEFEN.TimApi.Backends.SolvefenTransactionReference.ReferenceType.REFTYPE_REF_NUM, refNum ).ToString();
+                return new SOLVEFEN.TimApi.Backends.SixTransactionReference(
+                    SOLVEFEN.TimApi.Backends.SixTransactionReference.SourceID.SOURCE_EP2, acqId,
+                    SOLVEFEN.TimApi.Backends.SixTransactionReference.ReferenceType.REFTYPE_REF_NUM, refNum ).ToString();
             }
             else if ( trmRefNum != null )
             {
-                return new SOLVEFEN.TimApi.Backends.SolvefenTransactionReference(
-                    SOLVEFEN.TimApi.Backends.SolvefenTransactionReference.SourceID.SOURCE_EP2, acqId,
-                    SOLVEFEN.TimApi.Backends.SolvefenTransactionReference.ReferenceType.REFTYPE_TID_SEQ_CNT,
+                return new SOLVEFEN.TimApi.Backends.SixTransactionReference(
+                    SOLVEFEN.TimApi.Backends.SixTransactionReference.SourceID.SOURCE_EP2, acqId,
+                    SOLVEFEN.TimApi.Backends.SixTransactionReference.ReferenceType.REFTYPE_TID_SEQ_CNT,
                     String.Format( "{0,8}{1}", terminalId, trmRefNum ).Replace( ' ', '0' ) ).ToString();
             }
             else
@@ -774,10 +774,10 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
             return new TransactionInformation(
                 SOLVEFEN.TimApi.Protocol.Constants.Sixml.PosEntryMode.convertIfValid( info.PosEntryMode.HasValue ? info.PosEntryMode.Value : -1 ),
                 ((info.Cvm != null )
-                  ? ((SOLVEFEN.TimApi.Protocol.Constants.Sixml.Cvm.convertIfValid( info.Cvm ) != SOLVEFEN.TimApi.Constants.Cvm.Invalid)
+                  ? ((SOLVEFEN.TimApi.Protocol.Constants.Sixml.Cvm.convertIfValid( info.Cvm ) != SOLVEFEN.TimApi.Constants.Cvm.Unknown)
                     ? SOLVEFEN.TimApi.Protocol.Constants.Sixml.Cvm.convert( info.Cvm )
                     : SOLVEFEN.TimApi.Constants.Cvm.Other)
-                  : SOLVEFEN.TimApi.Constants.Cvm.Invalid),
+                  : SOLVEFEN.TimApi.Constants.Cvm.Unknown),
                 SOLVEFEN.TimApi.Protocol.Constants.Sixml.MerchantAction.convertIfValid( info.MerchantAction == null ? "" : info.MerchantAction ),
                 info.AuthCode,
                 info.TimeStamp,
@@ -873,10 +873,10 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
         {
             return new PpInfo(
                 ((ppInfo.PaymentProtocol != null)
-                  ? ((SOLVEFEN.TimApi.Protocol.Constants.Sixml.PaymentProtocol.convertIfValid( ppInfo.PaymentProtocol ) != SOLVEFEN.TimApi.Constants.PaymentProtocol.Invalid)
+                  ? ((SOLVEFEN.TimApi.Protocol.Constants.Sixml.PaymentProtocol.convertIfValid( ppInfo.PaymentProtocol ) != SOLVEFEN.TimApi.Constants.PaymentProtocol.Unknown)
                     ? SOLVEFEN.TimApi.Protocol.Constants.Sixml.PaymentProtocol.convert( ppInfo.PaymentProtocol )
                     : SOLVEFEN.TimApi.Constants.PaymentProtocol.Other)
-                  : SOLVEFEN.TimApi.Constants.PaymentProtocol.Invalid),
+                  : SOLVEFEN.TimApi.Constants.PaymentProtocol.Unknown),
                 ppInfo.PpEp2TransSeqCntOrig,
                 ppInfo.PpEp2TransSeqCnt,
                 ppInfo.PpEp2AuthReslt,
@@ -909,10 +909,10 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
                 ((coupon.Currency != null) ? coupon.Currency : null),
                 (int)coupon.Exponent.GetValueOrDefault(),
                 ((coupon.CouponRejectionReason != null)
-                  ? ((SOLVEFEN.TimApi.Protocol.Constants.Sixml.CouponRejectionReason.convertIfValid( coupon.CouponRejectionReason ) != SOLVEFEN.TimApi.Constants.CouponRejectionReason.Invalid)
+                  ? ((SOLVEFEN.TimApi.Protocol.Constants.Sixml.CouponRejectionReason.convertIfValid( coupon.CouponRejectionReason ) != SOLVEFEN.TimApi.Constants.CouponRejectionReason.Unknown)
                     ? SOLVEFEN.TimApi.Protocol.Constants.Sixml.CouponRejectionReason.convert( coupon.CouponRejectionReason )
                     : SOLVEFEN.TimApi.Constants.CouponRejectionReason.Other)
-                  : SOLVEFEN.TimApi.Constants.CouponRejectionReason.Invalid) );
+                  : SOLVEFEN.TimApi.Constants.CouponRejectionReason.Unknown) );
         }
 
         //-----------------------------------------------------------------
@@ -930,14 +930,14 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
         {
             Dictionary<SOLVEFEN.TimApi.Constants.VasInfoType, string> vasInfo = new Dictionary<SOLVEFEN.TimApi.Constants.VasInfoType, string>();
             SOLVEFEN.TimApi.Constants.VasInfoListType type = SOLVEFEN.TimApi.Protocol.Constants.Sixml.VasInfoListType.convertIfValid( list.VasInfoListType );
-            if ( type == SOLVEFEN.TimApi.Constants.VasInfoListType.Invalid )
+            if ( type == SOLVEFEN.TimApi.Constants.VasInfoListType.Unknown )
             {
                 return null;
             }
             foreach ( var info in list.VasInformation )
             {
                 SOLVEFEN.TimApi.Constants.VasInfoType infoType = SOLVEFEN.TimApi.Protocol.Constants.Sixml.VasInfoType.convertIfValid( info.VasInfoType );
-                if ( infoType == SOLVEFEN.TimApi.Constants.VasInfoType.Invalid )
+                if ( infoType == SOLVEFEN.TimApi.Constants.VasInfoType.Unknown )
                 {
                     continue;
                 }

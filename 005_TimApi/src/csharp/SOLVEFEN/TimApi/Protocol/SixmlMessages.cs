@@ -1,5 +1,4 @@
 using System;
-using SOLVEFEN.TimApi.Core;
 
 namespace SOLVEFEN.TimApi.Protocol.Sixml
 {

@@ -385,7 +385,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
                     try
                     {
                         trxInfo = ConvertSIXml2TimApi.convertTransactionInformationOrNull(backend.TerminalId,
-                            new Response_AgeCheck(lastReceivedMessage).TransactionInformation, false);
+                            new Response_AgeCheck(lastReceivedMessage).TransactionInformation, false, null);
                     }
                     catch (Exception ex)
                     {

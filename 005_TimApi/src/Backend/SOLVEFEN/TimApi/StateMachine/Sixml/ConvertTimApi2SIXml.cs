@@ -240,12 +240,12 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
                 transactionDate = transactionData.TrxOriginalDateNullable;
                 if (gastro) tipAllowed = transactionData.TipAllowedNullable;
                 if (banking) multiCurrencyFlag = transactionData.MultiCurrencyFlag;
-                if (australia && transactionData.NGVMode != Constants.NGVMode.NONE) {
+                if (australia && transactionData.NGVMode != Constants.NgvMode.Unknown) {
                     ngvMode = SOLVEFEN.TimApi.Protocol.Constants.Sixml.NgvMode.convert(transactionData.NGVMode);
                     ngvClearingDelay = (long)transactionData.NGVClearingDelay;
                 }
                 appExpirationDate = transactionData.AppExpirationDate;
-                if (transactionData.TransactionReason != Constants.TransactionReason.NONE) {
+                if (transactionData.TransactionReason != Constants.TransactionReason.Unknown) {
                     transReason = SOLVEFEN.TimApi.Protocol.Constants.Sixml.TransactionReason.convert(transactionData.TransactionReason);
                 }
                 if (transactionData.AllowedAccounts != null) {
@@ -253,7 +253,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
                 }
                 language = transactionData.Language;
                 tokenPan = transactionData.TokenPan;
-                if (transactionData.TokenPanType != Constants.TokenPanType.NONE) {
+                if (transactionData.TokenPanType != Constants.TokenPanType.Unknown) {
                     tokenPanType = SOLVEFEN.TimApi.Protocol.Constants.Sixml.TokenPanType.convert(transactionData.TokenPanType);
                 }
                 if (valueAdded) {
@@ -1472,16 +1472,16 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
                 apdu.CardReader = SOLVEFEN.TimApi.Protocol.Constants.Sixml.CardReader.convert(commandRequest.CardReader);
                 apdu.CardCommand = commandRequest.CardCommand;
                 SOLVEFEN.TimApi.Protocol.Sixml.CommandResources commandResources = new SOLVEFEN.TimApi.Protocol.Sixml.CommandResources();
-                if (commandRequest.PositiveResource != Constants.ResourceId.NONE) {
+                if (commandRequest.PositiveResource != Constants.ResourceId.Unknown) {
                     commandResources.PositiveResource = (long)SOLVEFEN.TimApi.Protocol.Constants.Sixml.ResourceId.convert(commandRequest.PositiveResource);
                 }
-                if (commandRequest.NegativeResource != Constants.ResourceId.NONE) {
+                if (commandRequest.NegativeResource != Constants.ResourceId.Unknown) {
                     commandResources.NegativeResource = (long)SOLVEFEN.TimApi.Protocol.Constants.Sixml.ResourceId.convert(commandRequest.NegativeResource);
                 }
-                if (commandRequest.ExecutionResource != Constants.ResourceId.NONE) {
+                if (commandRequest.ExecutionResource != Constants.ResourceId.Unknown) {
                     commandResources.ExecutionResource = (long)SOLVEFEN.TimApi.Protocol.Constants.Sixml.ResourceId.convert(commandRequest.ExecutionResource);
                 }
-                if (commandRequest.PreResource != Constants.ResourceId.NONE) {
+                if (commandRequest.PreResource != Constants.ResourceId.Unknown) {
                     commandResources.PreResource = (long)SOLVEFEN.TimApi.Protocol.Constants.Sixml.ResourceId.convert(commandRequest.PreResource);
                 }
                 apdu.CommandResources = commandResources;
@@ -1505,7 +1505,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
                 SOLVEFEN.TimApi.Protocol.Sixml.LoyaltyCoupon item = new SOLVEFEN.TimApi.Protocol.Sixml.LoyaltyCoupon();
                 item.Value = (long)loyaltyCoupon.Amount;
                 item.CouponId = loyaltyCoupon.CouponId;
-                if (loyaltyCoupon.CouponRejectionReason != Constants.CouponRejectionReason.NONE) {
+                if (loyaltyCoupon.CouponRejectionReason != Constants.CouponRejectionReason.Unknown) {
                     item.CouponRejectionReason = CouponRejectionReason.convert(loyaltyCoupon.CouponRejectionReason);
                 }
                 item.Currency = loyaltyCoupon.Currency;
@@ -1524,7 +1524,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
             {
                 SOLVEFEN.TimApi.Protocol.Sixml.LoyaltyInformation item = new SOLVEFEN.TimApi.Protocol.Sixml.LoyaltyInformation();
                 item.Value = loyaltyInformation.Value;
-                if (loyaltyInformation.LoyaltyFunctionType != Constants.LoyaltyFunctionType.NONE) {
+                if (loyaltyInformation.LoyaltyFunctionType != Constants.LoyaltyFunctionType.Unknown) {
                     item.LoyaltyFunctionType = LoyaltyFunctionType.convert(loyaltyInformation.LoyaltyFunctionType);
                 }
                 item.LoyaltyInfoType = loyaltyInformation.LoyaltyInfoType;

@@ -24,7 +24,7 @@ public class Notification_AmtAdjustment : SixmlMessage {
 		m_AmountDiscount = new AmountDiscount(value.m_AmountDiscount);
 		m_LoyaltyInformationList = new LoyaltyInformationList(value.m_LoyaltyInformationList);
 	}
-	public Notification_AmtAdjustment(TypeLib.XmlNode node) {
+	public Notification_AmtAdjustment(XmlNode node) {
 		if ( xmlHasAttribute(node, "FunctionGroup") ) {
 			m_FunctionGroup = xmlGetAttribute(node, "FunctionGroup");
 		}
@@ -64,8 +64,8 @@ public class Notification_AmtAdjustment : SixmlMessage {
 	public override string getFunction() {
 	    return m_Function;
 	}
-	public override TypeLib.XmlNode toXmlNode() {
-		TypeLib.XmlNode node = new TypeLib.XmlNode("sixml:Notification");
+	public override XmlNode toXmlNode() {
+		XmlNode node = new XmlNode("sixml:Notification");
 		xmlSetAttribute(node, "xmlns:sixml", "http://www.melrator.com/");
 		if ( m_FunctionGroup != null ) {
 			xmlSetAttribute(node, "FunctionGroup", m_FunctionGroup);

@@ -30,7 +30,7 @@ public class Notification_DeferredAuth : SixmlMessage {
 		m_PrintData = new PrintData(value.m_PrintData);
 		m_CustomerData = new CustomerData(value.m_CustomerData);
 	}
-	public Notification_DeferredAuth(TypeLib.XmlNode node) {
+	public Notification_DeferredAuth(XmlNode node) {
 		if ( xmlHasAttribute(node, "FunctionGroup") ) {
 			m_FunctionGroup = xmlGetAttribute(node, "FunctionGroup");
 		}
@@ -82,8 +82,8 @@ public class Notification_DeferredAuth : SixmlMessage {
 	public override string getFunction() {
 	    return m_Function;
 	}
-	public override TypeLib.XmlNode toXmlNode() {
-		TypeLib.XmlNode node = new TypeLib.XmlNode("sixml:Notification");
+	public override XmlNode toXmlNode() {
+		XmlNode node = new XmlNode("sixml:Notification");
 		xmlSetAttribute(node, "xmlns:sixml", "http://www.melrator.com/");
 		if ( m_FunctionGroup != null ) {
 			xmlSetAttribute(node, "FunctionGroup", m_FunctionGroup);

@@ -23,7 +23,7 @@ public class Request_AccountVerification : SixmlMessage {
 		m_CustomerData = new CustomerData(value.m_CustomerData);
 		m_AccessibilityOptionList = new AccessibilityOptionList(value.m_AccessibilityOptionList);
 	}
-	public Request_AccountVerification(TypeLib.XmlNode node) {
+	public Request_AccountVerification(XmlNode node) {
 		if ( xmlHasAttribute(node, "FunctionGroup") ) {
 			m_FunctionGroup = xmlGetAttribute(node, "FunctionGroup");
 		}
@@ -62,8 +62,8 @@ public class Request_AccountVerification : SixmlMessage {
 	public override System.Nullable<long> getSequenceNumber() {
 	    return m_SequenceNumber;
 	}
-	public override TypeLib.XmlNode toXmlNode() {
-		TypeLib.XmlNode node = new TypeLib.XmlNode("sixml:Request");
+	public override XmlNode toXmlNode() {
+		XmlNode node = new XmlNode("sixml:Request");
 		xmlSetAttribute(node, "xmlns:sixml", "http://www.melrator.com/");
 		if ( m_FunctionGroup != null ) {
 			xmlSetAttribute(node, "FunctionGroup", m_FunctionGroup);

@@ -25,7 +25,7 @@ public class Request_BalanceInquiry : SixmlMessage {
 		m_Language = value.m_Language;
 		m_AccessibilityOptionList = new AccessibilityOptionList(value.m_AccessibilityOptionList);
 	}
-	public Request_BalanceInquiry(TypeLib.XmlNode node) {
+	public Request_BalanceInquiry(XmlNode node) {
 		if ( xmlHasAttribute(node, "FunctionGroup") ) {
 			m_FunctionGroup = xmlGetAttribute(node, "FunctionGroup");
 		}
@@ -68,8 +68,8 @@ public class Request_BalanceInquiry : SixmlMessage {
 	public override System.Nullable<long> getSequenceNumber() {
 	    return m_SequenceNumber;
 	}
-	public override TypeLib.XmlNode toXmlNode() {
-		TypeLib.XmlNode node = new TypeLib.XmlNode("sixml:Request");
+	public override XmlNode toXmlNode() {
+		XmlNode node = new XmlNode("sixml:Request");
 		xmlSetAttribute(node, "xmlns:sixml", "http://www.melrator.com/");
 		if ( m_FunctionGroup != null ) {
 			xmlSetAttribute(node, "FunctionGroup", m_FunctionGroup);

@@ -33,7 +33,7 @@ public class Request_CashAdvance : SixmlMessage {
 		m_Language = value.m_Language;
 		m_Basket = new Basket(value.m_Basket);
 	}
-	public Request_CashAdvance(TypeLib.XmlNode node) {
+	public Request_CashAdvance(XmlNode node) {
 		if ( xmlHasAttribute(node, "FunctionGroup") ) {
 			m_FunctionGroup = xmlGetAttribute(node, "FunctionGroup");
 		}
@@ -92,8 +92,8 @@ public class Request_CashAdvance : SixmlMessage {
 	public override System.Nullable<long> getSequenceNumber() {
 	    return m_SequenceNumber;
 	}
-	public override TypeLib.XmlNode toXmlNode() {
-		TypeLib.XmlNode node = new TypeLib.XmlNode("sixml:Request");
+	public override XmlNode toXmlNode() {
+		XmlNode node = new XmlNode("sixml:Request");
 		xmlSetAttribute(node, "xmlns:sixml", "http://www.melrator.com/");
 		if ( m_FunctionGroup != null ) {
 			xmlSetAttribute(node, "FunctionGroup", m_FunctionGroup);

@@ -21,7 +21,7 @@ public class Response_ActivateServiceMenu : SixmlMessage {
 		m_ResultCode = value.m_ResultCode;
 		m_TimeStamp = value.m_TimeStamp;
 	}
-	public Response_ActivateServiceMenu(TypeLib.XmlNode node) {
+	public Response_ActivateServiceMenu(XmlNode node) {
 		if ( xmlHasAttribute(node, "FunctionGroup") ) {
 			m_FunctionGroup = xmlGetAttribute(node, "FunctionGroup");
 		}
@@ -56,8 +56,8 @@ public class Response_ActivateServiceMenu : SixmlMessage {
 	public override System.Nullable<long> getSequenceNumber() {
 	    return m_SequenceNumber;
 	}
-	public override TypeLib.XmlNode toXmlNode() {
-		TypeLib.XmlNode node = new TypeLib.XmlNode("sixml:Response");
+	public override XmlNode toXmlNode() {
+		XmlNode node = new XmlNode("sixml:Response");
 		xmlSetAttribute(node, "xmlns:sixml", "http://www.melrator.com/");
 		if ( m_FunctionGroup != null ) {
 			xmlSetAttribute(node, "FunctionGroup", m_FunctionGroup);

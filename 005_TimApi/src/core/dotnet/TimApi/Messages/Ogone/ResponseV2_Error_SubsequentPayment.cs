@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using SOLVEFEN.TimApi.JsonParser;
+using SOLVEFEN.TimApi.Protocol;
 
 
 namespace SOLVEFEN.TimApi.Protocol.Ogone

@@ -1,4 +1,4 @@
-using SOLVEFEN.TimApi.JsonParser;
+using SOLVEFEN.TimApi.Protocol;
 
 
 namespace SOLVEFEN.TimApi.Protocol.Ogone

@@ -1,6 +1,5 @@
 using System;
 
-using SIX.Rest;
 using SOLVEFEN.TimApi.Protocol;
 
 namespace SOLVEFEN.TimApi.Protocol.Saferpay {

@@ -1,4 +1,3 @@
-using SIX.Rest;
 using SOLVEFEN.TimApi.Protocol;
 
 namespace SOLVEFEN.TimApi.Protocol.Saferpay {

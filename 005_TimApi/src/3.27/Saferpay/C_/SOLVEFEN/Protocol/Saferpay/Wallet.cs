@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using SIX.Rest;
 using SOLVEFEN.TimApi.Protocol;
 
 namespace SOLVEFEN.TimApi.Protocol.Saferpay {

@@ -62,7 +62,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
       }
       catch (Exception e)
       {
-        backend.failRunningRequest(new SOLVEFEN.TimApi.Backends.Common.TimException(ResultCode.ApiInvalidAnswer));
+        backend.failRunningRequest(new SOLVEFEN.TimApi.TimException(ResultCode.ApiInvalidAnswer));
         logger.log(SOLVEFEN.TimApi.Utility.Logger.Level.WARNING, "actionProcessResponseApplicationInformation: exception", e);
         throw e;
       }
@@ -88,7 +88,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
       }
       catch (Exception e)
       {
-        backend.failRunningRequest(new SOLVEFEN.TimApi.Backends.Common.TimException(ResultCode.ApiInvalidAnswer));
+        backend.failRunningRequest(new SOLVEFEN.TimApi.TimException(ResultCode.ApiInvalidAnswer));
         logger.log(SOLVEFEN.TimApi.Utility.Logger.Level.WARNING, "actionProcessResponseBalance: exception", e);
         throw e;
       }
@@ -120,7 +120,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
       }
       catch (Exception e)
       {
-        backend.failRunningRequest(new SOLVEFEN.TimApi.Backends.Common.TimException(ResultCode.ApiInvalidAnswer));
+        backend.failRunningRequest(new SOLVEFEN.TimApi.TimException(ResultCode.ApiInvalidAnswer));
         logger.log(SOLVEFEN.TimApi.Utility.Logger.Level.WARNING, "actionProcessResponseCommit: exception", e);
         throw e;
       }
@@ -146,7 +146,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
       }
       catch (Exception e)
       {
-        backend.failRunningRequest(new SOLVEFEN.TimApi.Backends.Common.TimException(ResultCode.ApiInvalidAnswer));
+        backend.failRunningRequest(new SOLVEFEN.TimApi.TimException(ResultCode.ApiInvalidAnswer));
         logger.log(SOLVEFEN.TimApi.Utility.Logger.Level.WARNING, "actionProcessResponseCounterRequest: exception", e);
         throw e;
       }
@@ -169,7 +169,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
       }
       catch (Exception e)
       {
-        backend.failRunningRequest(new SOLVEFEN.TimApi.Backends.Common.TimException(ResultCode.ApiInvalidAnswer));
+        backend.failRunningRequest(new SOLVEFEN.TimApi.TimException(ResultCode.ApiInvalidAnswer));
         logger.log(SOLVEFEN.TimApi.Utility.Logger.Level.WARNING, "actionProcessResponseDeactivate: exception", e);
         throw e;
       }
@@ -190,7 +190,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
       }
       catch (Exception e)
       {
-        backend.failRunningRequest(new SOLVEFEN.TimApi.Backends.Common.TimException(ResultCode.ApiInvalidAnswer));
+        backend.failRunningRequest(new SOLVEFEN.TimApi.TimException(ResultCode.ApiInvalidAnswer));
         logger.log(SOLVEFEN.TimApi.Utility.Logger.Level.WARNING, "actionProcessResponseDccRates: exception", e);
         throw e;
       }
@@ -224,7 +224,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
           }
 
           backend.failRunningRequest(
-            new SOLVEFEN.TimApi.Backends.Common.TimException(
+            new SOLVEFEN.TimApi.TimException(
               errorCode,
               err.ErrorMessage,
               ErrorMessages.GetErrorMessageOrNull(errorCode, backend.Terminal),
@@ -238,7 +238,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
         {
           logger.log(SOLVEFEN.TimApi.Utility.Logger.Level.WARNING, "actionProcessResponseError: exception", e);
 
-          backend.failRunningRequest(new SOLVEFEN.TimApi.Backends.Common.TimException(ResultCode.ApiInvalidAnswer));
+          backend.failRunningRequest(new SOLVEFEN.TimApi.TimException(ResultCode.ApiInvalidAnswer));
           throw e;
         }
       }));
@@ -576,7 +576,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
       }
       catch (Exception e)
       {
-        backend.failRunningRequest(new SOLVEFEN.TimApi.Backends.Common.TimException(ResultCode.ApiInvalidAnswer));
+        backend.failRunningRequest(new SOLVEFEN.TimApi.TimException(ResultCode.ApiInvalidAnswer));
         logger.log(SOLVEFEN.TimApi.Utility.Logger.Level.WARNING, "actionProcessResponseFeatureRequest: exception", e);
         throw e;
       }
@@ -597,7 +597,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
             }
           }
         }
-        int protocolLevelToUse = SOLVEFEN.TimApi.Protocol.Sixml.ConvertTimApi2SIXml.findMatchingProtocolLevel(backend.Terminal);
+        int protocolLevelToUse = SOLVEFEN.TimApi.StateMachine.Sixml.ConvertTimApi2SIXml.findMatchingProtocolLevel(backend.Terminal);
         if (protocolLevelToUse != 0)
         {
           foreach (SOLVEFEN.TimApi.Protocol.Sixml.ProtocolOption protocolOption in requestLogin.ProtocolOptionList.ProtocolOption)
@@ -610,15 +610,15 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
         }
         else
         {
-          backend.failRunningRequest(new SOLVEFEN.TimApi.Backends.Common.TimException(ResultCode.ApiFunctionDisallowed));
-          throw new SOLVEFEN.TimApi.Backends.Common.TimException(ResultCode.ApiFunctionDisallowed);
+          backend.failRunningRequest(new SOLVEFEN.TimApi.TimException(ResultCode.ApiFunctionDisallowed));
+          throw new SOLVEFEN.TimApi.TimException(ResultCode.ApiFunctionDisallowed);
         }
       }
 
       if (pendingRequest != RequestTypes.NoRequest && backend.isPendingRequestAllowed() == false)
       {
-        backend.failRunningRequest(new SOLVEFEN.TimApi.Backends.Common.TimException(ResultCode.ApiFunctionDisallowed));
-        throw new SOLVEFEN.TimApi.Backends.Common.TimException(ResultCode.ApiFunctionDisallowed);
+        backend.failRunningRequest(new SOLVEFEN.TimApi.TimException(ResultCode.ApiFunctionDisallowed));
+        throw new SOLVEFEN.TimApi.TimException(ResultCode.ApiFunctionDisallowed);
       }
       logger.exiting(CLASS_NAME, "actionProcessResponseFeatureRequest");
     }
