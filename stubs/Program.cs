@@ -15,8 +15,9 @@ namespace Stubs
             {
                 case "nfc": NfcListener.Run(rest); return 0;
                 case "ped": PedStandIn.Run(rest); return 0;
+                case "saferpay": SaferpayGateway.Run(rest); return 0;
                 default:
-                    Console.Error.WriteLine("usage: Stubs.exe nfc [PORT] | ped PORT");
+                    Console.Error.WriteLine("usage: Stubs.exe nfc [PORT] | ped PORT | saferpay [PORT] [--credentials USER:PASSWORD] [--terminal ID] [--customer ID] [--decline-above AMOUNT] [--alias ID]...");
                     return 2;
             }
         }
