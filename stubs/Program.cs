@@ -14,8 +14,9 @@ namespace Stubs
             switch (command)
             {
                 case "nfc": NfcListener.Run(rest); return 0;
+                case "terminal": SixmlTerminal.Run(rest); return 0;
                 default:
-                    Console.Error.WriteLine("usage: Stubs.exe nfc");
+                    Console.Error.WriteLine("usage: Stubs.exe nfc [PORT] | terminal [PORT] [--limit=AMOUNT] [--busy=SECONDS | --busy-until=TIME] [--terminal-id=ID] [--without=Function,...]");
                     return 2;
             }
         }
