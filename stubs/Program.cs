@@ -17,8 +17,9 @@ namespace Stubs
                 case "ped": PedStandIn.Run(rest); return 0;
                 case "evoucher": EVoucherService.Run(rest); return 0;
                 case "saferpay": SaferpayGateway.Run(rest); return 0;
+                case "terminal": SixmlTerminal.Run(rest); return 0;
                 default:
-                    Console.Error.WriteLine("usage: Stubs.exe nfc [PORT] | ped PORT | evoucher [PORT] | saferpay [PORT] [--credentials USER:PASSWORD] [--terminal ID] [--customer ID] [--decline-above AMOUNT] [--alias ID]...");
+                    Console.Error.WriteLine("usage: Stubs.exe nfc [PORT] | ped PORT | evoucher [PORT] | saferpay [PORT] [--credentials USER:PASSWORD] [--terminal ID] [--customer ID] [--decline-above AMOUNT] [--alias ID]... | terminal [PORT] [--limit=AMOUNT] [--busy=SECONDS | --busy-until=TIME] [--terminal-id=ID] [--without=Function,...]");
                     return 2;
             }
         }
