@@ -216,6 +216,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml.States
 		public override void responseBusy()
 		{
 			Context.actionArmTimeoutBusy();
+			Context.actionSetPendingLogin();
 			Context.actionSimulateTerminalstatusBusy();
 		}
 		public override void responseWrongState()
@@ -258,6 +259,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml.States
 		}
 		public override void trxStateBusyToIdle()
 		{
+			Context.actionClearPendingEvent();
 			Context.actionLogin();
 			Context.actionArmTimeoutBusy();
 		}

@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using SOLVEFEN.TimApi;
+using Stubs;
+using Xunit;
+using Constants = SOLVEFEN.TimApi.Constants;
+
+namespace Tests
+{
+    // L1 and L14: a Terminal session against the SIXml terminal stand-in on a free port.
+    public class TerminalSessionTests
+    {
+        // Terminal registers an AsyncOperation with the current SynchronizationContext and never completes it;
+        // under xunit's context the test would never end, so the session runs without one.
+        static Terminal NewTerminal(SixmlTerminal stand, string logDir = null, string logComm = null)
+        {
+            SynchronizationContext.SetSynchronizationContext(null);
+            var cfg = new TerminalSettings { ConnectionMode = Constants.ConnectionMode.ON_FIX_IP, ConnectionIPString = "127.0.0.1", ConnectionIPPort = stand.Port };
+            if (logDir != null) { cfg.LogDir = logDir; cfg.LogComm = logComm; }
+            return new Terminal(cfg) { PosId = "25", UserId = 6 };
+        }
+
+        static T Await<T>(Action<Action<T>> start)
+        {
+            T result = default(T);
+            var done = new ManualResetEventSlim();
+            start(r => { result = r; done.Set(); });
+            Assert.True(done.Wait(10000), "no Completed event");
+            return result;
+        }
+
+        [Fact]
+        public void SyncSessionFollowsTheTerminalsStatus()
+        {
+            using (var stand = new SixmlTerminal(0))
+            {
+                var t = NewTerminal(stand);
+                var seen = new List<Constants.ConnectionStatus>();
+                t.TerminalStatusChanged += (s, st) => { lock (seen) seen.Add(st.ConnectionStatus); };
+                t.Connect();
+                t.Login();
+                Assert.Equal(Constants.ConnectionStatus.LoggedIn, t.TerminalStatus.ConnectionStatus);
+                Assert.Equal(1, t.Activate().ActSeqCounter);
+                Assert.Equal(Constants.ManagementStatus.Open, t.TerminalStatus.ManagementStatus);
+                t.Deactivate();
+                Assert.Equal(Constants.ManagementStatus.Closed, t.TerminalStatus.ManagementStatus);
+                t.Logout();
+                Assert.Equal(Constants.ConnectionStatus.LoggedOut, t.TerminalStatus.ConnectionStatus);
+                Await<TimException>(k => { t.Disconnected += (s, e) => k(e); t.Disconnect(); });
+                lock (seen) Assert.Contains(Constants.ConnectionStatus.LoggedIn, seen);
+            }
+        }
+
+        [Fact]
+        public void AsyncSessionRaisesEachCompletedEvent()
+        {
+            using (var stand = new SixmlTerminal(0))
+            {
+                var t = NewTerminal(stand);
+                Assert.Null(Await<TimException>(k => { t.ConnectCompleted += (s, e) => k(e); t.ConnectAsync(); }));
+                Assert.Null(Await<TimException>(k => { t.LoginCompleted += (s, e) => k(e.TimError); t.LoginAsync(); }));
+                Assert.Equal(1, Await<Terminal.ActivateCompletedEventArgs>(k => { t.ActivateCompleted += (s, e) => k(e); t.ActivateAsync(); }).ActivateResponse.ActSeqCounter);
+                Assert.Null(Await<TimException>(k => { t.DeactivateCompleted += (s, e) => k(e.TimError); t.DeactivateAsync(); }));
+                Assert.Null(Await<TimException>(k => { t.LogoutCompleted += (s, e) => k(e.TimError); t.LogoutAsync(); }));
+                Await<TimException>(k => { t.Disconnected += (s, e) => k(e); t.DisconnectAsync(); });
+                Assert.Equal(Constants.ConnectionStatus.Disconnected, t.TerminalStatus.ConnectionStatus);
+            }
+        }
+
+        // A 707 (busy) to Login: the library resends Login once the terminal reports Idle again.
+        [Fact]
+        public void LoginIsResentWhenABusyTerminalTurnsIdle()
+        {
+            var log = new StringWriter();
+            using (var stand = new SixmlTerminal(0, new SixmlTerminal.Options { BusyUntil = DateTime.Now.AddSeconds(1.5), Log = TextWriter.Synchronized(log) }))
+            {
+                var t = NewTerminal(stand);
+                t.Connect();
+                t.Login();
+                Assert.Equal(Constants.ConnectionStatus.LoggedIn, t.TerminalStatus.ConnectionStatus);
+                Assert.Equal(2, log.ToString().Split('\n').Count(l => l.StartsWith("<-") && l.Contains("Function=\"Login\"")));
+                t.Disconnect();
+            }
+        }
+
+        [Fact]
+        public void LogDirReceivesTheSessionAtTheConfiguredLevels()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "timapi-log-" + Guid.NewGuid().ToString("N"));
+            using (var stand = new SixmlTerminal(0))
+            {
+                var t = NewTerminal(stand, dir, "OFF");
+                t.Connect();
+                t.Login();
+                t.Disconnect();
+            }
+            string text = File.ReadAllText(Directory.GetFiles(dir, "TimApi_*.log").Single());
+            Assert.Contains("TimApi.Backend: Message:", text);
+            Assert.Contains("Function=\"Login\"", text);
+            Assert.DoesNotContain("TimApi.Comm", text);
+            Directory.Delete(dir, true);
+        }
+    }
+}
