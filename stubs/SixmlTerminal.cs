@@ -11,12 +11,14 @@
 // notification (before the answer) whenever a request changes its state, and never sends a Response
 // nobody asked for.
 //   mono Stubs.exe terminal [PORT] [--limit=AMOUNT] [--busy=SECONDS | --busy-until=TIME]
-//                           [--terminal-id=ID] [--without=Function,...]
+//                           [--terminal-id=ID] [--without=Function,...] [--card-wait=SECONDS]
 //   --limit      transactions over AMOUNT (currency units, e.g. 100.00) are declined: ResultCode 801
 //                (TrxLimitExceeded) with a sixml:ErrorMessage
 //   --busy...    until then every request but the Status group gets ResultCode 707 (BusyMaintenance) after
 //                a TerminalStatus "Busy"; when the time is reached it reports "Idle" again
 //   --without    leaves these Functions out of the features it reports and refuses them (709)
+//   --card-wait  a transaction waits this long for the card before it is answered; meanwhile a Cancel
+//                notification ends it with ResultCode 50 (ApiCancelEcr) and an AmtAdjustment sets its amount
 // Other refusals: unknown Function 709 (SixmlUnsupportedRequest); not logged in, not activated, Commit or
 // Rollback with nothing pending, a transaction while one waits for commit 705 (SixmlWrongState); a
 // Reversal of an unknown reference 704 (SixmlUnknownReferenceNumber).
@@ -44,6 +46,7 @@
 //  Transactions: Response_Purchase.cs & co, TimApi_V_3_27/.../StateMachine.cs actionProcessResponseTransaction;
 //    TransactionInformation (Six.OPI.../SixmlTypes.cs), CardData (C_/SOLVEFEN.TimApi/Protocol/Sixml/CardData.cs),
 //    which Functions wait for Commit: TimApi/csharp/StateMachine/Sixml/StateMachine.cs conditionTransactionNoCommit
+//    (not MobileTopupPurchase: Terminal.MobileTopup has no commit, its state ends without one)
 //  PrintData/ReceiptItems/Receipt: MiroRen/galtedex/PrintData.cs, SourceCode/TimApi/Protocol/Sixml/Receipt*.cs,
 //    types in .../Constants/Sixml/ReceiptItemType.cs and SIX_TimApi_Protocol_Constants_Sixml/ReceiptType.cs
 //    (ReceiptType.convert throws on other names, so Activate/Deactivate/Balance/... get text receipts);
@@ -77,6 +80,7 @@ namespace Stubs
             public DateTime BusyUntil = DateTime.MinValue; // 707 until then
             public string TerminalId = "10007784";
             public HashSet<string> Without = new HashSet<string>();
+            public TimeSpan CardWait;                     // transactions wait this long for the card
             public TextWriter Log;
         }
 
@@ -115,7 +119,7 @@ namespace Stubs
         static readonly HashSet<string> WaitForCommit = new HashSet<string> { "Purchase", "Credit", "FinalizePurchase", "DebtRecovery",
             "CashAdvance", "PurchaseForcedAcceptance", "PurchaseWithCashback", "PurchasePhoneAuthorized", "PurchasePhoneOrdered",
             "PurchaseMailOrdered", "Giro", "Combined", "AuthorizeCredit", "AuthorizeDeposit", "ActivateCard", "Load", "Unload",
-            "Funding", "Refunding", "MobileTopupPurchase", "PurchaseReservation", "PurchaseReservationPhoneAuthorized",
+            "Funding", "Refunding", "PurchaseReservation", "PurchaseReservationPhoneAuthorized",
             "LoadVoucher", "CollectPoints" };
         static readonly HashSet<string> Banking = new HashSet<string> { "Giro", "Combined", "AuthorizeCredit", "AuthorizeDeposit" };
         static readonly HashSet<string> ReceiptTypes = new HashSet<string> { "ActivateCard", "AdjustReservation", "BalanceInquiry",
@@ -149,7 +153,7 @@ namespace Stubs
             public TcpClient Client; public Stream Stream; public XNamespace Ns = "http://www.melrator.com/";
             public bool LoggedIn, AutoCommit = true, PrintMerchant = true, PrintCardholder = true, Maintenance, Closed;
             public string Management = "Closed", BeforeDialog = "Closed", Reader = "CardReaderEmpty", TrxStatus = "Idle", LastStatus;
-            public Trx Pending; public Timer BusyEnd; public readonly object WriteLock = new object();
+            public Trx Pending; public Timer BusyEnd, CardWait; public XElement Running; public readonly object WriteLock = new object();
         }
 
         class Refusal : Exception { public readonly int Code; public Refusal(int code, string text) : base(text) { Code = code; } }
@@ -187,6 +191,7 @@ namespace Stubs
                 else if (a.StartsWith("--busy-until=")) o.BusyUntil = DateTime.Parse(v, CultureInfo.InvariantCulture);
                 else if (a.StartsWith("--terminal-id=")) o.TerminalId = v;
                 else if (a.StartsWith("--without=")) o.Without.UnionWith(v.Split(','));
+                else if (a.StartsWith("--card-wait=")) o.CardWait = TimeSpan.FromSeconds(double.Parse(v, CultureInfo.InvariantCulture));
                 else port = int.Parse(a);
             }
             using (var t = new SixmlTerminal(port, o))
@@ -240,7 +245,13 @@ namespace Stubs
                     lock (gate)
                     {
                         if (root.Name.Namespace != XNamespace.None) s.Ns = root.Name.Namespace;
-                        if (root.Name.LocalName == "Request") Send(s, Answer(s, root));
+                        if (root.Name.LocalName == "Request" && opts.CardWait > TimeSpan.Zero && s.Running == null
+                            && TrxFunctions.Contains((string)root.Attribute("Function")) && s.LoggedIn)
+                        {
+                            s.Running = root;  // answered when the card wait ends, or on Cancel
+                            s.CardWait = new Timer(_ => { lock (gate) if (!s.Closed && s.Running == root) Finish(s, 0); }, null, opts.CardWait, Timeout.InfiniteTimeSpan);
+                        }
+                        else if (root.Name.LocalName == "Request") Send(s, Answer(s, root));
                         else if (root.Name.LocalName == "Notification") OnNotification(s, root);
                     }
                 }
@@ -277,7 +288,7 @@ namespace Stubs
             if (s.Closed) return;
             s.Closed = true;
             RollBack(s);
-            s.BusyEnd?.Dispose();
+            s.BusyEnd?.Dispose(); s.CardWait?.Dispose();
             s.Client.Close();
             sessions.Remove(s);
         }
@@ -299,12 +310,20 @@ namespace Stubs
             E(s, root, new XAttribute(XNamespace.Xmlns + "sixml", s.Ns.NamespaceName),
                 A("FunctionGroup", group), A("Function", function), content);
 
-        XElement Answer(Session s, XElement req)
+        void Finish(Session s, int refuse)
+        {
+            XElement req = s.Running;
+            s.Running = null;
+            s.CardWait.Dispose();
+            if (req != null) Send(s, Answer(s, req, refuse));
+        }
+
+        XElement Answer(Session s, XElement req, int refuse = 0)
         {
             string group = (string)req.Attribute("FunctionGroup"), function = (string)req.Attribute("Function");
             object[] content;
             int code = 0;
-            try { content = Dispatch(s, group, function, req); }
+            try { content = refuse != 0 ? throw new Refusal(refuse, "Cancelled by the ECR") : Dispatch(s, group, function, req); }
             catch (Refusal r) { code = r.Code; content = new object[] { E(s, "ErrorMessage", r.Message) }; }
             catch (Exception e) when (e is FormatException || e is OverflowException || e is ArgumentException)
             { code = 701; content = new object[] { E(s, "ErrorMessage", "Invalid request: " + e.Message) }; } // SixmlInvalidRequest
@@ -318,14 +337,16 @@ namespace Stubs
             switch ((string)n.Attribute("Function"))
             {
                 case "KeepAlive": Send(s, Root(s, "Notification", "Status", "KeepAlive")); break;
-                case "AmtAdjustment": // the pending transaction takes the new amount; the result comes as FinalAmount
-                    XElement amount = Child(n, "Amount");
-                    int result = s.Pending == null ? 1 : Over(Value(amount), Exp(amount)) ? 2 : 0; // AdjustmentResult.cs
-                    if (result == 0) s.Pending.Value = Value(amount);
+                case "Cancel": if (s.Running != null) Finish(s, 50); break;
+                case "AmtAdjustment": // the running or pending transaction takes the new amount; the result comes as FinalAmount
+                    XElement amount = Child(n, "Amount"), running = Child(s.Running, "Amount");
+                    int result = s.Pending == null && running == null ? 1 : Over(Value(amount), Exp(amount)) ? 2 : 0; // AdjustmentResult.cs
+                    if (result == 0 && running != null) running.Value = amount.Value;
+                    else if (result == 0) s.Pending.Value = Value(amount);
                     NotifyStatus(s, E(s, "FinalAmount", A("Currency", (string)amount?.Attribute("Currency") ?? "EUR"),
-                        A("Exponent", Exp(amount)), A("AdjustmentResult", result), s.Pending?.Value ?? Value(amount)));
+                        A("Exponent", Exp(amount)), A("AdjustmentResult", result), result == 0 ? Value(amount) : s.Pending?.Value ?? Value(running)));
                     break;
-                default: break; // Cancel, HoldCommit: nothing runs long enough here to cancel or hold
+                default: break; // HoldCommit: no commit times out here
             }
         }
 
@@ -589,6 +610,9 @@ namespace Stubs
                 return new object[] { E(s, "MobileTopupData", A("BrandName", (string)Child(req, "MobileTopupValue")?.Attribute("IssuerName") ?? "Mobile"),
                     A("CardExpiryDate", t.Time.AddYears(1).ToString("MMyy")), A("MobileTopupSerialNumber", "SN" + t.Ref),
                     A("MobileTopupRefillCode", t.AuthCode + t.Seq.ToString("D4"))), Receipt(s, t) };
+            if (function == "LoadVoucher" || function == "CollectPoints")  // Response_LoadVoucher/_CollectPoints: the card's saldo
+                return TrxContent(s, t).Append(E(s, "AmountSaldo", A("Currency", t.Currency), A("Exponent", t.Exponent), journal.Where(o =>
+                    o.Function == function && o.Card == t.Card && o.Currency == t.Currency && (o.Booked || o == t)).Sum(o => o.Value))).ToArray();
             return TrxContent(s, t);
         }
 
@@ -602,7 +626,7 @@ namespace Stubs
 
         object[] TrxContent(Session s, Trx t) => new object[]
         {
-            t.HasAmount ? Amount(s, "Amount", t, t.Value) : null,
+            t.HasAmount || t.Function == "ActivateCard" ? Amount(s, "Amount", t, t.Value) : null,  // Response_ActivateCard reads one
             t.Tip != 0 ? Amount(s, "AmountTip", t, t.Tip) : null, t.Other != 0 ? Amount(s, "AmountOther", t, t.Other) : null,
             Info(s, t), CardData(s, t), Receipt(s, t),
         };
