@@ -46,7 +46,8 @@
 //    which Functions wait for Commit: TimApi/csharp/StateMachine/Sixml/StateMachine.cs conditionTransactionNoCommit
 //  PrintData/ReceiptItems/Receipt: MiroRen/galtedex/PrintData.cs, SourceCode/TimApi/Protocol/Sixml/Receipt*.cs,
 //    types in .../Constants/Sixml/ReceiptItemType.cs and SIX_TimApi_Protocol_Constants_Sixml/ReceiptType.cs
-//    (ReceiptType.convert throws on other names, so Activate/Deactivate/Balance/... get text receipts);
+//    (ReceiptType.convert throws on other names - ApiInvalidAnswer - and Activate/Deactivate/Balance are
+//    converted without the Terminal's ReceiptFormatter, so these and other non-ReceiptTypes get text receipts);
 //    item formats from TimApi/Receipts/CustomReceiptFormatter.cs (date yyyyMMdd, time HHmmss, minor units)
 //  Counters/Counter/Total/TrxDetail: TimApi_/Sixml/Counter*.cs, SourceCode/.../Total.cs, SixmlTypes.cs,
 //    read by csharp-sdk/.../ConvertSIXml2TimApi.cs convertCounters (Exponent, Act/PeriodSeqCounter required)
@@ -471,7 +472,7 @@ namespace Stubs
                     var inquiry = NewTrx(s, function, req, Maestro);
                     long saldo = 100000 - journal.Where(t => t.Booked && t.Card == Maestro && t.Currency == "EUR").Sum(t => Signed(t));
                     return new object[] { E(s, "AmountSaldo", A("Currency", "EUR"), A("Exponent", 2), saldo), Info(s, inquiry), CardData(s, inquiry),
-                        Receipt(s, inquiry, ("AmountSaldo", saldo)) };
+                        Receipt(s, inquiry, ("AmountSaldo", saldo), ("Currency", "EUR"), ("Exponent", 2)) };
                 case "ClientIdentification":
                     var client = NewTrx(s, function, req, Visa);
                     return new object[] { Info(s, client, A("ClientIdentifier", "C" + client.Card.Pan.Substring(12))), CardData(s, client) };

@@ -613,7 +613,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
                 null,
                 new BalanceInquiryResponse(
                     ConvertSIXml2TimApi.convertAmountOrNull(balanceInquiryResponse.AmountSaldo),
-                    ConvertSIXml2TimApi.convertPrintDataOrNull(balanceInquiryResponse.PrintData),
+                    ConvertSIXml2TimApi.convertPrintDataOrNull(backend.Terminal, balanceInquiryResponse.PrintData),
                     ConvertSIXml2TimApi.convertCardDataOrNull(balanceInquiryResponse.CardData),
                     balanceInquiryResponse.Disclaimer,
                     ConvertSIXml2TimApi.convertTransactionInformationOrNull(backend.TerminalId, balanceInquiryResponse.TransactionInformation, false, balanceInquiryResponse.CardData)
