@@ -472,7 +472,7 @@ namespace Stubs
                     var inquiry = NewTrx(s, function, req, Maestro);
                     long saldo = 100000 - journal.Where(t => t.Booked && t.Card == Maestro && t.Currency == "EUR").Sum(t => Signed(t));
                     return new object[] { E(s, "AmountSaldo", A("Currency", "EUR"), A("Exponent", 2), saldo), Info(s, inquiry), CardData(s, inquiry),
-                        Receipt(s, inquiry, ("AmountSaldo", saldo), ("Currency", "EUR"), ("Exponent", 2)) };
+                        Receipt(s, inquiry, ("AmountSaldo", saldo), ("Amount", 0), ("Currency", "EUR"), ("Exponent", 2)) };
                 case "ClientIdentification":
                     var client = NewTrx(s, function, req, Visa);
                     return new object[] { Info(s, client, A("ClientIdentifier", "C" + client.Card.Pan.Substring(12))), CardData(s, client) };
