@@ -75,10 +75,12 @@ namespace Tests
         public void LoginIsResentWhenABusyTerminalTurnsIdle()
         {
             var log = new StringWriter();
-            using (var stand = new SixmlTerminal(0, new SixmlTerminal.Options { BusyUntil = DateTime.Now.AddSeconds(1.5), Log = TextWriter.Synchronized(log) }))
+            var options = new SixmlTerminal.Options { Log = TextWriter.Synchronized(log) };
+            using (var stand = new SixmlTerminal(0, options))
             {
                 var t = NewTerminal(stand);
                 t.Connect();
+                options.BusyUntil = DateTime.Now.AddSeconds(1.5);
                 t.Login();
                 Assert.Equal(Constants.ConnectionStatus.LoggedIn, t.TerminalStatus.ConnectionStatus);
                 Assert.Equal(2, log.ToString().Split('\n').Count(l => l.StartsWith("<-") && l.Contains("Function=\"Login\"")));
