@@ -134,18 +134,17 @@ namespace Tests
         }
 
         // Busy (707) for the whole first session: TimApi gives up after its 30 s busy wait with BusyMaintenance,
-        // and WordLine tries once more; by then the terminal is free.
+        // and WordLine tries once more; the terminal is free from its first refusal on.
         [Fact]
         public void P4BusyTerminalIsTriedOnceMore()
         {
-            var log = new StringWriter();
+            var log = new WatchedLog();
             var options = new SixmlTerminal.Options { Log = TextWriter.Synchronized(log), BusyUntil = DateTime.Now.AddHours(1) };
+            log.Seen = line => { if (line.StartsWith("->") && line.Contains("ResultCode=\"707\"")) options.BusyUntil = DateTime.Now; };
             using (var stand = new SixmlTerminal(0, options))
             {
-                var release = new Timer(_ => options.BusyUntil = DateTime.Now, null, 5000, Timeout.Infinite);
                 Assert.StartsWith("Success=True, ErrorMessage=OK", Send(Line(stand.Port)));
                 Assert.StartsWith("FeatureRequest Login FeatureRequest Login SystemInformation Activate Purchase", Requests(log));
-                release.Dispose();
             }
         }
 

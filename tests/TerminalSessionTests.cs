@@ -74,13 +74,15 @@ namespace Tests
         [Fact]
         public void LoginIsResentWhenABusyTerminalTurnsIdle()
         {
-            var log = new StringWriter();
+            var log = new WatchedLog();
             var options = new SixmlTerminal.Options { Log = TextWriter.Synchronized(log) };
+            // busy from the moment the first Login arrives (logged before it is answered), however slow the way there
+            log.Seen = line => { if (line.StartsWith("<-") && line.Contains("Function=\"Login\"") && options.BusyUntil == DateTime.MinValue)
+                options.BusyUntil = DateTime.Now.AddSeconds(1.5); };
             using (var stand = new SixmlTerminal(0, options))
             {
                 var t = NewTerminal(stand);
                 t.Connect();
-                options.BusyUntil = DateTime.Now.AddSeconds(1.5);
                 t.Login();
                 Assert.Equal(Constants.ConnectionStatus.LoggedIn, t.TerminalStatus.ConnectionStatus);
                 Assert.Equal(2, log.ToString().Split('\n').Count(l => l.StartsWith("<-") && l.Contains("Function=\"Login\"")));
@@ -105,5 +107,12 @@ namespace Tests
             Assert.DoesNotContain("TimApi.Comm", text);
             Directory.Delete(dir, true);
         }
+    }
+
+    // A stand-in's log that shows each line to Seen as it is written (a request is logged before it is answered).
+    sealed class WatchedLog : StringWriter
+    {
+        public Action<string> Seen = line => { };
+        public override void WriteLine(string line) { Seen(line); base.WriteLine(line); }
     }
 }

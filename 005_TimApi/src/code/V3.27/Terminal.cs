@@ -886,11 +886,11 @@ namespace SOLVEFEN.TimApi
                 this.RunningRequest = requestType;
                 try
                 {
-                    block();
                     if (UseAsyncOperationInSyncContext)
                     {
                         m_AsyncOp = AsyncOperationManager.CreateOperation(null);
                     }
+                    block();
                 }
                 catch (Exception e)
                 {
@@ -934,11 +934,11 @@ namespace SOLVEFEN.TimApi
                 RunningSyncRequest = requestType;
                 try
                 {
-                    block();
                     if (UseAsyncOperationInSyncContext)
                     {
                         m_AsyncOp = AsyncOperationManager.CreateOperation(null);
                     }
+                    block();
                     if (!WaitCommandComplete(timeoutMS))
                     {
                         throw new TimException(ResultCode.ApiTimeoutTerminal);
