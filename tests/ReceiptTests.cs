@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Threading;
 using SOLVEFEN.TimApi;
 using SOLVEFEN.TimApi.Receipts;
 using Stubs;
@@ -16,12 +15,13 @@ namespace Tests
         [InlineData(true, "*{1}/{0}/11")]         // CompactReceiptFormatter: ...*Ref/Auth/AcqId
         public void PurchaseAndBalanceInquiryReceiptsCarryLabelsAndTheTerminalsValues(bool compact, string authLine)
         {
-            SynchronizationContext.SetSynchronizationContext(null);  // Terminal's AsyncOperation would keep xunit's context waiting
             using (var stand = new SixmlTerminal(0))
             {
-                var t = new Terminal(new TerminalSettings { ConnectionMode = Constants.ConnectionMode.ON_FIX_IP,
+                var t = TestTerminal.New(new TerminalSettings { ConnectionMode = Constants.ConnectionMode.ON_FIX_IP,
                     ConnectionIPString = "127.0.0.1", ConnectionIPPort = stand.Port,
-                    Guides = { Constants.Guides.AdvancedRetail } }) { PosId = "25", UserId = 6 };
+                    Guides = { Constants.Guides.AdvancedRetail } });
+                t.PosId = "25";
+                t.UserId = 6;
                 if (compact) t.ReceiptFormatter = new CompactReceiptFormatter();
                 t.Connect(); t.Login(); t.Activate();
                 TransactionResponse r = t.Transaction(Constants.TransactionType.Purchase, new Amount(360, "EUR", 2));

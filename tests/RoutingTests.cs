@@ -21,7 +21,7 @@ namespace Tests
                 settings.ConnectionMode = SOLVEFEN.TimApi.Constants.ConnectionMode.ON_FIX_IP;
                 settings.ConnectionIPString = "127.0.0.1";
                 settings.ConnectionIPPort = device.Port;
-                Terminal t = SaferpayTests.NewTerminal(settings);
+                Terminal t = TestTerminal.New(settings);
                 try
                 {
                     t.Connect(); t.Login(); t.Activate();

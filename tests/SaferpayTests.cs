@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using System.Threading;
 using SOLVEFEN.TimApi;
 using Stubs;
 using Xunit;
@@ -32,17 +31,9 @@ namespace Tests
             };
         }
 
-        // Terminal starts an AsyncOperation on the current SynchronizationContext and never completes it; xunit waits
-        // for all of those after a void test, so the Terminal is made without xunit's context.
-        internal static Terminal NewTerminal(TerminalSettings settings)
-        {
-            SynchronizationContext.SetSynchronizationContext(null);
-            return new Terminal(settings);
-        }
-
         private Terminal Open(bool autoCommit = false)
         {
-            terminal = NewTerminal(Settings(gateway.BaseUrl, autoCommit));
+            terminal = TestTerminal.New(Settings(gateway.BaseUrl, autoCommit));
             terminal.TransactionData = new TransactionData { SaferpayAlias = Alias };
             return terminal;
         }
@@ -127,7 +118,7 @@ namespace Tests
             TerminalSettings settings = Settings(gateway.BaseUrl, false);
             settings.SaferpayTerminalId = null;
             settings.OmnichannelAPIKey = "key"; settings.OmnichannelAPISecret = "secret"; settings.OmnichannelHostURL = gateway.BaseUrl;
-            Exception e = Assert.Throws<Exception>(() => NewTerminal(settings));
+            Exception e = Assert.Throws<Exception>(() => TestTerminal.New(settings));
             Assert.Equal("Omnichannel Ogone not supported for TIM API .NET Framework. Please use TIM API .NET Standard instead.", e.Message);
         }
     }

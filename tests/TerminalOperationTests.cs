@@ -2,8 +2,8 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Threading;
+using System.Linq;
 using SOLVEFEN.TimApi;
 using SOLVEFEN.TimApi.Constants;
 using Stubs;
@@ -21,15 +21,12 @@ namespace Tests
             public readonly Terminal T;
             public Session(SixmlTerminal.Options options = null)
             {
-                // no SynchronizationContext, as in a console program: xunit's would wait for the AsyncOperations that
-                // Terminal creates and, for synchronous calls, never completes
-                SynchronizationContext.SetSynchronizationContext(null);
                 Device = new SixmlTerminal(0, options ?? new SixmlTerminal.Options());
                 var settings = new TerminalSettings { ConnectionMode = ConnectionMode.ON_FIX_IP, ConnectionIPString = "127.0.0.1",
                     ConnectionIPPort = Device.Port, AutoCommit = false, LogDir = Path.GetTempPath() };
                 settings.Guides.AddRange(new[] { Guides.Unattended, Guides.AdvancedRetail, Guides.Banking, Guides.Dialog, Guides.Remote, Guides.Gastro,
                     Guides.ValueAddedServices });
-                T = new Terminal(settings);
+                T = TestTerminal.New(settings);
                 T.Connect(); T.Login(); T.Activate();
             }
             public void Dispose() { T.Dispose(); Device.Dispose(); }

@@ -13,14 +13,14 @@ namespace Tests
     // L1 and L14: a Terminal session against the SIXml terminal stand-in on a free port.
     public class TerminalSessionTests
     {
-        // Terminal registers an AsyncOperation with the current SynchronizationContext and never completes it;
-        // under xunit's context the test would never end, so the session runs without one.
         static Terminal NewTerminal(SixmlTerminal stand, string logDir = null, string logComm = null)
         {
-            SynchronizationContext.SetSynchronizationContext(null);
             var cfg = new TerminalSettings { ConnectionMode = Constants.ConnectionMode.ON_FIX_IP, ConnectionIPString = "127.0.0.1", ConnectionIPPort = stand.Port };
             if (logDir != null) { cfg.LogDir = logDir; cfg.LogComm = logComm; }
-            return new Terminal(cfg) { PosId = "25", UserId = 6 };
+            Terminal t = TestTerminal.New(cfg);
+            t.PosId = "25";
+            t.UserId = 6;
+            return t;
         }
 
         static T Await<T>(Action<Action<T>> start)

@@ -53,18 +53,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml.States
                 Context.actionClearPendingCancel();
                 Context.actionErrorCancelledByEcr();
                 Context.actionCancel();
-                if (Context.conditionIsStateDialog())
-                {
-                    Context.setState(new DialogMode(Context));
-                }
-                else if (Context.conditionIsStateOpen())
-                {
-                    Context.setState(new CommandFinishedInOpen(Context));
-                }
-                else
-                {
-                    Context.setState(new CommandFinishedInClosed(Context));
-                }
+                finishInReportedState();
             }
             else if (Context.conditionHasPendingEvent())
             {
@@ -251,18 +240,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml.States
             #region Code of method WaitClientIdentification.responseRequest
             Context.actionClearRecoveringWrongState();
             Context.actionProcessResponseClientIdentification();
-            if (Context.conditionIsStateDialog())
-            {
-                Context.setState(new DialogMode(Context));
-            }
-            else if (Context.conditionIsStateOpen())
-            {
-                Context.setState(new CommandFinishedInOpen(Context));
-            }
-            else
-            {
-                Context.setState(new CommandFinishedInClosed(Context));
-            }
+            finishInReportedState();
             #endregion
         }
 
@@ -273,18 +251,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml.States
             Context.actionClearPendingEvent();
             Context.actionClearPendingCancel();
             Context.actionProcessResponseError();
-            if (Context.conditionIsStateDialog())
-            {
-                Context.setState(new DialogMode(Context));
-            }
-            else if (Context.conditionIsStateOpen())
-            {
-                Context.setState(new CommandFinishedInOpen(Context));
-            }
-            else
-            {
-                Context.setState(new CommandFinishedInClosed(Context));
-            }
+            finishInReportedState();
             #endregion
         }
 
@@ -314,18 +281,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml.States
                 Context.actionClearPendingEvent();
                 Context.actionClearPendingCancel();
                 Context.actionProcessResponseError();
-                if (Context.conditionIsStateDialog())
-                {
-                    Context.setState(new DialogMode(Context));
-                }
-                else if (Context.conditionIsStateOpen())
-                {
-                    Context.setState(new CommandFinishedInOpen(Context));
-                }
-                else
-                {
-                    Context.setState(new CommandFinishedInClosed(Context));
-                }
+                finishInReportedState();
             }
             #endregion
         }
@@ -339,18 +295,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml.States
                 Context.actionClearPendingCancel();
                 Context.actionClearRecoveringWrongState();
                 Context.actionProcessResponseError();
-                if (Context.conditionIsStateDialog())
-                {
-                    Context.setState(new DialogMode(Context));
-                }
-                else if (Context.conditionIsStateOpen())
-                {
-                    Context.setState(new CommandFinishedInOpen(Context));
-                }
-                else
-                {
-                    Context.setState(new CommandFinishedInClosed(Context));
-                }
+                finishInReportedState();
             }
             else if (Context.conditionHasPendingEvent() && Context.conditionCanRestorePendingMessage())
             {
@@ -366,18 +311,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml.States
                 Context.actionClearPendingEvent();
                 Context.actionClearPendingCancel();
                 Context.actionProcessResponseError();
-                if (Context.conditionIsStateDialog())
-                {
-                    Context.setState(new DialogMode(Context));
-                }
-                else if (Context.conditionIsStateOpen())
-                {
-                    Context.setState(new CommandFinishedInOpen(Context));
-                }
-                else
-                {
-                    Context.setState(new CommandFinishedInClosed(Context));
-                }
+                finishInReportedState();
             }
             #endregion
         }
@@ -547,6 +481,23 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml.States
             #endregion
         }
         #endregion
+
+        // Client identification runs from LoggedIn, Open or DialogMode: return to where the terminal reports it is.
+        private void finishInReportedState()
+        {
+            if (Context.conditionIsStateDialog())
+            {
+                Context.setState(new DialogMode(Context));
+            }
+            else if (Context.conditionIsStateOpen())
+            {
+                Context.setState(new CommandFinishedInOpen(Context));
+            }
+            else
+            {
+                Context.setState(new CommandFinishedInClosed(Context));
+            }
+        }
 
         public override string getName()
         {
