@@ -49,6 +49,15 @@ namespace ECR_API
         /// </summary>
         internal void Start()
         {
+            lock (taskQueue)
+            {
+                if (state == ExecutorState.Stopping)
+                {
+                    state = ExecutorState.Running;
+                    return;
+                }
+            }
+
             if (state != ExecutorState.Idle)
                 throw new InvalidOperationException("Executor is not in " + ExecutorState.Idle.ToString() + " state! It can not be started in " + State.ToString() + " state!");
 
@@ -65,7 +74,10 @@ namespace ECR_API
                         if (taskQueue.Count > 0)
                             task = taskQueue.Dequeue();
                         else if (state == ExecutorState.Stopping)
+                        {
                             state = ExecutorState.Idle;
+                            break;
+                        }
                         else
                             System.Threading.Monitor.Wait(taskQueue, 100);
                     }
