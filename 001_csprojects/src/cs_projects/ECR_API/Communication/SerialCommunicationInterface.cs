@@ -15,7 +15,7 @@ namespace ECR_API.Communication
                             this(port, 9600, parity ? Parity.Even : Parity.None, dataBits, StopBits.One, Handshake.RequestToSend) { }
 
         public SerialCommunicationInterface(int port, int baudRate, bool parity, int dataBits, bool stopBit, Handshake handshake) :
-                                this(port, baudRate, parity ? Parity.Even : Parity.None, dataBits, stopBit ? StopBits.One : StopBits.None, handshake) { }
+                                this(port, baudRate, parity ? Parity.Even : Parity.None, dataBits, StopBits.One, handshake) { }
 
         public SerialCommunicationInterface(int port, int baudRate, Parity parity, int dataBits, StopBits stopBits, Handshake handshake)
         {
