@@ -156,9 +156,18 @@ namespace ECR_API.Communication
             }
             finally
             {
-                if (isConnected && connection.Connected)
+                try
                 {
-                    ActivateDateReadHandler();
+                    if (isConnected && rp.Client.Connected)
+                    {
+                        stream.BeginRead(rp.Buffer, 0, MaximumBufferSize, DataReadHandler, rp);
+                    }
+                }
+                catch (System.IO.IOException)
+                {
+                }
+                catch (ObjectDisposedException)
+                {
                 }
             }
         }
