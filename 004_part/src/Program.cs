@@ -75,39 +75,51 @@ namespace WordLinePosTerminal {
                     TcpClient client = server.AcceptTcpClient();
                     Console.WriteLine("Connected!");
 
-                    data = null;
-
-                    // Stream object for reading and writing
-                    NetworkStream stream = client.GetStream();
-
-                    // confirmation of connection to cashier register
-                    byte[] msg = System.Text.Encoding.ASCII.GetBytes("Connected!");
-                    stream.Write(msg, 0, msg.Length);
-
-                    int i;
-                    while ((i = stream.Read(bytes, 0, bytes.Length)) != 0)
+                    try
                     {
-                        // Convert incoming bytes to an ASCII string.
-                        data = System.Text.Encoding.ASCII.GetString(bytes, 0, i);
-                        Console.WriteLine("Received: {0}", data);
+                        data = null;
 
-                        WLResponse wlResponse = WordLine.SendToTerminal(data);
+                        // Stream object for reading and writing
+                        NetworkStream stream = client.GetStream();
 
-                        data = "";
-                        data = data + "Success=" + wlResponse.Success.ToString();
-                        data = data + ", ErrorMessage=" + wlResponse.ErrorMessage;
-                        data = data + ", CardName=" + wlResponse.CardName;
-                        data = data + ", TransResponse=" + wlResponse.TransResponse;
-                        data = data + ", AcqTransRefDeposit=" + wlResponse.AcqTransRefDeposit;
-                        data = data + ", TransResponseDeposit=" + wlResponse.TransResponseDeposit;
-                        data = data + ", DepositAmount=" + wlResponse.AmountDeposit.ToString();
+                        // confirmation of connection to cashier register
+                        byte[] msg = System.Text.Encoding.ASCII.GetBytes("Connected!");
+                        stream.Write(msg, 0, msg.Length);
 
-                        byte[] reply = System.Text.Encoding.ASCII.GetBytes(data);
+                        int i;
+                        while ((i = stream.Read(bytes, 0, bytes.Length)) != 0)
+                        {
+                            // Convert incoming bytes to an ASCII string.
+                            data = System.Text.Encoding.ASCII.GetString(bytes, 0, i);
+                            Console.WriteLine("Received: {0}", data);
 
-                        // Send back a response.
-                        stream.Write(reply, 0, reply.Length);
-                        if (data.Length < 77) Console.WriteLine("Sent: {0}", data);
-                        else Console.WriteLine("Sent: {0}", data.Substring(0, 77) + "...");
+                            WLResponse wlResponse = WordLine.SendToTerminal(data);
+
+                            data = "";
+                            data = data + "Success=" + wlResponse.Success.ToString();
+                            data = data + ", ErrorMessage=" + wlResponse.ErrorMessage;
+                            data = data + ", CardName=" + wlResponse.CardName;
+                            data = data + ", TransResponse=" + wlResponse.TransResponse;
+                            data = data + ", AcqTransRefDeposit=" + wlResponse.AcqTransRefDeposit;
+                            data = data + ", TransResponseDeposit=" + wlResponse.TransResponseDeposit;
+                            data = data + ", DepositAmount=" + wlResponse.AmountDeposit.ToString();
+
+                            byte[] reply = System.Text.Encoding.ASCII.GetBytes(data);
+
+                            // Send back a response.
+                            stream.Write(reply, 0, reply.Length);
+                            if (data.Length < 77) Console.WriteLine("Sent: {0}", data);
+                            else Console.WriteLine("Sent: {0}", data.Substring(0, 77) + "...");
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine("Connection error: {0}", ex);
+                    }
+                    finally
+                    {
+                        // close the cashier connection and its stream
+                        client.Close();
                     }
                 }
             }
