@@ -168,6 +168,22 @@ namespace WordLinePosTerminal
                 {
                     Console.WriteLine("Error:" + ex.ErrorMessage + Environment.NewLine);
                 }
+
+                try
+                {
+                    terminal.Logout();  // odhlaseni uzivatele
+                }
+                catch (TimException)
+                {
+                }
+
+                try
+                {
+                    terminal.Disconnect();  // odpojeni se od terminalu
+                }
+                catch (TimException)
+                {
+                }
             }
 
             return terminalResponse;
