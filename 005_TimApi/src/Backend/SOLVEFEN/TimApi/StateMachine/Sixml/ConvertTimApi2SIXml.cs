@@ -1300,6 +1300,9 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
                 }
                 System.Array values = Enum.GetValues(typeof(Constants.ProtocolLevel));
                 foreach( Constants.ProtocolLevel value in values){
+                    if (!terminal.Features.Sixml.ProtocolLevels.Contains(value)) {
+                        continue;
+                    }
                     try {
                         max = Math.Max(max, SOLVEFEN.TimApi.Protocol.Constants.Sixml.ProtocolLevel.convert(value));
                     } catch {
