@@ -140,7 +140,7 @@ namespace SOLVEFEN.TimApi.Backends
                     int cp = char.ConvertToUtf32(value, i);
                     if (cp > 0x7F)
                     {
-                        builder.Append(string.Format("&#{0:X4};", cp));
+                        builder.Append(string.Format("&#x{0:X4};", cp));
                     }
                     else
                     {
