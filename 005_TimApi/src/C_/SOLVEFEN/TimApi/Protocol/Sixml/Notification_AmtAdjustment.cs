@@ -18,11 +18,11 @@ public class Notification_AmtAdjustment : SixmlMessage {
 	public Notification_AmtAdjustment(Notification_AmtAdjustment value) : base(value) {
 		m_FunctionGroup = value.m_FunctionGroup;
 		m_Function = value.m_Function;
-		m_Amount = new Amount(value.m_Amount);
-		m_AccessibilityOptionList = new AccessibilityOptionList(value.m_AccessibilityOptionList);
-		m_LoyaltyCouponList = new LoyaltyCouponList(value.m_LoyaltyCouponList);
-		m_AmountDiscount = new AmountDiscount(value.m_AmountDiscount);
-		m_LoyaltyInformationList = new LoyaltyInformationList(value.m_LoyaltyInformationList);
+		m_Amount = value.m_Amount != null ? new Amount(value.m_Amount) : null;
+		m_AccessibilityOptionList = value.m_AccessibilityOptionList != null ? new AccessibilityOptionList(value.m_AccessibilityOptionList) : null;
+		m_LoyaltyCouponList = value.m_LoyaltyCouponList != null ? new LoyaltyCouponList(value.m_LoyaltyCouponList) : null;
+		m_AmountDiscount = value.m_AmountDiscount != null ? new AmountDiscount(value.m_AmountDiscount) : null;
+		m_LoyaltyInformationList = value.m_LoyaltyInformationList != null ? new LoyaltyInformationList(value.m_LoyaltyInformationList) : null;
 	}
 	public Notification_AmtAdjustment(XmlNode node) {
 		if ( xmlHasAttribute(node, "FunctionGroup") ) {
