@@ -44,16 +44,16 @@ namespace SOLVEFEN.TimApi.Communication.Ogone
             return result;
         }
 
-        public String Name { get; }
+        public new String Name { get { return base.Name; } private set { base.Name = value; } }
 
-        public String Value { get; }
+        public new String Value { get { return base.Value; } private set { base.Value = value; } }
 
-        public String ToString()
+        public override String ToString()
         {
             return Name + ";" + Value;
         }
 
-        public int GetHashCode()
+        public override int GetHashCode()
         {
             return 0;
         }
@@ -64,7 +64,7 @@ namespace SOLVEFEN.TimApi.Communication.Ogone
             return (a.HasValue && a.Value == true) && (obj?.Value?.Equals(Value) == true);
         }
 
-        public Boolean Equals(Object obj)
+        public override Boolean Equals(Object obj)
         {
             return obj is EntityHeader && Equals(obj as EntityHeader);
         }
@@ -99,16 +99,16 @@ namespace SOLVEFEN.TimApi.Communication.Ogone
             return result;
         }
 
-        public String Name { get; }
+        public new String Name { get { return base.Name; } private set { base.Name = value; } }
 
-        public String Value { get; }
+        public new String Value { get { return base.Value; } private set { base.Value = value; } }
 
-        public String ToString()
+        public override String ToString()
         {
             return Name + ";" + Value;
         }
 
-        public int GetHashCode()
+        public override int GetHashCode()
         {
             return 0;
         }
@@ -118,9 +118,10 @@ namespace SOLVEFEN.TimApi.Communication.Ogone
             return (obj?.Name?.Equals(Name) == true) && (obj?.Value?.Equals(Value) == true);
         }
 
-        public Boolean Equals(Object obj)
+        public override Boolean Equals(Object obj)
         {
-            return obj is EntityHeader && Equals(obj as EntityHeader);
+            RequestHeader other = obj as RequestHeader;
+            return (other?.Name?.Equals(Name) == true) && (other?.Value?.Equals(Value) == true);
         }
 
     }
