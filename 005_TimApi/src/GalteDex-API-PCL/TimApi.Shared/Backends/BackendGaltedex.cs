@@ -3027,16 +3027,19 @@ namespace SOLVEFEN.TimApi.Backends
                         if (!hasGuide(Guides.ValueAddedServices))
                         {
                             notifyFinishCheckoutCompleted(new TimException(ResultCode.ApiFunctionDisallowed), null);
+                            return;
                         }
 
                         if (!hasNonFinancialFunction(NonFinancialTransactions.FinishCheckout))
                         {
                             notifyFinishCheckoutCompleted(new TimException(ResultCode.ApiFunctionDisallowed), null);
+                            return;
                         }
 
                         if (hasRunningRequest())
                         {
                             notifyFinishCheckoutCompleted(new TimException(ResultCode.RequestPending), null);
+                            return;
                         }
 
                         this.RunningRequest = RequestTypes.FinishCheckout;
@@ -3071,16 +3074,19 @@ namespace SOLVEFEN.TimApi.Backends
                         if (!hasGuide(Guides.ValueAddedServices))
                         {
                             notifyProvideLoyaltyBasketCompleted(new TimException(ResultCode.ApiFunctionDisallowed), null);
+                            return;
                         }
 
                         if (!hasNonFinancialFunction(NonFinancialTransactions.ProvideLoyaltyBasket))
                         {
                             notifyProvideLoyaltyBasketCompleted(new TimException(ResultCode.ApiFunctionDisallowed), null);
+                            return;
                         }
 
                         if (hasRunningRequest())
                         {
                             notifyProvideLoyaltyBasketCompleted(new TimException(ResultCode.RequestPending), null);
+                            return;
                         }
 
                         this.RunningRequest = RequestTypes.ProvideLoyaltyBasket;
@@ -3123,11 +3129,13 @@ namespace SOLVEFEN.TimApi.Backends
                         if (!hasGuide(Guides.ValueAddedServices) || !hasNonFinancialFunction(NonFinancialTransactions.ProvideVasResult))
                         {
                             notifyProvideVasResultCompleted(new TimException(ResultCode.ApiFunctionDisallowed), null);
+                            return;
                         }
 
                         if (hasRunningRequest())
                         {
                             notifyProvideVasResultCompleted(new TimException(ResultCode.RequestPending), null);
+                            return;
                         }
 
                         this.RunningRequest = RequestTypes.ProvideVasResult;
