@@ -30,6 +30,7 @@ namespace SOLVEFEN.TimApi.Backends
                 TransactionData transactionData = runningTransactionRequest.TransactionData;
                 if (transactionData == null)
                 {
+                    failRunningRequest(new TimException(ResultCode.SixmlGeneralError));
                     throw new ArgumentException("TransactionData is null");
                 }
 
