@@ -33,7 +33,7 @@ namespace SOLVEFEN.TimApi.Protocol.Ogone
 		{
 			string PAN = card.CardNumber;
 			string mask = "";
-			foreach (char c in PAN)
+			foreach (char c in PAN.Substring(0, PAN.Length - 4))
 			{
 				if (c != '.')
 				{
