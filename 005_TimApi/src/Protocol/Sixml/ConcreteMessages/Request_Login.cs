@@ -24,8 +24,8 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml {
 			m_SequenceNumber = value.m_SequenceNumber;
 			m_PosId = value.m_PosId;
 			m_IntegratorId = value.m_IntegratorId;
-			m_ProtocolOptionList = new ProtocolOptionList(value.m_ProtocolOptionList);
-			m_PrintOptionList = new PrintOptionList(value.m_PrintOptionList);
+			m_ProtocolOptionList = (value.m_ProtocolOptionList!=null)? new ProtocolOptionList(value.m_ProtocolOptionList) : null;
+			m_PrintOptionList = (value.m_PrintOptionList!=null)? new PrintOptionList(value.m_PrintOptionList) : null;
 			m_ManufacturerFlags = value.m_ManufacturerFlags;
 		}
 		#endregion
