@@ -18,7 +18,9 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml {
 			m_FunctionGroup = value.m_FunctionGroup;
 			m_Function = value.m_Function;
 			m_SequenceNumber = value.m_SequenceNumber;
-			m_ReconfigParameters = new ReconfigParameters(value.m_ReconfigParameters);
+			if(value.m_ReconfigParameters!=null) {
+				m_ReconfigParameters = new ReconfigParameters(value.m_ReconfigParameters);
+			}
 		}
 		#endregion
 
