@@ -32,11 +32,11 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 			m_FunctionGroup = value.m_FunctionGroup;
 			m_Function = value.m_Function;
 			m_SequenceNumber = value.m_SequenceNumber;
-			m_TransactionData = new TransactionData( value.m_TransactionData );
-			m_Amount = new Amount( value.m_Amount );
-			m_Basket = new Basket( value.m_Basket );
-			m_AdditionalInfoList = new AdditionalInfoList( value.m_AdditionalInfoList );
-			m_AccessibilityOptionList = new AccessibilityOptionList( value.m_AccessibilityOptionList );
+			m_TransactionData = ( value.m_TransactionData != null ? new TransactionData( value.m_TransactionData ) : null );
+			m_Amount = ( value.m_Amount != null ? new Amount( value.m_Amount ) : null );
+			m_Basket = ( value.m_Basket != null ? new Basket( value.m_Basket ) : null );
+			m_AdditionalInfoList = ( value.m_AdditionalInfoList != null ? new AdditionalInfoList( value.m_AdditionalInfoList ) : null );
+			m_AccessibilityOptionList = ( value.m_AccessibilityOptionList != null ? new AccessibilityOptionList( value.m_AccessibilityOptionList ) : null );
 		}
 
     /// <summary>
