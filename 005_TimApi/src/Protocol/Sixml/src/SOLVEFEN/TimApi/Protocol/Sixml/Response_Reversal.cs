@@ -34,14 +34,14 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
                this.m_SequenceNumber = value.m_SequenceNumber;
                this.m_ResultCode	 = value.m_ResultCode;
                this.m_TimeStamp	     = value.m_TimeStamp;
-               this.m_TransactionInformation = new TransactionInformation(value.m_TransactionInformation);
-               this.m_Amount		 = new Amount(value.m_Amount);
-               this.m_AmountDcc		 = new AmountDcc(value.m_AmountDcc);
-               this.m_AmountSaldo	 = new AmountSaldo(value.m_AmountSaldo);
+               this.m_TransactionInformation = value.m_TransactionInformation != null ? new TransactionInformation(value.m_TransactionInformation) : null;
+               this.m_Amount		 = value.m_Amount != null ? new Amount(value.m_Amount) : null;
+               this.m_AmountDcc		 = value.m_AmountDcc != null ? new AmountDcc(value.m_AmountDcc) : null;
+               this.m_AmountSaldo	 = value.m_AmountSaldo != null ? new AmountSaldo(value.m_AmountSaldo) : null;
                this.m_DccDisclaimer	 = value.m_DccDisclaimer;
                this.m_Disclaimer	 = value.m_Disclaimer;
-               this.m_PrintData		 = new PrintData(value.m_PrintData);
-               this.m_CustomerData	 = new CustomerData(value.m_CustomerData);
+               this.m_PrintData		 = value.m_PrintData != null ? new PrintData(value.m_PrintData) : null;
+               this.m_CustomerData	 = value.m_CustomerData != null ? new CustomerData(value.m_CustomerData) : null;
         }
 
         public Response_Reversal(XmlNode node)
