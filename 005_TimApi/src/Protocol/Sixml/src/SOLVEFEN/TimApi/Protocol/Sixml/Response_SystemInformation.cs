@@ -28,8 +28,8 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
                this.m_SequenceNumber = value.m_SequenceNumber;
                this.m_ResultCode	 = value.m_ResultCode;
                this.m_TimeStamp	     = value.m_TimeStamp;
-               this.m_ConfigData	 = new ConfigData(value.m_ConfigData);
-               this.m_NetworkInformation = new NetworkInformation(value.m_NetworkInformation);
+               this.m_ConfigData	 = value.m_ConfigData != null ? new ConfigData(value.m_ConfigData) : null;
+               this.m_NetworkInformation = value.m_NetworkInformation != null ? new NetworkInformation(value.m_NetworkInformation) : null;
         }
 
         public Response_SystemInformation(XmlNode node)
