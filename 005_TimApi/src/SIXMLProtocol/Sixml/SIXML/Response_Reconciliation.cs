@@ -28,8 +28,8 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             m_SequenceNumber = value.m_SequenceNumber;
             m_ResultCode = value.m_ResultCode;
             m_TimeStamp = value.m_TimeStamp;
-            m_Counters = (Counters) new Counters(value.m_Counters);
-            m_PrintData = (PrintData) new PrintData(value.m_PrintData);
+            m_Counters = value.m_Counters != null ? (Counters) new Counters(value.m_Counters) : null;
+            m_PrintData = value.m_PrintData != null ? (PrintData) new PrintData(value.m_PrintData) : null;
         }
         //Xml Constructor
         public Response_Reconciliation(XmlNode node)
