@@ -26,7 +26,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 			m_SequenceNumber = value.m_SequenceNumber;
 			m_ResultCode = value.m_ResultCode;
 			m_TimeStamp = value.m_TimeStamp;
-			m_PrintData = new PrintData(value.m_PrintData);
+			m_PrintData = value.m_PrintData != null ? new PrintData(value.m_PrintData) : null;
 
 	    }
 		public Response_DccRates(XmlNode node) : base()
