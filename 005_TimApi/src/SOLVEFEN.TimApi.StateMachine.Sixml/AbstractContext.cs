@@ -2707,6 +2707,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
                 catch (Exception e)
                 {
                     this.logger.log(Level.WARNING, "Exit state failed on state " + this.state.getName() + " with no Fail-State set", e);
+                    this.state = null;
                     setState(new ErrorState(this));
                     return;
                 }
