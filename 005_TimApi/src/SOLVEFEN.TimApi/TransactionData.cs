@@ -373,7 +373,7 @@ namespace SOLVEFEN.TimApi
             result.Append(" ngvClearingDelay=").Append(NGVClearingDelay);
             if (Cvc2 != null)
             {
-                result.Append(" Cvc2=").Append(Cvc2);
+                result.Append(" Cvc2=***");
             }
             if (AppExpirationDate != null)
             {
