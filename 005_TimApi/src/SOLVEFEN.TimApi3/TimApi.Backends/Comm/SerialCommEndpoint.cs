@@ -147,6 +147,7 @@ namespace SOLVEFEN.TimApi.Comm
             {
                 this.readyThread.Abort();
             }
+            this.CloseSerialPort();
         }
 
         private int SendNextSendMsg(Utility.Message msg)
@@ -188,7 +189,7 @@ namespace SOLVEFEN.TimApi.Comm
         byte[] receiveBuffer = new byte[HDLC_MAX_FRAME_SIZE];
         int iReceiveBuffer = 0;
         private int receiveState = 0;
-        byte[] sendBuffer = new byte[HDLC_MAX_FRAME_SIZE];
+        byte[] sendBuffer = new byte[2 * HDLC_MAX_FRAME_SIZE];
         private int iSendBuffer = 0;
         private byte[] rrBuffer = new byte[10];
         private int iRrBuffer = 0;
@@ -217,6 +218,7 @@ namespace SOLVEFEN.TimApi.Comm
             catch (Exception ex)
             {
                 logger.log(Level.SEVERE, "ERROR: SIXmlPort could not open port {0}", ex.ToString());
+                com = null;
                 return false;
             }
             receiveThread = new Thread(new ThreadStart(Receive));
@@ -348,6 +350,11 @@ namespace SOLVEFEN.TimApi.Comm
         }
         private int Connect(Utility.Message msg)
         {
+            if (!OpenSerialPort())
+            {
+                RaiseExceptionConnect(msg);
+                return 0;
+            }
             ushort fcs = FCS_INIT;
 
             rrBuffer[0] = HDLC_FLAG;
