@@ -25,14 +25,14 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml{
 			this.m_SequenceNumber = value.m_SequenceNumber;
 			this.m_ResultCode = value.m_ResultCode;
 			this.m_TimeStamp = value.m_TimeStamp;
-			this.m_Amount = new Amount(value.m_Amount);
-			this.m_AmountDcc = new AmountDcc(value.m_AmountDcc);
-			this.m_AmountDue = new AmountDue(value.m_AmountDue);
-			this.m_TransactionInformation = new TransactionInformation(value.m_TransactionInformation);
+			this.m_Amount = value.m_Amount != null ? new Amount(value.m_Amount) : null;
+			this.m_AmountDcc = value.m_AmountDcc != null ? new AmountDcc(value.m_AmountDcc) : null;
+			this.m_AmountDue = value.m_AmountDue != null ? new AmountDue(value.m_AmountDue) : null;
+			this.m_TransactionInformation = value.m_TransactionInformation != null ? new TransactionInformation(value.m_TransactionInformation) : null;
 			this.m_DccDisclaimer = value.m_DccDisclaimer;
 			this.m_Disclaimer = value.m_Disclaimer;
-			this.m_CardData = new CardData(value.m_CardData);
-			this.m_PrintData = new PrintData(value.m_PrintData);
+			this.m_CardData = value.m_CardData != null ? new CardData(value.m_CardData) : null;
+			this.m_PrintData = value.m_PrintData != null ? new PrintData(value.m_PrintData) : null;
 		  }
 		  public Response_AdjustReservation(XmlNode node) {
 			if (this.xmlHasAttribute(node, "FunctionGroup")) {
