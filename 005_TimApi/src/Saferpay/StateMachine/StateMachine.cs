@@ -635,7 +635,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Saferpay
             }
             catch (Exception e)
             {
-                this.backend.failRunningRequest(new TimException(ResultCode.ApiInvalidAnswer));
+                this.backend.failRunningRequest(e as TimException ?? new TimException(ResultCode.ApiInvalidAnswer));
                 logger.log(SOLVEFEN.TimApi.Utility.Logger.Level.WARNING, "actionProcessResponseCapture: exception", e);
                 throw e;
             }
