@@ -119,7 +119,10 @@ namespace SOLVEFEN.TimApi.Backends
 
         internal override void Cancel(Boolean silent, Boolean retainCard)
         {
-            routingLogic.routeDefault().Cancel(silent, retainCard);
+            if (resolveTrxBackend == null)
+                routingLogic.routeDefault().Cancel(silent, retainCard);
+            else
+                resolveTrxBackend.Cancel(silent, retainCard);
         }
 
         internal override void ChangeSettingsAsync(List<Setting> settings)
