@@ -83,8 +83,8 @@ namespace SOLVEFEN.TimApi.Receipts
                     cardholderFormat.Add(new LineFormat(cc, list, rc));
                 }
             }
-            this.setLineFormatsMerchant(cardholderFormat);
-            this.setLineFormatsCardholder(merchantFormat);
+            this.setLineFormatsMerchant(merchantFormat);
+            this.setLineFormatsCardholder(cardholderFormat);
         }
 
         private List<TextElement> ReadFields(EndianReader s, TextAlignment alignment)
