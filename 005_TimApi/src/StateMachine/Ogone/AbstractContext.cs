@@ -428,6 +428,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Ogone
 				{
 					logger.log(Level.WARNING, "Exit state failed on state " + this.state.getName()
 							+ " with no Fail-State set", e);
+					this.state = null;
 					setState(new ErrorState(this));
 					return;
 				}
