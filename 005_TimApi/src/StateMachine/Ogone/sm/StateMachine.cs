@@ -685,8 +685,8 @@ namespace SOLVEFEN.TimApi.StateMachine.Ogone
         //	 */
         public override void actionErrorRequestInProgress()
         {
-            ResultCode resultCode = ResultCode.DeclinedInvalidMerchant;
-            string message = "Access to merchant on Omnichannel host not allowed - Verify credentials and merchant-id";
+            ResultCode resultCode = ResultCode.DuplicateRequestInProgress;
+            string message = "Duplicate request in progress";
 
             this.backend.failRunningRequest(
                 new TimException(resultCode,
