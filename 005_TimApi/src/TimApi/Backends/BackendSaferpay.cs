@@ -231,7 +231,7 @@ namespace SOLVEFEN.TimApi.Backends
                 case RequestTypes.MobileTopup: MobileTopupAsync2(); break;
                 case RequestTypes.Screenshot: Screenshot2(); break;
                 case RequestTypes.ThirdPartyAppData: ThirdPartyAppData2(); break;
-                case RequestTypes.AgeCheck: NotAllowedRequest2(); break;
+                case RequestTypes.AgeCheck: AgeCheckAsync2(); break;
             }
         }
 
@@ -1445,7 +1445,7 @@ namespace SOLVEFEN.TimApi.Backends
 
         internal override void AgeCheckAsync(long ageToCheck)
         {
-            PostRequest(RequestTypes.NotAllowedRequest);
+            PostRequest(RequestTypes.AgeCheck);
         }
 
         internal void AgeCheckAsync2()
