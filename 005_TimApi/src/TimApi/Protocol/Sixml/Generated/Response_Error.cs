@@ -40,11 +40,11 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
          this.m_ResultCode = value.m_ResultCode;
          this.m_TimeStamp = value.m_TimeStamp;
          this.m_ErrorMessage = value.m_ErrorMessage;
-         this.m_NativeError = new NativeError(value.m_NativeError);
-         this.m_PpInfo = new PpInfo(value.m_PpInfo);
-         this.m_AdditionalErrorInfoList = new AdditionalErrorInfoList(value.m_AdditionalErrorInfoList);
-         this.m_PrintData = new PrintData(value.m_PrintData);
-         this.m_Basket = new Basket(value.m_Basket);
+         this.m_NativeError = value.m_NativeError != null ? new NativeError(value.m_NativeError) : null;
+         this.m_PpInfo = value.m_PpInfo != null ? new PpInfo(value.m_PpInfo) : null;
+         this.m_AdditionalErrorInfoList = value.m_AdditionalErrorInfoList != null ? new AdditionalErrorInfoList(value.m_AdditionalErrorInfoList) : null;
+         this.m_PrintData = value.m_PrintData != null ? new PrintData(value.m_PrintData) : null;
+         this.m_Basket = value.m_Basket != null ? new Basket(value.m_Basket) : null;
       }
 
       /// <summary>
