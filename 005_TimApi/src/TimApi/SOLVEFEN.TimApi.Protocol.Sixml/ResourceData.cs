@@ -110,7 +110,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 			m_Timeout = value.m_Timeout;
 			m_Theme = value.m_Theme;
 			m_Language = value.m_Language;
-			m_PlaceholderItemList = new PlaceholderItemList(value.m_PlaceholderItemList);
+			if (value.m_PlaceholderItemList != null) m_PlaceholderItemList = new PlaceholderItemList(value.m_PlaceholderItemList);
 		}
 		public ResourceData(XmlNode node)
 		{
