@@ -20,7 +20,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
             List<string> content = new List<string>();
             if (terminalStatus.DisplayContent != null) {
                 foreach (DisplayLine line in terminalStatus.DisplayContent.DisplayLine) {
-                    int index = (int) (line.LineNum != null ? line.LineNum : 0);
+                    int index = (int) (line.LineNum != null ? line.LineNum : content.Count + 1);
                     while (content.Count < index) {
                         content.Add("");
                     }
