@@ -24,7 +24,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             this.m_Function = value.m_Function ;
             this.m_SequenceNumber = value.m_SequenceNumber ;
             this.m_Language = value.m_Language ;
-            this.m_AccessibilityOptionList = new AccessibilityOptionList(value.m_AccessibilityOptionList) ;
+            this.m_AccessibilityOptionList = (value.m_AccessibilityOptionList != null) ? new AccessibilityOptionList(value.m_AccessibilityOptionList) : null ;
         }
 
         public Request_StartCheckout(XmlNode node)
