@@ -22,7 +22,10 @@ namespace  SOLVEFEN.TimApi.Protocol.Sixml
         {
             m_FunctionGroup = value.m_FunctionGroup;
             m_Function = value.m_Function;
-            m_ScreenshotInformation = new ScreenshotInformation(value.m_ScreenshotInformation);
+            if (value.m_ScreenshotInformation != null)
+            {
+                m_ScreenshotInformation = new ScreenshotInformation(value.m_ScreenshotInformation);
+            }
         }
 
         public Notification_Screenshot(XmlNode node)
