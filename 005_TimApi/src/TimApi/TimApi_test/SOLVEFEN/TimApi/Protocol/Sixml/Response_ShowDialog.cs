@@ -29,7 +29,7 @@ namespace  SOLVEFEN.TimApi.Protocol.Sixml
             m_SequenceNumber = value.m_SequenceNumber;
             m_ResultCode = value.m_ResultCode;
             m_TimeStamp = value.m_TimeStamp;
-            m_ResourceInformation = new ResourceInformation(value.m_ResourceInformation);
+            m_ResourceInformation = (value.m_ResourceInformation != null) ? new ResourceInformation(value.m_ResourceInformation) : null;
         }
 
         public Response_ShowDialog(XmlNode node)
