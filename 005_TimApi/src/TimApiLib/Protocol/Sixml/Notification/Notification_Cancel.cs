@@ -29,7 +29,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
         {
             m_FunctionGroup = value.m_FunctionGroup;
             m_Function = value.m_Function;
-            m_AccessibilityOptionList = new AccessibilityOptionList(value.m_AccessibilityOptionList);
+            m_AccessibilityOptionList = (value.m_AccessibilityOptionList != null ? new AccessibilityOptionList(value.m_AccessibilityOptionList) : null);
             m_RetainCardFlag = value.m_RetainCardFlag;
             m_SilentFlag = value.m_SilentFlag;
         }
