@@ -26,8 +26,8 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
         {
             m_FunctionGroup = value.m_FunctionGroup;
             m_Function = value.m_Function;
-            m_Features = new Features(value.m_Features);
-            m_LogProviders = new LogProviders(value.m_LogProviders);
+            m_Features = value.m_Features != null ? new Features(value.m_Features) : null;
+            m_LogProviders = value.m_LogProviders != null ? new LogProviders(value.m_LogProviders) : null;
         }
 
         /// <summary>
