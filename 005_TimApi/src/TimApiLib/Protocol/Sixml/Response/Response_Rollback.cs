@@ -35,7 +35,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             m_ResultCode = value.m_ResultCode;
             m_TimeStamp = value.m_TimeStamp;
             m_Repeat = value.m_Repeat;
-            m_PrintData = new PrintData(value.m_PrintData);
+            m_PrintData = (value.m_PrintData != null ? new PrintData(value.m_PrintData) : null);
         }
 
         /// <summary>
