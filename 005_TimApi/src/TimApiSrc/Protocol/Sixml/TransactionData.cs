@@ -54,7 +54,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             m_Cvc2                   = value.m_Cvc2;
             m_AppExpirationDate      = value.m_AppExpirationDate;
             m_TransactionReason      = value.m_TransactionReason;
-            m_AllowedAppList         = new AllowedAppList(value.m_AllowedAppList);
+            m_AllowedAppList         = (value.m_AllowedAppList != null) ? new AllowedAppList(value.m_AllowedAppList) : null;
             m_AllowedAccounts        = value.m_AllowedAccounts;
             m_TokenPan               = value.m_TokenPan;
             m_TokenPanType           = value.m_TokenPanType;
