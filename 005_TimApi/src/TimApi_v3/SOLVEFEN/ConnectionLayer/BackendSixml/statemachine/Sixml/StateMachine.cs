@@ -602,7 +602,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
         {
           foreach (SOLVEFEN.TimApi.Protocol.Sixml.ProtocolOption protocolOption in requestLogin.ProtocolOptionList.ProtocolOption)
           {
-            if (protocolOption.OptionType.Equals(OptionType.Enum.SixmlProtocolLevel))
+            if (protocolOption.OptionType == SOLVEFEN.TimApi.Protocol.Constants.Sixml.OptionType.convert(SOLVEFEN.TimApi.Protocol.Constants.Sixml.OptionType.Enum.SixmlProtocolLevel))
             {
               protocolOption.Value = String.Format("{0}", protocolLevelToUse);
             }
