@@ -241,7 +241,6 @@ namespace SOLVEFEN.TimApi.Comm
 
                 logger.info(string.Format("Using PCL device '{0}', port '{1}'", new string(_usbCompanions[0].szName), new string(_usbCompanions[0].szPort)));
                 _result = LibPclUtilitiesWindows.activateUSBDevice(_usbCompanions[0].szPort);
-                _result = LibPclUtilitiesWindows.SUCCESS;
                 if (_result != 0)
                 {
                     logger.log(Level.SEVERE, string.Format("PCL activate device failed: Unknown PCL error {0}", _result));
@@ -286,7 +285,6 @@ namespace SOLVEFEN.TimApi.Comm
 
                 logger.info(string.Format("Using PCL device '{0}', port '{1}'", new string(_usbCompanions[0].szName), new string(_usbCompanions[0].szPort)));
                 _result = LibPclUtilitiesLinux.activateUSBDevice(_usbCompanions[0].szPort);
-                _result = LibPclUtilitiesLinux.SUCCESS;
                 switch (_result)
                 {
                     case LibPclUtilitiesLinux.SUCCESS:
