@@ -18,7 +18,10 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 			this.m_FunctionGroup = value.m_FunctionGroup;
 			this.m_Function = value.m_Function;
 			this.m_SequenceNumber = value.m_SequenceNumber;
-			this.m_ReconciliationParameters = new ReconciliationParameters(value.m_ReconciliationParameters);
+			if (value.m_ReconciliationParameters != null)
+			{
+				this.m_ReconciliationParameters = new ReconciliationParameters(value.m_ReconciliationParameters);
+			}
 		}
 		public Request_Reconciliation(XmlNode node)
 		{
