@@ -19,7 +19,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 			this.m_FunctionGroup = value.m_FunctionGroup;
 			this.m_Function = value.m_Function;
 			this.m_SequenceNumber = value.m_SequenceNumber;
-			this.m_AccessibilityOptionList = new AccessibilityOptionList(value.m_AccessibilityOptionList);
+			this.m_AccessibilityOptionList = (value.m_AccessibilityOptionList != null) ? new AccessibilityOptionList(value.m_AccessibilityOptionList) : null;
 			this.m_Repeat = value.m_Repeat;
 		}
 		public Request_Rollback(XmlNode node)
