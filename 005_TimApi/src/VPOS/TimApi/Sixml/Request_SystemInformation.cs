@@ -18,7 +18,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 			this.m_FunctionGroup = value.m_FunctionGroup;
 			this.m_Function = value.m_Function;
 			this.m_SequenceNumber = value.m_SequenceNumber;
-			this.m_EcrData = new EcrData(value.m_EcrData);
+			this.m_EcrData = (value.m_EcrData != null) ? new EcrData(value.m_EcrData) : null;
 		}
 		public Request_SystemInformation(XmlNode node)
 		{
