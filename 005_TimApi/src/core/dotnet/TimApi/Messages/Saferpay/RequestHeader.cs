@@ -40,8 +40,8 @@ namespace SOLVEFEN.TimApi.Protocol.Saferpay
 		{
 			m_SpecVersion = (string)jsonGetChild(node, "SpecVersion").getValue();
 			m_RequestId = (string)jsonGetChild(node, "RequestId").getValue();
-			m_CustomerId = (long?)jsonGetChild(node, "CustomerId").getValue();
-			m_RetryIndicator = (long?)jsonGetChild(node, "RetryIndicator").getValue();
+			m_CustomerId = jsonHasChild(node, "CustomerId") ? (long?)jsonGetChild(node, "CustomerId").getValue() : null;
+			m_RetryIndicator = jsonHasChild(node, "RetryIndicator") ? (long?)jsonGetChild(node, "RetryIndicator").getValue() : null;
 			if (jsonHasChild(node, "ClientInfo"))
 			{
 				m_ClientInfo = new ClientInfo(jsonGetChild(node, "ClientInfo"));
