@@ -158,7 +158,7 @@ namespace SOLVEFEN.TimApi.Protocol
                     String s = "" + d.Year.ToString("D4") + d.Month.ToString("D2") + d.Day.ToString("D2");
                     return s;
                 }
-                String time = "" + d.Year.ToString("D4")+ d.Month.ToString("D2")+ d.Day.ToString("D2")+ d.Hour.ToString("D2") +":"+ d.Minute.ToString("D2") +":"+ d.Second.ToString("D2");
+                String time = "" + d.Year.ToString("D4") + "-" + d.Month.ToString("D2") + "-" + d.Day.ToString("D2") + "T" + d.Hour.ToString("D2") +":"+ d.Minute.ToString("D2") +":"+ d.Second.ToString("D2");
                 return time;
             }
             catch (Exception )
