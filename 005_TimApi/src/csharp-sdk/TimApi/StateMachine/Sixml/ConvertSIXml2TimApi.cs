@@ -321,7 +321,7 @@ namespace SOLVEFEN.TimApi.StateMachine.Sixml
                         total.AmountSumOther.HasValue ? new Amount( total.AmountSumOther.Value, currency, exponent ) : null,
                         trxdetailList,
                         total.Currency,
-                        (int)total.Exponent.Value ) );
+                        exponent ) );
                 }
                 clist.Add( new Counter(
                     counter.BrandName,
