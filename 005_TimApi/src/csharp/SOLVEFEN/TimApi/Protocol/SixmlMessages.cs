@@ -117,7 +117,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 			this.m_SequenceNumber = value.m_SequenceNumber;
 			this.m_ResultCode = value.m_ResultCode;
 			this.m_TimeStamp = value.m_TimeStamp;
-			this.m_PrintData = new PrintData(value.m_PrintData);
+			this.m_PrintData = value.m_PrintData != null ? new PrintData(value.m_PrintData) : null;
 			this.m_ActSeqCounter = value.m_ActSeqCounter;
 		}
 
@@ -264,7 +264,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 			this.m_SequenceNumber = value.m_SequenceNumber;
 			this.m_ResultCode = value.m_ResultCode;
 			this.m_TimeStamp = value.m_TimeStamp;
-			this.m_BrandList = new BrandList(value.m_BrandList);
+			this.m_BrandList = value.m_BrandList != null ? new BrandList(value.m_BrandList) : null;
 		}
 
 		public Response_ApplicationInformation(XmlNode node)
@@ -399,8 +399,8 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 			this.m_SequenceNumber = value.m_SequenceNumber;
 			this.m_ResultCode = value.m_ResultCode;
 			this.m_TimeStamp = value.m_TimeStamp;
-			this.m_PrintData = new PrintData(value.m_PrintData);
-			this.m_Counters = new Counters(value.m_Counters);
+			this.m_PrintData = value.m_PrintData != null ? new PrintData(value.m_PrintData) : null;
+			this.m_Counters = value.m_Counters != null ? new Counters(value.m_Counters) : null;
 		}
 
 		public Response_Balance(XmlNode node)
@@ -666,8 +666,8 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 			this.m_SequenceNumber = value.m_SequenceNumber;
 			this.m_ResultCode = value.m_ResultCode;
 			this.m_TimeStamp = value.m_TimeStamp;
-			this.m_Counters = new Counters(value.m_Counters);
-			this.m_PrintData = new PrintData(value.m_PrintData);
+			this.m_Counters = value.m_Counters != null ? new Counters(value.m_Counters) : null;
+			this.m_PrintData = value.m_PrintData != null ? new PrintData(value.m_PrintData) : null;
 		}
 
 		public Response_CounterRequest(XmlNode node)
@@ -815,7 +815,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 			this.m_ResultCode = value.m_ResultCode;
 			this.m_TimeStamp = value.m_TimeStamp;
 			this.m_Repeat = value.m_Repeat;
-			this.m_PrintData = new PrintData(value.m_PrintData);
+			this.m_PrintData = value.m_PrintData != null ? new PrintData(value.m_PrintData) : null;
 		}
 
 		public Response_Commit(XmlNode node)
