@@ -47,11 +47,11 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             m_FunctionGroup = value.m_FunctionGroup;
             m_Function = value.m_Function;
             m_ResultCode = value.m_ResultCode;
-            m_AdditionalErrorInfoList = new AdditionalErrorInfoList(value.m_AdditionalErrorInfoList);
-            m_PpInfo = new PpInfo(value.m_PpInfo);
-            m_PrintData = new PrintData(value.m_PrintData);
+            m_AdditionalErrorInfoList = value.m_AdditionalErrorInfoList != null ? new AdditionalErrorInfoList(value.m_AdditionalErrorInfoList) : null;
+            m_PpInfo = value.m_PpInfo != null ? new PpInfo(value.m_PpInfo) : null;
+            m_PrintData = value.m_PrintData != null ? new PrintData(value.m_PrintData) : null;
             m_ErrorMessage = value.m_ErrorMessage;
-            m_NativeError = new NativeError(value.m_NativeError);
+            m_NativeError = value.m_NativeError != null ? new NativeError(value.m_NativeError) : null;
         }
 
 
