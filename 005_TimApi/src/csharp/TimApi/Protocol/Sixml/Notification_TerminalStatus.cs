@@ -59,18 +59,18 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
         {
             m_FunctionGroup = value.m_FunctionGroup;
             m_Function = value.m_Function;
-            m_DisplayContent = new DisplayContent(value.m_DisplayContent);
+            m_DisplayContent = value.m_DisplayContent != null ? new DisplayContent(value.m_DisplayContent) : null;
             m_CardReaderStatus = value.m_CardReaderStatus;
             m_TransactionStatus = value.m_TransactionStatus;
             m_ConnectionStatus = value.m_ConnectionStatus;
             m_ManagementStatus = value.m_ManagementStatus;
             m_SleepModeStatus = value.m_SleepModeStatus;
             m_ReceiptInformation = value.m_ReceiptInformation;
-            m_CardData = new CardData(value.m_CardData);
+            m_CardData = value.m_CardData != null ? new CardData(value.m_CardData) : null;
             m_SwUpdateAvailable = value.m_SwUpdateAvailable;
             m_OwnRisk2ActivationStatus = value.m_OwnRisk2ActivationStatus;
             m_TerminalId = value.m_TerminalId;
-            m_FinalAmount = new FinalAmount(value.m_FinalAmount);
+            m_FinalAmount = value.m_FinalAmount != null ? new FinalAmount(value.m_FinalAmount) : null;
         }
 
 
