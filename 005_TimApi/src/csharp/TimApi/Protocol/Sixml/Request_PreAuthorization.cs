@@ -56,12 +56,12 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             m_Function = value.m_Function;
             m_SequenceNumber = value.m_SequenceNumber;
             m_UsrId = value.m_UsrId;
-            m_Amount = new Amount(value.m_Amount);
-            m_Basket = new Basket(value.m_Basket);
-            m_MerchantOptionList = new MerchantOptionList(value.m_MerchantOptionList);
-            m_AccessibilityOptionList = new AccessibilityOptionList(value.m_AccessibilityOptionList);
-            m_CustomerData = new CustomerData(value.m_CustomerData);
-            m_TransactionData = new TransactionData(value.m_TransactionData);
+            m_Amount = value.m_Amount != null ? new Amount(value.m_Amount) : null;
+            m_Basket = value.m_Basket != null ? new Basket(value.m_Basket) : null;
+            m_MerchantOptionList = value.m_MerchantOptionList != null ? new MerchantOptionList(value.m_MerchantOptionList) : null;
+            m_AccessibilityOptionList = value.m_AccessibilityOptionList != null ? new AccessibilityOptionList(value.m_AccessibilityOptionList) : null;
+            m_CustomerData = value.m_CustomerData != null ? new CustomerData(value.m_CustomerData) : null;
+            m_TransactionData = value.m_TransactionData != null ? new TransactionData(value.m_TransactionData) : null;
             m_Language = value.m_Language;
             m_RetainCardFlag = value.m_RetainCardFlag;
         }
