@@ -48,8 +48,8 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             m_SequenceNumber = value.m_SequenceNumber;
             m_ResultCode = value.m_ResultCode;
             m_TimeStamp = value.m_TimeStamp;
-            m_OriginalTransactionResponse = new OriginalTransactionResponse(value.m_OriginalTransactionResponse);
-            m_LastStatusReceipt = new LastStatusReceipt(value.m_LastStatusReceipt);
+            m_OriginalTransactionResponse = value.m_OriginalTransactionResponse != null ? new OriginalTransactionResponse(value.m_OriginalTransactionResponse) : null;
+            m_LastStatusReceipt = value.m_LastStatusReceipt != null ? new LastStatusReceipt(value.m_LastStatusReceipt) : null;
         }
 
 
