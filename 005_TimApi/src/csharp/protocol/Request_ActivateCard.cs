@@ -23,9 +23,9 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             m_FunctionGroup = value.m_FunctionGroup;
             m_Function = value.m_Function;
             m_SequenceNumber = value.m_SequenceNumber;
-            m_TransactionData = new TransactionData(value.m_TransactionData);
-            m_MerchantOptionList = new MerchantOptionList(value.m_MerchantOptionList);
-            m_AccessibilityOptionList = new AccessibilityOptionList(value.m_AccessibilityOptionList);
+            m_TransactionData = value.m_TransactionData != null ? new TransactionData(value.m_TransactionData) : null;
+            m_MerchantOptionList = value.m_MerchantOptionList != null ? new MerchantOptionList(value.m_MerchantOptionList) : null;
+            m_AccessibilityOptionList = value.m_AccessibilityOptionList != null ? new AccessibilityOptionList(value.m_AccessibilityOptionList) : null;
             m_Language = value.m_Language;
         }        
 
