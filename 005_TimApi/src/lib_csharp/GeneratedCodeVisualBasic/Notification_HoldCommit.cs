@@ -21,7 +21,10 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
     {
       this.m_FunctionGroup = value.m_FunctionGroup;
       this.m_Function = value.m_Function;
-      this.m_AccessibilityOptionList = new AccessibilityOptionList(value.m_AccessibilityOptionList);
+      if (value.m_AccessibilityOptionList != null)
+      {
+        this.m_AccessibilityOptionList = new AccessibilityOptionList(value.m_AccessibilityOptionList);
+      }
     }
 
     public Notification_HoldCommit(XmlNode node)
