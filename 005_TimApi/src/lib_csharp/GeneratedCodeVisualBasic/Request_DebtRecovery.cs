@@ -31,11 +31,11 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
       this.m_Function = value.m_Function;
       this.m_SequenceNumber = value.m_SequenceNumber;
       this.m_UsrId = value.m_UsrId;
-      this.m_Amount = new Amount(value.m_Amount);
-      this.m_TransactionData = new TransactionData(value.m_TransactionData);
-      this.m_MerchantOptionList = new MerchantOptionList(value.m_MerchantOptionList);
-      this.m_AccessibilityOptionList = new AccessibilityOptionList(value.m_AccessibilityOptionList);
-      this.m_CustomerData = new CustomerData(value.m_CustomerData);
+      this.m_Amount = (value.m_Amount != null) ? new Amount(value.m_Amount) : null;
+      this.m_TransactionData = (value.m_TransactionData != null) ? new TransactionData(value.m_TransactionData) : null;
+      this.m_MerchantOptionList = (value.m_MerchantOptionList != null) ? new MerchantOptionList(value.m_MerchantOptionList) : null;
+      this.m_AccessibilityOptionList = (value.m_AccessibilityOptionList != null) ? new AccessibilityOptionList(value.m_AccessibilityOptionList) : null;
+      this.m_CustomerData = (value.m_CustomerData != null) ? new CustomerData(value.m_CustomerData) : null;
       this.m_Language = value.m_Language;
     }
 
