@@ -33,15 +33,15 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
       this.m_FunctionGroup = value.m_FunctionGroup;
       this.m_Function = value.m_Function;
       this.m_SequenceNumber = value.m_SequenceNumber;
-      this.m_Amount = new Amount(value.m_Amount);
-      this.m_AmountOther = new AmountOther(value.m_AmountOther);
-      this.m_TransactionData = new TransactionData(value.m_TransactionData);
+      this.m_Amount = (value.m_Amount != null) ? new Amount(value.m_Amount) : null;
+      this.m_AmountOther = (value.m_AmountOther != null) ? new AmountOther(value.m_AmountOther) : null;
+      this.m_TransactionData = (value.m_TransactionData != null) ? new TransactionData(value.m_TransactionData) : null;
       this.m_DisplayAmountFlag = value.m_DisplayAmountFlag;
       this.m_Language = value.m_Language;
       this.m_FunctionHint = value.m_FunctionHint;
-      this.m_AccessibilityOptionList = new AccessibilityOptionList(value.m_AccessibilityOptionList);
-      this.m_ResourceParameterList = new ResourceParameterList(value.m_ResourceParameterList);
-      this.m_ResourceData = new ResourceData(value.m_ResourceData);
+      this.m_AccessibilityOptionList = (value.m_AccessibilityOptionList != null) ? new AccessibilityOptionList(value.m_AccessibilityOptionList) : null;
+      this.m_ResourceParameterList = (value.m_ResourceParameterList != null) ? new ResourceParameterList(value.m_ResourceParameterList) : null;
+      this.m_ResourceData = (value.m_ResourceData != null) ? new ResourceData(value.m_ResourceData) : null;
     }
 
     public Request_InitTransaction(XmlNode node)
