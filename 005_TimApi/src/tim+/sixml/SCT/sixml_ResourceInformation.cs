@@ -20,7 +20,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
         public ResourceInformation(ResourceInformation value): base(value)
         {
             m_Reason = value.m_Reason;
-            m_CardData = new CardData(value.m_CardData);
+            m_CardData = value.m_CardData != null ? new CardData(value.m_CardData) : null;
             m_InputValue = value.m_InputValue;
         }
         public ResourceInformation(XmlNode node)
