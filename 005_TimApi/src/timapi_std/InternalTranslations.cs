@@ -137,7 +137,7 @@ namespace SOLVEFEN.TimApi
           }
         }
 
-        Regex reCommaSplit = new Regex("\"(\\\\\"|[^\"])*\"|[^,]+", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+        Regex reCommaSplit = new Regex("(?<=^|,)(\"(\\\\\"|[^\"])*\"|[^,]*)", RegexOptions.IgnoreCase | RegexOptions.Compiled);
         using (stream)
         {
           using (StreamReader reader = new StreamReader(stream))
@@ -146,6 +146,11 @@ namespace SOLVEFEN.TimApi
             Dictionary<String, String> mapid = null;
             while ((csvLine = reader.ReadLine()) != null)
             {
+              String nextLine;
+              while ((csvLine.Split('"').Length - 1) % 2 != 0 && (nextLine = reader.ReadLine()) != null)
+              { // quoted field continues on the next line
+                csvLine += Environment.NewLine + nextLine;
+              }
               var matches = reCommaSplit.Matches(csvLine);
               csvLineNumber++;
               if (csvLineNumber == 1)
