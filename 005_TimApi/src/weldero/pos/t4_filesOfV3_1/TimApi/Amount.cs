@@ -66,11 +66,11 @@ namespace SOLVEFEN.TimApi
             }
             if (tmp > 0.0M)
             {
-                Value = (int)(tmp + 0.1M);
+                Value = (long)(tmp + 0.1M);
             }
             else
             {
-                Value = (int)(tmp - 0.1M);
+                Value = (long)(tmp - 0.1M);
             }
         }
 
@@ -89,11 +89,11 @@ namespace SOLVEFEN.TimApi
             }
             if (tmp > 0.0M)
             {
-                Value = (int)(tmp + 0.1M);
+                Value = (long)(tmp + 0.1M);
             }
             else
             {
-                Value = (int)(tmp - 0.1M);
+                Value = (long)(tmp - 0.1M);
             }
         }
 
