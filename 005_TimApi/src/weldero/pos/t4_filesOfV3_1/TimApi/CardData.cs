@@ -151,7 +151,7 @@ namespace SOLVEFEN.TimApi
         public override string ToString()
         {
             StringBuilder strBuilder = new StringBuilder("CardData(");
-            strBuilder.Append("CardNumber=").Append(ConversionHelper.QuotedOrNull(this.CardNumber));
+            strBuilder.Append("CardNumber=").Append(ConversionHelper.QuotedOrNull(this.CardNumber == null ? null : new string('x', this.CardNumber.Length)));
             strBuilder.Append(" CardNumberPrintable=").Append(ConversionHelper.QuotedOrNull(this.CardNumberPrintable));
             strBuilder.Append(" CardNumberPrintableCh=").Append(ConversionHelper.QuotedOrNull(this.CardNumberPrintableCh));
             strBuilder.Append(" CardNumberEnc=").Append(ConversionHelper.byteOrNullToHexString(this.CardNumberEnc));
