@@ -24,9 +24,9 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
 			m_FunctionGroup = value.m_FunctionGroup;
 			m_Function = value.m_Function;
 			m_SequenceNumber = value.m_SequenceNumber;
-			m_LoyaltyData = new LoyaltyData(value.m_LoyaltyData);
+			m_LoyaltyData = value.m_LoyaltyData != null ? new LoyaltyData(value.m_LoyaltyData) : null;
 			m_RetainCardFlag = value.m_RetainCardFlag;
-			m_AccessibilityOptionList = new AccessibilityOptionList(value.m_AccessibilityOptionList);
+			m_AccessibilityOptionList = value.m_AccessibilityOptionList != null ? new AccessibilityOptionList(value.m_AccessibilityOptionList) : null;
 		}
 
 		public Request_LoyaltyData(XmlNode node)
