@@ -30,12 +30,12 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             m_SequenceNumber = value.m_SequenceNumber;
             m_ResultCode = value.m_ResultCode;
             m_TimeStamp = value.m_TimeStamp;
-            m_TransactionInformation = new TransactionInformation(value.m_TransactionInformation);
-            m_Amount = new Amount(value.m_Amount);
-            m_AmountSaldo = new AmountSaldo(value.m_AmountSaldo);
+            m_TransactionInformation = value.m_TransactionInformation != null ? new TransactionInformation(value.m_TransactionInformation) : null;
+            m_Amount = value.m_Amount != null ? new Amount(value.m_Amount) : null;
+            m_AmountSaldo = value.m_AmountSaldo != null ? new AmountSaldo(value.m_AmountSaldo) : null;
             m_Disclaimer = value.m_Disclaimer;
-            m_CardData = new CardData(value.m_CardData);
-            m_PrintData = new PrintData(value.m_PrintData);
+            m_CardData = value.m_CardData != null ? new CardData(value.m_CardData) : null;
+            m_PrintData = value.m_PrintData != null ? new PrintData(value.m_PrintData) : null;
         }
 
         public Response_LoadVoucher(XmlNode node)
