@@ -143,6 +143,23 @@ namespace Tests
         }
 
         [Fact]
+        public void E3_ReconnectRightAfterDisconnectStillAnswers()
+        {
+            using (PedStandIn ped = new PedStandIn())
+            {
+                TCPECRMaster m = Connect(ped.Port);
+                m.Disconnect();
+                m.Connect(); // the event executor may still be stopping
+                try
+                {
+                    m.Send(new TerminalStatusQuery(1, 1, 3) { DisplayMessage = "Ready" });
+                    Assert.Equal(ApplicationStatusField.Operational, Next<TerminalStatusResponse>().ApplicationStatus);
+                }
+                finally { m.Disconnect(); }
+            }
+        }
+
+        [Fact]
         public void E5_BadFieldAndClosedConnectionAreReported()
         {
             using (PedStandIn ped = new PedStandIn())

@@ -126,11 +126,29 @@ namespace Tests
             var log = new StringWriter();
             using (var stand = Stand(log, limit: 2.00m))
                 Assert.StartsWith("Success=False, ErrorMessage=Declined: 3.60 EUR is over the limit of 2.00, CardName=,", Send(Line(stand.Port)));
+            Assert.EndsWith("Purchase Deactivate Logout", Requests(log)); // the session is ended after the error too
             var free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
             Assert.StartsWith("Success=False, ErrorMessage=ApiConnectFailTerminal, CardName=,", Send(Line(port)));
+        }
+
+        [Fact]
+        public void MalformedLineClosesItsConnectionAndTheServiceGoesOn()
+        {
+            using (var client = new TcpClient("127.0.0.1", 9801))
+            {
+                var stream = client.GetStream();
+                stream.ReadTimeout = 10000;
+                byte[] data = Encoding.ASCII.GetBytes("hello");
+                stream.Write(data, 0, data.Length);
+                var reply = new MemoryStream();
+                stream.CopyTo(reply);
+                Assert.Equal("Connected!", Encoding.ASCII.GetString(reply.ToArray()));
+            }
+            using (var stand = Stand(new StringWriter()))
+                Assert.StartsWith("Success=True, ErrorMessage=OK", Send(Line(stand.Port)));
         }
 
         // Busy (707) for the whole first session: TimApi gives up after its 30 s busy wait with BusyMaintenance,

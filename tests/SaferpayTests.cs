@@ -104,6 +104,15 @@ namespace Tests
         }
 
         [Fact]
+        public void AgeCheckIsRefused()
+        {
+            Terminal t = Open();
+            var check = System.Threading.Tasks.Task.Run(() => Assert.Throws<TimException>(() => t.AgeCheck(18)));
+            Assert.True(check.Wait(10000), "AgeCheck did not complete");
+            Assert.Equal(SOLVEFEN.TimApi.Constants.ResultCode.ApiFunctionDisallowed, check.Result.ResultCode);
+        }
+
+        [Fact]
         public void ErrorAnswerBecomesTimException()
         {
             TimException e = Assert.Throws<TimException>(() => Pay(Open(), TransactionType.Purchase, 100001));

@@ -229,14 +229,18 @@ namespace Tests
         [Fact]
         public void RefusalsBecomeTimExceptions()
         {
-            using (var s = new Session(new SixmlTerminal.Options { Limit = 100, Without = new HashSet<string> { "DccRates" } }))
+            var log = new StringWriter();
+            using (var s = new Session(new SixmlTerminal.Options { Limit = 100, Without = new HashSet<string> { "DccRates", "FinishCheckout" },
+                Log = TextWriter.Synchronized(log) }))
             {
                 Terminal t = s.T;
                 Assert.Equal(ResultCode.ApiFunctionDisallowed, Assert.Throws<TimException>(() => t.DccRates()).ResultCode);
+                Assert.Equal(ResultCode.ApiFunctionDisallowed, Assert.Throws<TimException>(() => t.FinishCheckout()).ResultCode);
                 var declined = Assert.Throws<TimException>(() => t.Transaction(TransactionType.Purchase, Eur(20000)));
                 Assert.Equal(ResultCode.TrxLimitExceeded, declined.ResultCode);
                 Assert.Contains("over the limit", declined.ErrorMessage);
             }
+            Assert.DoesNotContain("Function=\"FinishCheckout\"", log.ToString()); // a refused request is not sent
         }
     }
 }

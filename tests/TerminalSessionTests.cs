@@ -90,6 +90,16 @@ namespace Tests
             }
         }
 
+        // L15: the serial endpoint reports a port that does not open as a failed connect.
+        [Fact]
+        public void SerialConnectWithoutAPortFails()
+        {
+            var t = TestTerminal.New(new TerminalSettings { ConnectionMode = Constants.ConnectionMode.SERIAL, SerialPort = "/dev/no-such-port", LogDir = Path.GetTempPath() });
+            var connect = System.Threading.Tasks.Task.Run(() => Assert.Throws<TimException>(() => t.Connect()));
+            Assert.True(connect.Wait(20000), "Connect did not end");
+            Assert.Equal(Constants.ResultCode.ApiConnectFailTerminal, connect.Result.ResultCode);
+        }
+
         [Fact]
         public void LogDirReceivesTheSessionAtTheConfiguredLevels()
         {
