@@ -1,18 +1,18 @@
 // Stand-in for the Saferpay payment gateway (the JSON payment service) that TimApi's BackendSaferpay posts to:
 // plain HTTP on 127.0.0.1:PORT. BackendSaferpay appends '/' to SaferpayBaseUrl and resolves the paths of
-// FrameworkProtocolConstants/HttpPostCode.cs against it, so any prefix before "Payment/v1/" is taken (BaseUrl gives ".../api").
+// Protocol/Constants/Saferpay/HttpPostCode.cs against it, so any prefix before "Payment/v1/" is taken (BaseUrl gives ".../api").
 // It checks "Authorization: Basic <base64 of USER:PASSWORD>" (BackendSaferpay sends "Basic " + SaferpayCredentials
 // as set, so that setting holds the base64) against the credentials given at start, or takes any non-empty one;
 // RequestHeader.CustomerId and TerminalId (where sent) against those given at start, or takes any.
 // Field names, nesting and formats follow the library's Saferpay classes (SaferpayContainer readers):
-//   ResponseHeader {SpecVersion, RequestId} echoes the RequestHeader   core/dotnet/TimApi/Messages/Saferpay/ResponseHeader.cs
-//   Transaction {Type, Status, Id, Date, Amount {Value, CurrencyCode}, OrderId}  3.27/Saferpay/.../Transaction.cs, Data_Amount.cs
-//     Status AUTHORIZED|CAPTURED|CANCELED (constants/saferpay/Status.cs), Type PAYMENT (TransactionType.cs; refunds: REFUND),
+//   ResponseHeader {SpecVersion, RequestId} echoes the RequestHeader   Protocol/Saferpay/ResponseHeader.cs
+//   Transaction {Type, Status, Id, Date, Amount {Value, CurrencyCode}, OrderId}  Protocol/Saferpay/Transaction.cs, Data_Amount.cs
+//     Status AUTHORIZED|CAPTURED|CANCELED (Protocol/Constants/Saferpay/Status.cs), Type PAYMENT (TransactionType.cs; refunds: REFUND),
 //     Date "yyyy-MM-ddTHH:mm:ss.fff+hh:mm" (read by SaferpayContainer.GetDTfromString, format "yyyy-MM-dd'T'HH:mm:ss.SSSXXX")
-//   PaymentMeans {Brand {PaymentMethod, Name}, DisplayText, Card {MaskedNumber, ExpYear, ExpMonth}}  Proto/Common/PaymentMeans.cs,
+//   PaymentMeans {Brand {PaymentMethod, Name}, DisplayText, Card {MaskedNumber, ExpYear, ExpMonth}}  Protocol/Saferpay/PaymentMeans.cs,
 //     Brand.cs, Data_Card.cs (ExpYear/ExpMonth numbers: read as long?)
-//   error: ResponseHeader, Behavior, ErrorName, ErrorMessage[, ErrorDetail[]] with a 4xx status  TimApiClient/api_saferpay_container.cs
-//     Response_Error; names from constants/saferpay/ErrorName.cs, behaviours from Constants/Saferpay/Behavior.cs
+//   error: ResponseHeader, Behavior, ErrorName, ErrorMessage[, ErrorDetail[]] with a 4xx status  Protocol/Saferpay/api_saferpay_container.cs
+//     Response_Error; names from Protocol/Constants/Saferpay/ErrorName.cs, behaviours from Behavior.cs
 // Rules: authorizations (AuthorizeDirect on an alias it knows, AuthorizeReferenced on a transaction it issued) get a new id,
 // status AUTHORIZED and the amount sent, declined over the limit given at start; Capture/Cancel need AUTHORIZED; refunds
 // need a CAPTURED payment and at most its unrefunded amount, and are booked CAPTURED (the library never captures them);
@@ -201,7 +201,7 @@ namespace Stubs
                     answer["Status"] = txn.Status;
                     answer["Date"] = Date(DateTime.Now);
                     break;
-                case "Transaction/Cancel": // Request_Cancel: TransactionReference {TransactionId}; Response_Cancel (Vendor/IPS.cs): TransactionId, [OrderId], Date
+                case "Transaction/Cancel": // Request_Cancel: TransactionReference {TransactionId}; Response_Cancel (Protocol/Saferpay/IPS.cs): TransactionId, [OrderId], Date
                     txn = Find(Obj(request, "TransactionReference"));
                     RequireAuthorized(txn);
                     txn.Status = "CANCELED";
@@ -290,7 +290,7 @@ namespace Stubs
         {
             return new Json
             {
-                { "Brand", new Json { { "PaymentMethod", "VISA" }, { "Name", "VISA" } } }, // a PaymentMethod constant (Constants/Saferpay/PaymentMethod.cs)
+                { "Brand", new Json { { "PaymentMethod", "VISA" }, { "Name", "VISA" } } }, // a PaymentMethod constant (Protocol/Constants/Saferpay/PaymentMethod.cs)
                 { "DisplayText", card.Masked },
                 { "Card", new Json { { "MaskedNumber", card.Masked }, { "ExpYear", card.ExpYear }, { "ExpMonth", card.ExpMonth } } },
             };
@@ -319,7 +319,7 @@ namespace Stubs
             if (decoded != credentials) throw new Refusal(401, "AUTHENTICATION_FAILED", "Wrong credentials");
         }
 
-        // RequestHeader {SpecVersion, RequestId, CustomerId, RetryIndicator} (core/dotnet/TimApi/Messages/Saferpay/RequestHeader.cs)
+        // RequestHeader {SpecVersion, RequestId, CustomerId, RetryIndicator} (Protocol/Saferpay/RequestHeader.cs)
         private void CheckRequestHeader(Json header)
         {
             if (header == null) throw new Refusal(400, "VALIDATION_FAILED", "RequestHeader missing", "ABORT", "RequestHeader");

@@ -24,39 +24,39 @@
 // Reversal of an unknown reference 704 (SixmlUnknownReferenceNumber).
 //
 // Where the wire shapes come from (paths under 005_TimApi/src):
-//  roots, attributes, error text: TimApi/Protocol/Sixml/Request.cs, .../Generated/Response.cs (TimeStamp
-//    "yyyyMMdd'T'HHmmssZ" as cs/src/Protocol/SixmlContainer.cs SetStringfromDT), .../Notification.cs,
-//    .../Generated/Response_Error.cs; dispatch of answers: GalteDex-API-PCL/.../BackendGaltedex.cs
+//  roots, attributes, error text: Protocol/Sixml/Request.cs, Protocol/Sixml/Response.cs (TimeStamp
+//    "yyyyMMdd'T'HHmmssZ" as Protocol/SixmlContainer.cs SetStringfromDT), Protocol/Sixml/Notification.cs,
+//    Protocol/Sixml/Response_Error.cs; dispatch of answers: Backends/BackendGaltedex.cs
 //    (commEndpoint_MessageReceived2: 0 = ok, 705, 707, else error); result codes:
-//    SOLVEFEN.TimApi/Protocol/Constants/Sixml/ResultCode.cs
+//    Protocol/Constants/Sixml/ResultCode.cs
 //  Function/FunctionGroup pairs: the constructors of the Request_*.cs classes; KeepAlive and TerminalStatus:
-//    TimApiLib/.../Notification_KeepAlive.cs, csharp/TimApi/Protocol/Sixml/Notification_TerminalStatus.cs
+//    Protocol/Sixml/Notification_KeepAlive.cs, Protocol/Sixml/Notification_TerminalStatus.cs
 //  Features: shape from Backends/SixmlMessageHacks.cs, values as read by actionProcessResponseFeatureRequest
-//    (TimApi_v3/.../statemachine/Sixml/StateMachine.cs: bitmasks hex, level decimal, AutoCommit 0/1/2);
-//    bits from FrameworkProtocolConstants/AdminFunctions.cs, TimApiNet/.../StatusFunctions.cs,
-//    TimApiDotNetClient/.../{FinancialTransactions,Guides,DialogFunctions}.generated.cs,
-//    generated/.../NonFinancialTransactions.cs, TimApi/Constants/.../RemoteFunctions.cs, protocol level 3
-//    from SIX_TimApi_Protocol_Constants_Sixml/ProtocolLevel.cs. The FeatureType strings are not in the code
+//    (StateMachine/Sixml/StateMachine.AdminResponseActions.cs: bitmasks hex, level decimal, AutoCommit 0/1/2);
+//    bits from Protocol/Constants/Sixml/AdminFunctions.cs, Protocol/Constants/Sixml/StatusFunctions.cs,
+//    Protocol/Constants/Sixml/{FinancialTransactions,Guides,DialogFunctions}.generated.cs,
+//    Protocol/Constants/Sixml/{NonFinancialTransactions,RemoteFunctions}.cs, protocol level 3
+//    from Protocol/Constants/Sixml/ProtocolLevel.cs. The FeatureType strings are not in the code
 //    yet (Constants.Sixml.FeatureType is missing): they follow OptionType.cs ("SixmlAutoCommit" ->
 //    "sixml:AutoCommit"); see FeatureTypes below.
-//  Login options: Backend/.../ConvertTimApi2SIXml.cs createLoginRequest (sixml:AutoCommit, PrintOptions)
-//  Activate -> ActSeqCounter (csharp/SOLVEFEN/TimApi/Protocol/SixmlMessages.cs, required by
-//    TimApi/StateMachine/Sixml/StateMachine.cs actionProcessResponseActivate)
-//  SystemInformation -> ConfigData/ReceiptHeader/Language (needed by receipts: timapi_std/InternalTranslations.cs)
-//  Transactions: Response_Purchase.cs & co, TimApi_V_3_27/.../StateMachine.cs actionProcessResponseTransaction;
-//    TransactionInformation (Six.OPI.../SixmlTypes.cs), CardData (C_/SOLVEFEN.TimApi/Protocol/Sixml/CardData.cs),
-//    which Functions wait for Commit: TimApi/csharp/StateMachine/Sixml/StateMachine.cs conditionTransactionNoCommit
+//  Login options: StateMachine/Sixml/ConvertTimApi2SIXml.cs createLoginRequest (sixml:AutoCommit, PrintOptions)
+//  Activate -> ActSeqCounter (Protocol/Sixml/SixmlMessages.cs, required by
+//    StateMachine/Sixml/StateMachine.Requests.cs actionProcessResponseActivate)
+//  SystemInformation -> ConfigData/ReceiptHeader/Language (needed by receipts: InternalTranslations.cs)
+//  Transactions: Response_Purchase.cs & co, StateMachine/Sixml/StateMachine.TransactionResponse.cs actionProcessResponseTransaction;
+//    TransactionInformation (Protocol/Sixml/SixmlTypes.cs), CardData (Protocol/Sixml/CardData.cs),
+//    which Functions wait for Commit: StateMachine/Sixml/StateMachine.cs conditionTransactionNoCommit
 //    (not MobileTopupPurchase: Terminal.MobileTopup has no commit, its state ends without one)
-//  PrintData/ReceiptItems/Receipt: MiroRen/galtedex/PrintData.cs, SourceCode/TimApi/Protocol/Sixml/Receipt*.cs,
-//    types in .../Constants/Sixml/ReceiptItemType.cs and SIX_TimApi_Protocol_Constants_Sixml/ReceiptType.cs
+//  PrintData/ReceiptItems/Receipt: Protocol/Sixml/PrintData.cs, Protocol/Sixml/Receipt*.cs,
+//    types in Protocol/Constants/Sixml/ReceiptItemType.cs and Protocol/Constants/Sixml/ReceiptType.cs
 //    (ReceiptType.convert throws on other names - ApiInvalidAnswer - and Activate/Deactivate/Balance are
 //    converted without the Terminal's ReceiptFormatter, so these and other non-ReceiptTypes get text receipts);
-//    item formats from TimApi/Receipts/CustomReceiptFormatter.cs (date yyyyMMdd, time HHmmss, minor units)
-//  Counters/Counter/Total/TrxDetail: TimApi_/Sixml/Counter*.cs, SourceCode/.../Total.cs, SixmlTypes.cs,
-//    read by csharp-sdk/.../ConvertSIXml2TimApi.cs convertCounters (Exponent, Act/PeriodSeqCounter required)
+//    item formats from Receipts/CustomReceiptFormatter.cs (date yyyyMMdd, time HHmmss, minor units)
+//  Counters/Counter/Total/TrxDetail: Protocol/Sixml/{Counter*,Total,SixmlTypes}.cs,
+//    read by StateMachine/Sixml/ConvertSIXml2TimApi.cs convertCounters (Exponent, Act/PeriodSeqCounter required)
 //  L3-L9 answers: the Response_* class of each Function and its actionProcessResponse* in the Sixml
-//    StateMachine partials (IntegrationApi3/..., TimApi/StateMachine/StateMachine/StateMachineSixml.cs,
-//    Staging/SixmlStateMachine_StateMachine.cs, tms/.../StateMachine.cs)
+//    StateMachine partials (StateMachine/Sixml/StateMachine*.cs,
+//    StateMachine/Sixml/SixmlStateMachine_StateMachine.cs)
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -352,8 +352,8 @@ namespace Stubs
         }
 
         // TerminalStatus content (Notification_TerminalStatus.cs / Response_TerminalStatus.cs, strings from
-        // FrameworkProtocolConstants/ConnectionStatus.cs, CardReaderStatus.cs, generated/.../ManagementStatus.cs,
-        // TimApi/Protocol/Constants/Sixml/TransactionStatus.cs)
+        // Protocol/Constants/Sixml/ConnectionStatus.cs, CardReaderStatus.cs, ManagementStatus.cs,
+        // Protocol/Constants/Sixml/TransactionStatus.cs)
         object[] Status(Session s) => new object[]
         {
             E(s, "DisplayContent", E(s, "DisplayLine", A("LineNum", 1), s.TrxStatus == "Busy" ? "Busy" : s.Maintenance
@@ -607,7 +607,7 @@ namespace Stubs
             if (reverses) t.Original.Reversed = true;
             if (WaitForCommit.Contains(function) && !s.AutoCommit) { s.Pending = t; s.TrxStatus = "WaitForCommit"; }
             else t.Booked = true;
-            if (function == "MobileTopupPurchase")  // MobileTopupData (tim+/sixml/SCT/sixml_MobileTopupData.cs)
+            if (function == "MobileTopupPurchase")  // MobileTopupData (Protocol/Sixml/sixml_MobileTopupData.cs)
                 return new object[] { E(s, "MobileTopupData", A("BrandName", (string)Child(req, "MobileTopupValue")?.Attribute("IssuerName") ?? "Mobile"),
                     A("CardExpiryDate", t.Time.AddYears(1).ToString("MMyy")), A("MobileTopupSerialNumber", "SN" + t.Ref),
                     A("MobileTopupRefillCode", t.AuthCode + t.Seq.ToString("D4"))), Receipt(s, t) };
