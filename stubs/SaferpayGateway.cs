@@ -6,12 +6,12 @@
 // RequestHeader.CustomerId and TerminalId (where sent) against those given at start, or takes any.
 // Field names, nesting and formats follow the library's Saferpay classes (SaferpayContainer readers):
 //   ResponseHeader {SpecVersion, RequestId} echoes the RequestHeader   Protocol/Saferpay/ResponseHeader.cs
-//   Transaction {Type, Status, Id, Date, Amount {Value, CurrencyCode}, OrderId}  Protocol/Saferpay/Transaction.cs, Data_Amount.cs
+//   Transaction {Type, Status, Id, Date, Amount {Value, CurrencyCode}, OrderId}  Protocol/Saferpay/Transaction.cs, Amount.cs
 //     Status AUTHORIZED|CAPTURED|CANCELED (Protocol/Constants/Saferpay/Status.cs), Type PAYMENT (TransactionType.cs; refunds: REFUND),
 //     Date "yyyy-MM-ddTHH:mm:ss.fff+hh:mm" (read by SaferpayContainer.GetDTfromString, format "yyyy-MM-dd'T'HH:mm:ss.SSSXXX")
 //   PaymentMeans {Brand {PaymentMethod, Name}, DisplayText, Card {MaskedNumber, ExpYear, ExpMonth}}  Protocol/Saferpay/PaymentMeans.cs,
-//     Brand.cs, Data_Card.cs (ExpYear/ExpMonth numbers: read as long?)
-//   error: ResponseHeader, Behavior, ErrorName, ErrorMessage[, ErrorDetail[]] with a 4xx status  Protocol/Saferpay/api_saferpay_container.cs
+//     Brand.cs, Card.cs (ExpYear/ExpMonth numbers: read as long?)
+//   error: ResponseHeader, Behavior, ErrorName, ErrorMessage[, ErrorDetail[]] with a 4xx status  Protocol/Saferpay/AuthorizationMessages.cs
 //     Response_Error; names from Protocol/Constants/Saferpay/ErrorName.cs, behaviours from Behavior.cs
 // Rules: authorizations (AuthorizeDirect on an alias it knows, AuthorizeReferenced on a transaction it issued) get a new id,
 // status AUTHORIZED and the amount sent, declined over the limit given at start; Capture/Cancel need AUTHORIZED; refunds
@@ -201,7 +201,7 @@ namespace Stubs
                     answer["Status"] = txn.Status;
                     answer["Date"] = Date(DateTime.Now);
                     break;
-                case "Transaction/Cancel": // Request_Cancel: TransactionReference {TransactionId}; Response_Cancel (Protocol/Saferpay/IPS.cs): TransactionId, [OrderId], Date
+                case "Transaction/Cancel": // Request_Cancel: TransactionReference {TransactionId}; Response_Cancel (Protocol/Saferpay/TransactionAliasBatchMessages.cs): TransactionId, [OrderId], Date
                     txn = Find(Obj(request, "TransactionReference"));
                     RequireAuthorized(txn);
                     txn.Status = "CANCELED";

@@ -26,7 +26,7 @@
 // Where the wire shapes come from (paths under 005_TimApi/src):
 //  roots, attributes, error text: Protocol/Sixml/Request.cs, Protocol/Sixml/Response.cs (TimeStamp
 //    "yyyyMMdd'T'HHmmssZ" as Protocol/SixmlContainer.cs SetStringfromDT), Protocol/Sixml/Notification.cs,
-//    Protocol/Sixml/Response_Error.cs; dispatch of answers: Backends/BackendGaltedex.cs
+//    Protocol/Sixml/Response_Error.cs; dispatch of answers: Backends/BackendSixml.cs
 //    (commEndpoint_MessageReceived2: 0 = ok, 705, 707, else error); result codes:
 //    Protocol/Constants/Sixml/ResultCode.cs
 //  Function/FunctionGroup pairs: the constructors of the Request_*.cs classes; KeepAlive and TerminalStatus:
@@ -55,8 +55,7 @@
 //  Counters/Counter/Total/TrxDetail: Protocol/Sixml/{Counter*,Total,SixmlTypes}.cs,
 //    read by StateMachine/Sixml/ConvertSIXml2TimApi.cs convertCounters (Exponent, Act/PeriodSeqCounter required)
 //  L3-L9 answers: the Response_* class of each Function and its actionProcessResponse* in the Sixml
-//    StateMachine partials (StateMachine/Sixml/StateMachine*.cs,
-//    StateMachine/Sixml/SixmlStateMachine_StateMachine.cs)
+//    StateMachine partials (StateMachine/Sixml/StateMachine*.cs)
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -607,7 +606,7 @@ namespace Stubs
             if (reverses) t.Original.Reversed = true;
             if (WaitForCommit.Contains(function) && !s.AutoCommit) { s.Pending = t; s.TrxStatus = "WaitForCommit"; }
             else t.Booked = true;
-            if (function == "MobileTopupPurchase")  // MobileTopupData (Protocol/Sixml/sixml_MobileTopupData.cs)
+            if (function == "MobileTopupPurchase")  // MobileTopupData (Protocol/Sixml/MobileTopupData.cs)
                 return new object[] { E(s, "MobileTopupData", A("BrandName", (string)Child(req, "MobileTopupValue")?.Attribute("IssuerName") ?? "Mobile"),
                     A("CardExpiryDate", t.Time.AddYears(1).ToString("MMyy")), A("MobileTopupSerialNumber", "SN" + t.Ref),
                     A("MobileTopupRefillCode", t.AuthCode + t.Seq.ToString("D4"))), Receipt(s, t) };
