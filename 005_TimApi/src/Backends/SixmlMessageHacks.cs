@@ -9,16 +9,16 @@ namespace SOLVEFEN.TimApi.Backends
     internal class SixmlMessageHacks
     {
         private ImmutableTerminalSettings settings;
-        private bool enableDpsenbi240;
-        private bool enableDpsenbi257;
-        private bool enableDpsenbi654;
+        private bool enableFillEmptyCardExpiryDate;
+        private bool enableDefaultFeaturesOnFailedFeatureRequest;
+        private bool enableEscapeAdditionalMerchantData;
 
         public SixmlMessageHacks(ImmutableTerminalSettings settings)
         {
             this.settings = settings;
-            this.enableDpsenbi240 = settings.getEnabledHacks().Contains(240);
-            this.enableDpsenbi257 = settings.getEnabledHacks().Contains(257);
-            this.enableDpsenbi654 = settings.getEnabledHacks().Contains(654);
+            this.enableFillEmptyCardExpiryDate = settings.getEnabledHacks().Contains(240);
+            this.enableDefaultFeaturesOnFailedFeatureRequest = settings.getEnabledHacks().Contains(257);
+            this.enableEscapeAdditionalMerchantData = settings.getEnabledHacks().Contains(654);
         }
 
         /// <summary>
@@ -26,20 +26,20 @@ namespace SOLVEFEN.TimApi.Backends
         /// </summary>
         internal XmlNode processReceivedMessage(XmlNode message)
         {
-            if (this.enableDpsenbi240)
+            if (this.enableFillEmptyCardExpiryDate)
             {
-                dpsenbi240(message);
+                fillEmptyCardExpiryDate(message);
             }
 
-            if (this.enableDpsenbi257)
+            if (this.enableDefaultFeaturesOnFailedFeatureRequest)
             {
-                dpsenbi257(message);
+                defaultFeaturesOnFailedFeatureRequest(message);
             }
 
             return message;
         }
 
-        private void dpsenbi240(XmlNode node)
+        private void fillEmptyCardExpiryDate(XmlNode node)
         {
             foreach (KeyValuePair<string, string> kvp in new List<KeyValuePair<string, string>>(node.Attributes))
             {
@@ -53,11 +53,11 @@ namespace SOLVEFEN.TimApi.Backends
 
             foreach(XmlNode child in node.Children)
             {
-                dpsenbi240(child);
+                fillEmptyCardExpiryDate(child);
             }
         }
 
-        private void dpsenbi257(XmlNode node)
+        private void defaultFeaturesOnFailedFeatureRequest(XmlNode node)
         {
             if (!(node.Name == "sixml:Response"))
             {
@@ -101,15 +101,15 @@ namespace SOLVEFEN.TimApi.Backends
         /// </summary>
         internal XmlNode processSendMessage(XmlNode message)
         {
-            if (this.enableDpsenbi654)
+            if (this.enableEscapeAdditionalMerchantData)
             {
-                dpsenbi654(message);
+                escapeAdditionalMerchantData(message);
             }
             return message;
         }
 
 
-        private void dpsenbi654(XmlNode node)
+        private void escapeAdditionalMerchantData(XmlNode node)
         {
             if (!(node.Name == "sixml:Request"))
             {
