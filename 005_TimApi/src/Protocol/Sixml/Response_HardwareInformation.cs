@@ -33,11 +33,11 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             m_ResultCode = value.m_ResultCode;
             m_TimeStamp = value.m_TimeStamp;
             m_ErrorCode = value.m_ErrorCode;
-            m_HardwareList = (HardwareList) new HardwareList(value.m_HardwareList);
-            m_KernelVersionList = (KernelVersionList) new KernelVersionList(value.m_KernelVersionList);
-            m_SettingsList = (SettingsList) new SettingsList(value.m_SettingsList);
-            m_BatteryInformation = (BatteryInformation) new BatteryInformation(value.m_BatteryInformation);
-            m_StatisticsList = (StatisticsList) new StatisticsList(value.m_StatisticsList);
+            m_HardwareList = new HardwareList(value.m_HardwareList);
+            m_KernelVersionList = new KernelVersionList(value.m_KernelVersionList);
+            m_SettingsList = new SettingsList(value.m_SettingsList);
+            m_BatteryInformation = new BatteryInformation(value.m_BatteryInformation);
+            m_StatisticsList = new StatisticsList(value.m_StatisticsList);
         }
         //Xml Constructor
         public Response_HardwareInformation(XmlNode node)
@@ -67,23 +67,23 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             }
             if (xmlHasChild(node, "sixml:HardwareList"))
             {
-                m_HardwareList = (HardwareList) new HardwareList(xmlGetChild(node, "sixml:HardwareList"));
+                m_HardwareList = new HardwareList(xmlGetChild(node, "sixml:HardwareList"));
             }
             if (xmlHasChild(node, "sixml:KernelVersionList"))
             {
-                m_KernelVersionList = (KernelVersionList) new KernelVersionList(xmlGetChild(node, "sixml:KernelVersionList"));
+                m_KernelVersionList = new KernelVersionList(xmlGetChild(node, "sixml:KernelVersionList"));
             }
             if (xmlHasChild(node, "sixml:SettingsList"))
             {
-                m_SettingsList = (SettingsList) new SettingsList(xmlGetChild(node, "sixml:SettingsList"));
+                m_SettingsList = new SettingsList(xmlGetChild(node, "sixml:SettingsList"));
             }
             if (xmlHasChild(node, "sixml:BatteryInformation"))
             {
-                m_BatteryInformation = (BatteryInformation) new BatteryInformation(xmlGetChild(node, "sixml:BatteryInformation"));
+                m_BatteryInformation = new BatteryInformation(xmlGetChild(node, "sixml:BatteryInformation"));
             }
             if (xmlHasChild(node, "sixml:StatisticsList"))
             {
-                m_StatisticsList = (StatisticsList) new StatisticsList(xmlGetChild(node, "sixml:StatisticsList"));
+                m_StatisticsList = new StatisticsList(xmlGetChild(node, "sixml:StatisticsList"));
             }
         }
         //Property FunctionGroup

@@ -28,7 +28,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             m_SequenceNumber = value.m_SequenceNumber;
             m_ResultCode = value.m_ResultCode;
             m_TimeStamp = value.m_TimeStamp;
-            m_PrintData = value.m_PrintData != null ? (PrintData) new PrintData(value.m_PrintData) : null;
+            m_PrintData = value.m_PrintData != null ? new PrintData(value.m_PrintData) : null;
             m_HasMoreReceipts = value.m_HasMoreReceipts;
         }
         //Xml Constructor
@@ -55,7 +55,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             }
             if (xmlHasChild(node, "sixml:PrintData"))
             {
-                m_PrintData = (PrintData) new PrintData(xmlGetChild(node, "sixml:PrintData"));
+                m_PrintData = new PrintData(xmlGetChild(node, "sixml:PrintData"));
             }
             if (xmlHasChild(node, "sixml:HasMoreReceipts"))
             {

@@ -28,8 +28,8 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             m_SequenceNumber = value.m_SequenceNumber;
             m_ResultCode = value.m_ResultCode;
             m_TimeStamp = value.m_TimeStamp;
-            m_Counters = value.m_Counters != null ? (Counters) new Counters(value.m_Counters) : null;
-            m_PrintData = value.m_PrintData != null ? (PrintData) new PrintData(value.m_PrintData) : null;
+            m_Counters = value.m_Counters != null ? new Counters(value.m_Counters) : null;
+            m_PrintData = value.m_PrintData != null ? new PrintData(value.m_PrintData) : null;
         }
         //Xml Constructor
         public Response_Reconciliation(XmlNode node)
@@ -55,11 +55,11 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             }
             if (xmlHasChild(node, "sixml:Counters"))
             {
-                m_Counters = (Counters) new Counters(xmlGetChild(node, "sixml:Counters"));
+                m_Counters = new Counters(xmlGetChild(node, "sixml:Counters"));
             }
             if (xmlHasChild(node, "sixml:PrintData"))
             {
-                m_PrintData = (PrintData) new PrintData(xmlGetChild(node, "sixml:PrintData"));
+                m_PrintData = new PrintData(xmlGetChild(node, "sixml:PrintData"));
             }
         }
         //Property FunctionGroup

@@ -27,7 +27,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             m_SequenceNumber = value.m_SequenceNumber;
             m_ResultCode = value.m_ResultCode;
             m_TimeStamp = value.m_TimeStamp;
-            m_PrintData = (PrintData) new PrintData(value.m_PrintData);
+            m_PrintData = new PrintData(value.m_PrintData);
         }
         //Xml Constructor
         public Response_Reconfig(XmlNode node)
@@ -53,7 +53,7 @@ namespace SOLVEFEN.TimApi.Protocol.Sixml
             }
             if (xmlHasChild(node, "sixml:PrintData"))
             {
-                m_PrintData = (PrintData) new PrintData(xmlGetChild(node, "sixml:PrintData"));
+                m_PrintData = new PrintData(xmlGetChild(node, "sixml:PrintData"));
             }
         }
         //Property FunctionGroup
