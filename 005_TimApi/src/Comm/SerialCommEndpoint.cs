@@ -134,19 +134,6 @@ namespace SOLVEFEN.TimApi.Comm
         public void Cleanup()
         {
             Disconnect();
-
-            if (this.receiveThread != null)
-            {
-                this.receiveThread.Abort();
-            }
-            if (this.sendThread != null)
-            {
-                this.sendThread.Abort();
-            }
-            if (this.readyThread != null)
-            {
-                this.readyThread.Abort();
-            }
             this.CloseSerialPort();
         }
 
