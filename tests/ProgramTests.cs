@@ -137,16 +137,7 @@ namespace Tests
         [Fact]
         public void MalformedLineClosesItsConnectionAndTheServiceGoesOn()
         {
-            using (var client = new TcpClient("127.0.0.1", 9801))
-            {
-                var stream = client.GetStream();
-                stream.ReadTimeout = 10000;
-                byte[] data = Encoding.ASCII.GetBytes("hello");
-                stream.Write(data, 0, data.Length);
-                var reply = new MemoryStream();
-                stream.CopyTo(reply);
-                Assert.Equal("Connected!", Encoding.ASCII.GetString(reply.ToArray()));
-            }
+            Assert.Equal("closed after: Connected!", Assert.Throws<IOException>(() => Send("hello")).Message);
             using (var stand = Stand(new StringWriter()))
                 Assert.StartsWith("Success=True, ErrorMessage=OK", Send(Line(stand.Port)));
         }
