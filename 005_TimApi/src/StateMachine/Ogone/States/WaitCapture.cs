@@ -27,6 +27,18 @@ namespace SOLVEFEN.TimApi.StateMachine.Ogone.States
             Context.setState(new WaitGetpayment(Context));
         }
 
+        public override void responseError()
+        {
+            Context.actionProcessResponseError();
+            Context.setState(new Idle(Context));
+        }
+
+        public override void responseInvalid()
+        {
+            Context.actionProcessResponseInvalid();
+            Context.setState(new Idle(Context));
+        }
+
         public override void timeout()
         {
             Context.actionErrorTimeout();
